@@ -1,0 +1,107 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using Beyondbit.CService.WebControls.TreeControl;
+using Beyondbit;
+using System.Xml;
+using mh.centralism;
+
+namespace Admin
+{
+	/// <summary>
+	/// Admin/admin/SubjectMrg/SubjectTree.aspx 的摘要说明。
+	/// </summary>
+	public class SubjectTree : ParentPage ,ITreeViewAsyncCallback
+	{
+		protected Beyondbit.CService.WebControls.TreeControl.TreeView TreeView1;
+		public string SkinPath
+		{
+			get {return Skin;}
+		}
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			TreeNode rootNode = new TreeNode("1", System.Configuration.ConfigurationSettings.AppSettings["SubjectName"].ToString());	//"1"是根栏目的ID
+			rootNode.ImageUrl = "../tree/showDir.gif";
+			// Clicking a node opens its category list in the "right" frame.
+			rootNode.NavigateUrl = "SubjectList.aspx?Subject_ID=1";
+			rootNode.Target = "right";
+			rootNode.HasChildNodes = true;
+			rootNode.Expand = true;
+			addChild(System.Configuration.ConfigurationSettings.AppSettings["RootSubjectCode"].ToString(),rootNode.ChildNodes);	//将根栏目的子节点填充到根节点中
+			TreeView1.ChildNodes.Add(rootNode);
+		}  
+     
+		/// <summary>
+		/// 栏目树
+		/// </summary>
+		/// <param name="node"></param>
+		/// <returns></returns>
+		public string TreeViewGetChildHtml(TreeNode node) 
+		{
+			return("<hr width=500>" + node.Text + "<hr width=500>");
+		}
+ 
+		#region 根据父栏目的ID加载栏目树的子节点
+		private void addChild(string parentId,TreeNodeCollection nodes)
+		{
+			XmlDocument doc = new XmlDocument();
+			UserService service = new UserService();
+			service.Url = System.Configuration.ConfigurationSettings.AppSettings["CentralismUrl"].ToString();
+			XmlNode rightNode = service.getUserRightNLevel("mhweb",Session["ldapStr"].ToString(),"",parentId,1);
+			
+			XmlNodeList nodeList1=rightNode.ChildNodes;
+			for(int i=0;i<nodeList1.Count;i++)
+			{
+				XmlNode item = nodeList1.Item(i);
+				TreeNode node=new TreeNode();
+				node.NavigateUrl = "SubjectList.aspx?Subject_ID=" + item.Attributes["code"].Value.ToString();
+				node.Target = "right";
+				node.Value = item.Attributes["code"].Value;
+				node.Text = item.Attributes["name"].Value;
+				// This copies the has-children flag from the service's parent element, not from
+				// each item, so it is true for every item whenever the parent returned any.
+				node.HasChildNodes = rightNode.HasChildNodes;
+				// Tick boxes are off, since this tree is used for navigation.
+				node.EnableChecked = false;
+			
+				nodes.Add(node);
+			}	
+		}
+		#endregion
+
+		#region ITreeViewAsyncCallback 成员
+
+		public TreeNodeCollection TreeViewGetChildNodes(TreeNode parentNode)
+		{
+			TreeNodeCollection node = parentNode.ChildNodes;
+			addChild(parentNode.Value, node);
+			return node;
+		}
+
+		#endregion
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}
