@@ -1,0 +1,1 @@
+-- Tables of the admin site (MariaDB). Each module appends its own; every statement may run again.

@@ -1,0 +1,93 @@
+#!/usr/bin/env bash
+# Builds, tests and serves the admin site: ./run.sh test | ./run.sh start
+set -euo pipefail
+cd "$(dirname "$0")"
+ROOT=$(pwd)
+RUN=$ROOT/.run
+PORT=${DB_PORT:-3307}
+export MONO_IOMAP=all
+
+install() {
+	local need=""
+	command -v mono >/dev/null || need="$need mono-complete"
+	command -v xsp4 >/dev/null || need="$need mono-xsp4"
+	command -v mariadbd >/dev/null || need="$need mariadb-server"
+	if [ -n "$need" ]; then
+		apt-get update -qq
+		DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+	fi
+}
+
+db_start() {
+	mkdir -p "$RUN/run"
+	cat > "$RUN/my.cnf" <<CNF
+[mysqld]
+datadir=$RUN/db
+socket=$RUN/run/mysqld.sock
+pid-file=$RUN/run/mysqld.pid
+port=$PORT
+bind-address=127.0.0.1
+lower_case_table_names=1
+character-set-server=utf8mb4
+collation-server=utf8mb4_general_ci
+skip-log-bin
+log-error=$RUN/run/mysqld.err
+[client]
+socket=$RUN/run/mysqld.sock
+port=$PORT
+default-character-set=utf8mb4
+CNF
+	if [ ! -d "$RUN/db/mysql" ]; then
+		mariadb-install-db --defaults-file="$RUN/my.cnf" --user=root --auth-root-authentication-method=socket --skip-test-db >/dev/null
+	fi
+	if ! mariadb-admin --defaults-file="$RUN/my.cnf" ping >/dev/null 2>&1; then
+		mariadbd --defaults-file="$RUN/my.cnf" --user=root >/dev/null 2>&1 &
+		for i in $(seq 1 60); do
+			mariadb-admin --defaults-file="$RUN/my.cnf" ping >/dev/null 2>&1 && break
+			sleep 0.5
+		done
+		STARTED_DB=1
+	fi
+	mariadb --defaults-file="$RUN/my.cnf" -e "CREATE DATABASE IF NOT EXISTS admin CHARACTER SET utf8mb4; CREATE USER IF NOT EXISTS 'admin'@'127.0.0.1' IDENTIFIED BY 'admin'; GRANT ALL ON admin.* TO 'admin'@'127.0.0.1';"
+	mariadb --defaults-file="$RUN/my.cnf" admin < db/schema.sql
+}
+
+db_stop() {
+	if [ "${STARTED_DB:-0}" = 1 ]; then
+		mariadb-admin --defaults-file="$RUN/my.cnf" shutdown >/dev/null 2>&1 || true
+	fi
+}
+
+xsp_patch() {
+	local x=$RUN/xsp
+	if [ ! -f "$x/xsp4.exe" ]; then
+		mkdir -p "$x"
+		cp /usr/lib/mono/4.5/xsp4.exe "$x/"
+		mcs -target:library -out:"$x/XspLegacyTls.dll" -r:Mono.Security stubs/xsp/XspLegacyTls.cs
+		mcs -out:"$x/PatchXsp.exe" -r:Mono.Cecil stubs/xsp/PatchXsp.cs
+		(cd "$x" && mono PatchXsp.exe xsp4.exe XspLegacyTls.dll)
+	fi
+}
+
+case "${1:-}" in
+	test)
+		install
+		db_start
+		trap db_stop EXIT
+		dotnet build Admin.slnx -v q
+		dotnet test tests/Tests.csproj
+		;;
+	start)
+		install
+		db_start
+		trap db_stop EXIT
+		dotnet build Admin.slnx -v q
+		xsp_patch
+		cd src
+		MONO_PATH=$RUN/xsp mono "$RUN/xsp/xsp4.exe" --port 8080 --address 127.0.0.1 --root . --nonstop
+		;;
+	*)
+		echo "usage: ./run.sh test | ./run.sh start" >&2
+		exit 2
+		;;
+esac
