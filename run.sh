@@ -62,10 +62,12 @@ xsp_patch() {
 	local x=$RUN/xsp
 	if [ ! -f "$x/xsp4.exe" ]; then
 		mkdir -p "$x"
-		cp /usr/lib/mono/4.5/xsp4.exe "$x/"
-		mcs -target:library -out:"$x/XspLegacyTls.dll" -r:Mono.Security stubs/xsp/XspLegacyTls.cs
-		mcs -out:"$x/PatchXsp.exe" -r:Mono.Cecil stubs/xsp/PatchXsp.cs
-		(cd "$x" && mono PatchXsp.exe xsp4.exe XspLegacyTls.dll)
+		mcs -target:library -out:"$x/XspLegacyTls.dll" stubs/xsp/XspLegacyTls.cs
+		local cecil
+		cecil=$(ls -d /usr/lib/mono/gac/Mono.Cecil/0.11*/Mono.Cecil.dll | head -1)
+		cp "$cecil" "$x/"
+		mcs -out:"$x/PatchXsp.exe" -r:"$cecil" stubs/xsp/PatchXsp.cs
+		mono "$x/PatchXsp.exe" /usr/lib/mono/4.5/xsp4.exe "$x/xsp4.exe"
 	fi
 }
 
@@ -75,7 +77,16 @@ case "${1:-}" in
 		db_start
 		trap db_stop EXIT
 		dotnet build Admin.slnx -v q
-		dotnet test tests/Tests.csproj
+		mkdir -p "$RUN"
+		status=0
+		dotnet test tests/Tests.csproj 2>&1 | tee "$RUN/test.log" || status=1
+		line=$(grep -E 'Failed: +[0-9]+, Passed: +[0-9]+' "$RUN/test.log" | tail -1 || true)
+		if [ -n "$line" ]; then
+			failed=$(echo "$line" | sed -E 's/.*Failed: +([0-9]+).*/\1/')
+			passed=$(echo "$line" | sed -E 's/.*Passed: +([0-9]+).*/\1/')
+			echo "$passed passed, $failed failed"
+		fi
+		exit $status
 		;;
 	start)
 		install
