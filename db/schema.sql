@@ -106,3 +106,5 @@ CREATE TABLE IF NOT EXISTS CENTRALISM_USER (
 	DeptID varchar(50) NOT NULL DEFAULT '',
 	UNIQUE KEY ux_centralism_account (Account)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- The root section (ID 1, code 1: RootSubjectCode / SubWebSiteCode); new sections are added under it.
+INSERT IGNORE INTO TB_SUBJECT (ID, NAME, CODE, PARENTID, DISPLAY_FLAG, CREATE_TIME) VALUES (1, '网站栏目', '1', 0, 1, '2000-01-01');

@@ -32,7 +32,7 @@ namespace DirectoryStandIn
 
 		private static string FindDataPath()
 		{
-			string root = HttpRuntime.AppDomainAppPath;
+			string root = HttpContext.Current != null ? HttpRuntime.AppDomainAppPath : null;
 			string setting = ConfigurationManager.AppSettings["DirectoryDataPath"];
 			if (setting != null && setting != "")
 				return Path.GetFullPath(Path.IsPathRooted(setting) ? setting : Path.Combine(root ?? AppDomain.CurrentDomain.BaseDirectory, setting));

@@ -62,7 +62,7 @@ namespace Admin.skin.skin1
 						else
 						{
 							url+=url.IndexOf("?")!=-1?"&":"?";
-							url=Request.ApplicationPath+ "/" + url + "Module=" + Server.UrlEncode(ParentMenuName) + "&Menu=" + Server.UrlEncode(n3.Attributes["name"].Value);//路径
+							url=Request.ApplicationPath.TrimEnd('/')+ "/" + url + "Module=" + Server.UrlEncode(ParentMenuName) + "&Menu=" + Server.UrlEncode(n3.Attributes["name"].Value);//路径
 						}
 
 						sb.Append("<table width=\"130\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\n");
@@ -85,7 +85,7 @@ namespace Admin.skin.skin1
 							else
 							{
 								url+=url.IndexOf("?")!=-1?"&":"?";
-								url=Request.ApplicationPath + "/" + url + "Code="+n4.Attributes["code"].Value+"&Module=" + Server.UrlEncode(n3.Attributes["name"].Value) + "&Menu=" + Server.UrlEncode(n4.Attributes["name"].Value);
+								url=Request.ApplicationPath.TrimEnd('/') + "/" + url + "Code="+n4.Attributes["code"].Value+"&Module=" + Server.UrlEncode(n3.Attributes["name"].Value) + "&Menu=" + Server.UrlEncode(n4.Attributes["name"].Value);
 							}
 							sb.Append("<tr>\n<td align=\"center\" valign=\"middle\">\n");
 							sb.Append("<A href=\""+url+"\" onmousedown=\"PlaySound.src='sound/NIMOver.wav';\"	onmouseout=\"\" onmouseover=\"\">"+n4.Attributes["name"].Value+"</A></td>\n</tr>\n");
