@@ -31,7 +31,7 @@ window.onload = function(){
 <div class="box" id="panelRose" style="display:none">
 	<h3>我的功能</h3>
 	<asp:DataList id="DataList1" runat="server" RepeatColumns="4" RepeatDirection="Horizontal" CellPadding="4">
-		<ItemTemplate><a href="left.aspx?Code=<%# Server.UrlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem, "id"))) %>&amp;Menu=<%# Server.UrlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem, "name"))) %>" target="leftFrame"><%# DataBinder.Eval(Container.DataItem, "name") %></a></ItemTemplate>
+		<ItemTemplate><%# DataBinder.Eval(Container.DataItem, "name") %></ItemTemplate>
 	</asp:DataList>
 </div>
 <div class="box" id="panelZongheke" style="display:none">
@@ -40,7 +40,7 @@ window.onload = function(){
 		<ItemTemplate>
 			<b><%# DataBinder.Eval(Container.DataItem, "name") %></b>
 			<asp:DataList id="dllist" runat="server" RepeatColumns="6" RepeatDirection="Horizontal" CellPadding="2">
-				<ItemTemplate><a href="left.aspx?Code=<%# Server.UrlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem, "id"))) %>&amp;Menu=<%# Server.UrlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem, "name"))) %>" target="leftFrame"><%# DataBinder.Eval(Container.DataItem, "name") %></a></ItemTemplate>
+				<ItemTemplate><%# DataBinder.Eval(Container.DataItem, "name") %></ItemTemplate>
 			</asp:DataList>
 		</ItemTemplate>
 	</asp:DataList>
