@@ -149,5 +149,41 @@ namespace Tests
 			Assert.AreEqual(1, dao.DeleteSubject(Convert.ToInt32(ds.Tables[0].Rows[0]["ID"])));
 			Assert.AreEqual(0, dao.GetSubjectBySTID_1(dept).Tables[0].Rows.Count);
 		}
+
+		[Test]
+		public void Monitor_DepartmentNewsAndWorkOrders()
+		{
+			int dept = 900000000 + new Random().Next(99999999);
+			int deptSubject = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID, isDept, BindDeptID) values (@n, @c, 1, '1', @dt)", "@n", tag + "dept", "@c", tag, "@dt", dept.ToString());
+			int news = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values (@n, @c, @p)", "@n", tag + "news", "@c", tag + "_bumendongtai", "@p", deptSubject);
+			int content = DBHelper.ExecuteInsert("insert into Web_Content (TITLE, INSERTTIME, UpdateTime, PublishDeptID) values (@t, '2026-01-10 09:00', '2026-01-12 08:30', @dt)", "@t", tag, "@dt", dept);
+			DBHelper.ExecuteNonQuery("insert into Web_ContentSubject (ContentID, SubjectID) values (@c, @s)", "@c", content, "@s", news);
+			int proc = DBHelper.ExecuteInsert("insert into TB_PROCEEDING (DT_ID, PR_NAME) values (@dt, @n)", "@dt", dept, "@n", tag);
+			DBHelper.ExecuteNonQuery("insert into TB_WORK (PR_ID, WO_STATUS, WO_APPLYTIME) values (@p, '0', now()), (@p, '0', now()), (@p, '1', now())", "@p", proc);
+			try
+			{
+				DAOWeb_JK jk = new DAOWeb_JK();
+				Assert.AreEqual("2026-01-12 08:30", jk.GetEtidTimeByDept(dept.ToString(), "bumendongtai"));
+				Assert.AreEqual("", jk.GetEtidTimeByDept(dept.ToString(), "bumenzhaopian"));
+				jk.Start_Time = "2026-01-01";
+				jk.End_Time = "2026-01-10";
+				Assert.AreEqual("1", jk.GetDTCountByDept(dept.ToString()));
+				Assert.AreEqual("1", jk.GetContent_Count(dept.ToString()));
+				Assert.AreEqual("0", jk.GetDTCountByDept(dept.ToString(), "2026-01-01", "2026-01-09"));
+				jk.Start_Time = "";
+				jk.End_Time = "";
+				jk.Wo_Status = "0";
+				Assert.AreEqual("2", jk.GetWorkCountByDept(dept.ToString()));
+				jk.Wo_Status = "";
+				Assert.AreEqual("3", jk.GetWorkCountByDept(dept.ToString()));
+			}
+			finally
+			{
+				DBHelper.ExecuteNonQuery("delete from TB_WORK where PR_ID=@p", "@p", proc);
+				DBHelper.ExecuteNonQuery("delete from TB_PROCEEDING where PR_ID=@p", "@p", proc);
+				DBHelper.ExecuteNonQuery("delete from Web_ContentSubject where ContentID=@c", "@c", content);
+				DBHelper.ExecuteNonQuery("delete from Web_Content where contentID=@c", "@c", content);
+			}
+		}
 	}
 }
