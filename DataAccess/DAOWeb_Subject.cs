@@ -55,11 +55,11 @@ namespace DataAccess
 			return DBHelper.ExecuteDataSet("select ID, NAME, CODE from TB_SUBJECT where PARENTID=@pid and DISPLAY_FLAG=1 order by SEQUENCE, ID", "@pid", parentId);
 		}
 
-		/// <summary>The id of the section bound to a department (BindDeptID); 0 when there is none.</summary>
+		/// <summary>The id of the section bound to a department (BindDeptID); -1 (no section's id) when there is none.</summary>
 		public int GetIdByDTId(string deptId)
 		{
 			object o = DBHelper.ExecuteScalar("select ID from TB_SUBJECT where BindDeptID=@dt order by ID limit 1", "@dt", deptId);
-			return o == null ? 0 : Convert.ToInt32(o);
+			return o == null ? -1 : Convert.ToInt32(o);
 		}
 
 		/// <summary>The code of a section; "" when there is none.</summary>

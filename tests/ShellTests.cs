@@ -142,6 +142,7 @@ namespace Tests
 			int dept = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID, isDept, BindDeptID) values (@n, @c, 1, '1', @dt)", "@n", tag + "dept", "@c", tag, "@dt", tag);
 			DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID, DISPLAY_FLAG) values (@n, @c, @p, 1)", "@n", tag + "news", "@c", tag + "_bumendongtai", "@p", dept);
 			Assert.AreEqual(dept, dao.GetIdByDTId(tag));
+			Assert.AreEqual(0, dao.GetSubjectBySTID_1(dao.GetIdByDTId(tag + "x")).Tables[0].Rows.Count, "a department without a section has none");
 			DataSet ds = dao.GetSubjectBySTID_1(dept);
 			Assert.AreEqual(1, ds.Tables[0].Rows.Count);
 			Assert.AreEqual(tag, dao.GetCodeById(dao.GetParentIDByID(ds.Tables[0].Rows[0]["ID"].ToString())));
