@@ -11,7 +11,7 @@ namespace DataAccess
 		private const string Columns = "pubattachID, TABLENAME, TABLEID, FILENAME, CONTENTTYPE, CONTENTSIZE, UPLOADTIME, FILEPATH";
 
 		private const string InsertSql =
-			"insert into Web_Pubattach (TABLENAME, TABLEID, FILENAME, CONTENTTYPE, CONTENTSIZE, UPLOADTIME, BINARY, FILEPATH) " +
+			"insert into Web_Pubattach (TABLENAME, TABLEID, FILENAME, CONTENTTYPE, CONTENTSIZE, UPLOADTIME, `BINARY`, FILEPATH) " +
 			"values (@TABLENAME, @TABLEID, @FILENAME, @CONTENTTYPE, @CONTENTSIZE, @UPLOADTIME, @BINARY, @FILEPATH)";
 
 		private object[] Args(DTOWeb_Pubattach dto)
@@ -45,7 +45,7 @@ namespace DataAccess
 		{
 			return DBHelper.ExecuteNonQuery(
 				"update Web_Pubattach set TABLENAME = @TABLENAME, TABLEID = @TABLEID, FILENAME = @FILENAME, CONTENTTYPE = @CONTENTTYPE, " +
-				"CONTENTSIZE = @CONTENTSIZE, UPLOADTIME = @UPLOADTIME, BINARY = @BINARY, FILEPATH = ifnull(@FILEPATH, FILEPATH) " +
+				"CONTENTSIZE = @CONTENTSIZE, UPLOADTIME = @UPLOADTIME, `BINARY` = @BINARY, FILEPATH = ifnull(@FILEPATH, FILEPATH) " +
 				"where pubattachID = @pubattachID", Args(dto));
 		}
 
