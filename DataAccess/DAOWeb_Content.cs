@@ -50,7 +50,7 @@ namespace DataAccess
 		{
 			return DBHelper.ExecuteDataSet(
 				"select c.* from Web_Content c inner join Web_ContentSubject cs on cs.ContentID = c.contentID " +
-				"inner join Web_Subject s on s.id = cs.SubjectID where s.CODE = @code and cs.Check_Status = 1 " +
+				"inner join TB_SUBJECT s on s.id = cs.SubjectID where s.CODE = @code and cs.Check_Status = 1 " +
 				"order by c.SEQUENCE desc, c.SEQUENCEDate desc, c.contentID desc", "@code", subjectCode);
 		}
 
@@ -59,7 +59,7 @@ namespace DataAccess
 		{
 			return DBHelper.ExecuteDataSet(
 				"select cs.ContentID, cs.SubjectID, s.CODE as code, s.NAME as name, s.Detail_Url as detailurl " +
-				"from Web_ContentSubject cs inner join Web_Subject s on s.id = cs.SubjectID where cs.ContentID = @id",
+				"from Web_ContentSubject cs inner join TB_SUBJECT s on s.id = cs.SubjectID where cs.ContentID = @id",
 				"@id", Convert.ToInt32(contentID));
 		}
 
@@ -67,7 +67,7 @@ namespace DataAccess
 		public int GetdsCount(string subjectCode)
 		{
 			return Convert.ToInt32(DBHelper.ExecuteScalar(
-				"select count(*) from Web_ContentSubject cs inner join Web_Subject s on s.id = cs.SubjectID where s.CODE = @code",
+				"select count(*) from Web_ContentSubject cs inner join TB_SUBJECT s on s.id = cs.SubjectID where s.CODE = @code",
 				"@code", subjectCode));
 		}
 
@@ -75,7 +75,7 @@ namespace DataAccess
 		public int GetIsCrearHtmlStatueCount(string subjectCode)
 		{
 			return Convert.ToInt32(DBHelper.ExecuteScalar(
-				"select count(*) from Web_ContentSubject cs inner join Web_Subject s on s.id = cs.SubjectID " +
+				"select count(*) from Web_ContentSubject cs inner join TB_SUBJECT s on s.id = cs.SubjectID " +
 				"where s.CODE = @code and cs.Check_Status = 1 and cs.IsCreateHtml = 0", "@code", subjectCode));
 		}
 
@@ -87,7 +87,7 @@ namespace DataAccess
 				"(select min(p.pubattachID) from Web_Pubattach p where p.TABLENAME = 'Content' and p.TABLEID = c.contentID " +
 				" and p.CONTENTTYPE like 'image/%') as pubattachid " +
 				"from Web_Content c inner join Web_ContentSubject cs on cs.ContentID = c.contentID " +
-				"inner join Web_Subject s on s.id = cs.SubjectID where s.CODE = @code and cs.Check_Status = 1 " +
+				"inner join TB_SUBJECT s on s.id = cs.SubjectID where s.CODE = @code and cs.Check_Status = 1 " +
 				"and exists (select 1 from Web_Pubattach p where p.TABLENAME = 'Content' and p.TABLEID = c.contentID and p.CONTENTTYPE like 'image/%') " +
 				"order by c.SEQUENCE desc, c.SEQUENCEDate desc, c.contentID desc", "@code", subjectCode);
 		}
@@ -140,7 +140,7 @@ namespace DataAccess
 			if (endId != null && Int32.TryParse(endId.Trim(), out n))
 				where.Add("c.contentID <= @endId", "@endId", (object)n);
 			string from = " from Web_Content c inner join Web_ContentSubject cs on cs.ContentID = c.contentID " +
-				"inner join Web_Subject s on s.id = cs.SubjectID" + where.Sql;
+				"inner join TB_SUBJECT s on s.id = cs.SubjectID" + where.Sql;
 			object[] args = where.Args();
 			DataSet ds = DBHelper.ExecuteDataSet(
 				"select c.*, cs.SubjectID, s.CODE as code, s.NAME as SubjectName, s.DirectoryName, s.Detail_Url" + from +

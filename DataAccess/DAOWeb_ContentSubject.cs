@@ -58,7 +58,7 @@ namespace DataAccess
 		/// <summary>The sub-sections of a section.</summary>
 		public DataSet GetSubSubjectBySubjectID(int subjectID)
 		{
-			return DBHelper.ExecuteDataSet("select * from Web_Subject where PARENTID = @id", "@id", subjectID);
+			return DBHelper.ExecuteDataSet("select * from TB_SUBJECT where PARENTID = @id", "@id", subjectID);
 		}
 
 		/// <summary>The placement row of one article in one section (with htmlCreateTime).</summary>
