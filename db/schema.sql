@@ -192,3 +192,44 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDINGATTACH (
 	PA_CONTENT longblob NULL,
 	KEY ix_procattach_pr (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: mailboxes, their categories and the letters written to them
+CREATE TABLE IF NOT EXISTS Web_PubTypeDict (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	code varchar(100) NULL,
+	upperId int NOT NULL DEFAULT 0,
+	sequence int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Mailbox (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	MailSortId int NULL,
+	MailUser varchar(100) NULL,
+	MailUserId int NULL,
+	Dept varchar(200) NULL,
+	DeptId int NULL,
+	Position varchar(200) NULL,
+	Job varchar(2000) NULL,
+	Memo varchar(4000) NULL,
+	Sequence int NOT NULL DEFAULT 999,
+	IsValid int NOT NULL DEFAULT 1,
+	CreateTime datetime NULL,
+	commonWork varchar(100) NULL,
+	deal_time varchar(100) NULL,
+	KEY ix_mailbox_sort (MailSortId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Mail (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	mailboxId int NULL,
+	name varchar(100) NULL,
+	email varchar(200) NULL,
+	phone varchar(100) NULL,
+	address varchar(500) NULL,
+	postCode varchar(20) NULL,
+	title varchar(500) NULL,
+	content longtext NULL,
+	createTime datetime NULL,
+	KEY ix_mail_box (mailboxId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
