@@ -281,3 +281,57 @@ CREATE TABLE IF NOT EXISTS TB_ADVINFO (
 	AI_DATE datetime NULL,
 	KEY ix_advinfo_position (AI_POSITION)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: bus lines, registered users, kinds of applicants
+CREATE TABLE IF NOT EXISTS Web_BusLine (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Company varchar(200) NULL,
+	Line varchar(100) NULL,
+	LineRoute varchar(4000) NULL,
+	StartPos varchar(200) NULL,
+	StartPosTime varchar(100) NULL,
+	EndPos varchar(200) NULL,
+	EndPosTime varchar(100) NULL,
+	BusySpan varchar(100) NULL,
+	FreeSpan varchar(100) NULL,
+	LineSpan varchar(100) NULL,
+	CarNum varchar(100) NULL,
+	OrdPrice varchar(100) NULL,
+	AirPrice varchar(100) NULL,
+	AddTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_USER (
+	US_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_UID varchar(100) NULL,
+	US_NICKNAME varchar(100) NULL,
+	US_PWD varchar(200) NULL,
+	US_NAME varchar(100) NULL,
+	US_SEX varchar(10) NULL,
+	US_EMAIL varchar(200) NULL,
+	US_TEL varchar(100) NULL,
+	US_ZIP varchar(20) NULL,
+	US_CELLPHONENUMBER varchar(50) NULL,
+	US_ADDRESS varchar(500) NULL,
+	US_QUESTION varchar(500) NULL,
+	US_ANSWER varchar(500) NULL,
+	US_ISMOBILE varchar(10) NULL,
+	US_ISOK decimal(1,0) NOT NULL DEFAULT 0,
+	US_REGTIME datetime NULL,
+	US_CORPORATIONNAME varchar(200) NULL,
+	US_CORPORATIONIDCARD varchar(50) NULL,
+	US_ENTERPRISECODE varchar(100) NULL,
+	US_ADGUID varchar(100) NULL,
+	KEY ix_user_nickname (US_NICKNAME)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_USERKIND (
+	UK_ID varchar(50) NOT NULL PRIMARY KEY,
+	UK_NAME varchar(200) NULL,
+	UK_UPPERID varchar(50) NOT NULL DEFAULT '0'
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+INSERT IGNORE INTO TB_USERKIND (UK_ID, UK_NAME, UK_UPPERID) VALUES
+	('o1', '个人', '0'), ('o2', '企业', '0'),
+	('o101', '本区居民', 'o1'), ('o102', '外来人员', 'o1'),
+	('o201', '内资企业', 'o2'), ('o202', '外资企业', 'o2');
