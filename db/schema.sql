@@ -403,3 +403,61 @@ CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOTATTCH (
 	AA_ImageContent longblob NULL,
 	KEY ix_asattach_as (AA_AS_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: mailbox officials, code lists, greening office applications, sub web site templates
+CREATE TABLE IF NOT EXISTS TB_WARDEN (
+	WD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	MailBox_CPID int NOT NULL,
+	Subject_ID int NOT NULL,
+	KEY ix_warden_cp (MailBox_CPID),
+	KEY ix_warden_subject (Subject_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tb_Code (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	code varchar(100) NULL,
+	listcode varchar(100) NULL,
+	parentid int NOT NULL DEFAULT 0,
+	sequence int NOT NULL DEFAULT 0,
+	type varchar(20) NULL,
+	KEY ix_code_parent (parentid)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES (1, '发文机关', 'fwjgbm', 'fwjgbm', 0, 0, '');
+
+CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
+	VE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	NetAcceptId varchar(100) NULL,
+	Title varchar(500) NULL,
+	ProjName varchar(500) NULL,
+	Unit varchar(200) NULL,
+	LinkMan varchar(100) NULL,
+	Tel varchar(100) NULL,
+	Address varchar(500) NULL,
+	Proceeding varchar(500) NULL,
+	ProceedingAddress varchar(500) NULL,
+	Excuse varchar(4000) NULL,
+	FiatNumber varchar(100) NULL,
+	AcceptMan varchar(100) NULL,
+	AcceptTime datetime NULL,
+	AcceptDate datetime NULL,
+	RestoreContent varchar(4000) NULL,
+	BusinessFlag varchar(100) NULL,
+	KEY ix_lhj_net (NetAcceptId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_SubWebSiteTemplate (
+	Templatid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	code varchar(100) NULL,
+	TemplatName varchar(200) NULL,
+	TemplatContent longtext NULL,
+	TemplateSortId int NULL,
+	SEQUENCE decimal(10,0) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_template_sort (TemplateSortId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
