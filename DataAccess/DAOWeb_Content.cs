@@ -58,7 +58,7 @@ namespace DataAccess
 		public DataSet GetContentSubjectByID(string contentID)
 		{
 			return DBHelper.ExecuteDataSet(
-				"select cs.ContentID, cs.SubjectID, s.CODE as code, s.NAME as name, s.Detail_Url as detailurl " +
+				"select cs.ContentID, cs.SubjectID, s.CODE as code, s.NAME as name, s.DETAILURL as detailurl " +
 				"from Web_ContentSubject cs inner join TB_SUBJECT s on s.id = cs.SubjectID where cs.ContentID = @id",
 				"@id", Convert.ToInt32(contentID));
 		}
@@ -118,7 +118,7 @@ namespace DataAccess
 
 		/// <summary>
 		/// What static page generation needs. Table 0: the published article placements that match
-		/// (contentID, SubjectID, code, DirectoryName, Detail_Url, TITLE, ..., every Web_Content column);
+		/// (contentID, SubjectID, code, DirectoryName, DETAILURL, TITLE, ..., every Web_Content column);
 		/// table 1: the attachments of those articles (without the binary). Every filter is optional:
 		/// section id, insert date range, article id range.
 		/// </summary>
@@ -143,7 +143,7 @@ namespace DataAccess
 				"inner join TB_SUBJECT s on s.id = cs.SubjectID" + where.Sql;
 			object[] args = where.Args();
 			DataSet ds = DBHelper.ExecuteDataSet(
-				"select c.*, cs.SubjectID, s.CODE as code, s.NAME as SubjectName, s.DirectoryName, s.Detail_Url" + from +
+				"select c.*, cs.SubjectID, s.CODE as code, s.NAME as SubjectName, s.DirectoryName, s.DETAILURL" + from +
 				" order by cs.SubjectID, c.contentID", args);
 			DataTable attach = DBHelper.ExecuteDataTable(
 				"select p.pubattachID, p.TABLEID, p.FILENAME, p.CONTENTTYPE, p.CONTENTSIZE, p.FILEPATH from Web_Pubattach p " +
