@@ -404,7 +404,7 @@ CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOTATTCH (
 	KEY ix_asattach_as (AA_AS_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: mailbox officials, code lists, greening office applications, sub web site templates
+-- dal: mailbox officials, code lists, greening office applications
 CREATE TABLE IF NOT EXISTS TB_WARDEN (
 	WD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	MailBox_CPID int NOT NULL,
@@ -445,19 +445,4 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	RestoreContent varchar(4000) NULL,
 	BusinessFlag varchar(100) NULL,
 	KEY ix_lhj_net (NetAcceptId)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
-CREATE TABLE IF NOT EXISTS TB_SubWebSiteTemplate (
-	Templatid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
-	code varchar(100) NULL,
-	TemplatName varchar(200) NULL,
-	TemplatContent longtext NULL,
-	TemplateSortId int NULL,
-	SEQUENCE decimal(10,0) NOT NULL DEFAULT 0,
-	IsPublic int NOT NULL DEFAULT 0,
-	CreateTime datetime NULL,
-	CreateUserName varchar(100) NULL,
-	UpdateTime datetime NULL,
-	UpdateUserName varchar(100) NULL,
-	KEY ix_template_sort (TemplateSortId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
