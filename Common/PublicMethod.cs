@@ -127,9 +127,10 @@ namespace Common
 			return ds;
 		}
 
-		/// <summary>Appends one time-stamped line to the log file, creating its folder.</summary>
+		/// <summary>Appends one time-stamped line to the log file (a relative path is taken from the application folder), creating its folder.</summary>
 		public static void WriteLog(string message, string logPath)
 		{
+			logPath = HtmlGenerate.StaticPage.MapDir(logPath);
 			string dir = Path.GetDirectoryName(logPath);
 			if (dir != null && dir != "" && !Directory.Exists(dir))
 				Directory.CreateDirectory(dir);

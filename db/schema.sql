@@ -554,3 +554,18 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	BusinessFlag varchar(100) NULL,
 	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- common: every article page the static page builders wrote (Main, Egov, SubWebSite), so deleting an article removes its pages
+CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ContentID int NOT NULL,
+	SubjectID int NOT NULL,
+	Kind varchar(20) NOT NULL,
+	FilePath varchar(400) NOT NULL,
+	CreateTime datetime NULL,
+	UNIQUE KEY ux_statichtml_path (FilePath),
+	KEY ix_statichtml_content (ContentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- common: who audited / approved an article in a section and when (Busi_ContentSubject); needs Web_ContentSubject (dal) above
+ALTER TABLE Web_ContentSubject ADD COLUMN IF NOT EXISTS AuditDeptName varchar(200) NULL, ADD COLUMN IF NOT EXISTS AuditTime datetime NULL,
+	ADD COLUMN IF NOT EXISTS CheckDeptName varchar(200) NULL, ADD COLUMN IF NOT EXISTS CheckTime datetime NULL;
