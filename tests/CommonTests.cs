@@ -81,6 +81,26 @@ namespace Tests
 			}
 		}
 
+		[Test]
+		public void FloatingAdvertIsWrappedInALayerWithItsLink()
+		{
+			DBHelper.ExecuteNonQuery("delete from TB_ADVPOSITION where AP_CODE = 'test_float_98'");
+			int ap = DBHelper.ExecuteInsert("insert into TB_ADVPOSITION (AP_NAME, AP_CODE, AP_WIDTH, AP_HEIGHT, AP_FORM) values ('测试', 'test_float_98', 100, 50, 3)");
+			int ai = DBHelper.ExecuteInsert("insert into TB_ADVINFO (AI_NAME, AI_POSITION, AI_ISOK, AI_ISLINK, AI_URLLINK, AI_FILEPATH, AI_PRI) values ('广告', @ap, '1', '2', 'http://x/', 'a.gif', 1)", "@ap", ap);
+			try
+			{
+				string html = System.Web.HttpUtility.HtmlDecode(new ShowAdv().ShowAdvInfo("test_float_98"));
+				StringAssert.StartsWith("<div id=\"ADV" + ai + "\" style=\"position:absolute;", html);
+				StringAssert.Contains("<a href=\"http://x/\" target=\"_blank\"><img src=\"a.gif\" width=\"100\" height=\"50\"", html);
+				Assert.AreEqual("", new ShowAdv().ShowAdvInfo("no_such_position_98"));
+			}
+			finally
+			{
+				DBHelper.ExecuteNonQuery("delete from TB_ADVINFO where AI_ID = @id", "@id", ai);
+				DBHelper.ExecuteNonQuery("delete from TB_ADVPOSITION where AP_ID = @id", "@id", ap);
+			}
+		}
+
 		private static DTOWeb_Content Article(string title)
 		{
 			DTOWeb_Content c = new DTOWeb_Content();
@@ -184,9 +204,7 @@ namespace Tests
 				StringAssert.Contains("静态页文章", File.ReadAllText(detail));
 				StringAssert.Contains(id + ".html", File.ReadAllText(Path.Combine(dir, "t98003", "list.html")));
 
-				DataSet ds = new DataSet();
-				ds.Tables.Add(DBHelper.ExecuteDataTable("select c.*, cs.SubjectID, 't98003' as code, '测试栏目' as SubjectName from Web_Content c " +
-					"inner join Web_ContentSubject cs on cs.ContentID = c.contentID where c.contentID = @id", "@id", id).Copy());
+				DataSet ds = new DataAccess.DAOWeb_Content().SearchCreateHtml("98003", "", "", id.ToString(), id.ToString());
 				Common.HtmlGenerate.Entity.ProcessEntity process = new Common.HtmlGenerate.Entity.ProcessEntity();
 				new DataAccess.HtmlGenerate(ds, process).CreateHtmlFileEgov();
 				Assert.AreEqual(1f, process.DetailProcess.Plan / process.DetailProcess.Count);
