@@ -103,7 +103,7 @@ namespace Common
 		}
 
 		/// <summary>
-		/// Saves the article, places it in exactly the sections of subjectIDs (new ones start unaudited; a returned one,
+		/// Saves the article (its insert time and publisher stay as they were), places it in exactly the sections of subjectIDs (new ones start unaudited; a returned one,
 		/// Audit_Status 2, goes back to 0 for review), deletes the attachments of delPubattach (by pubattachID) and adds
 		/// those of pubattach. Returns 1, or 0 when no section is given or the changes could not be saved.
 		/// </summary>
@@ -115,7 +115,7 @@ namespace Common
 			ArrayList args = ContentArgs(content);
 			string set = "";
 			foreach (string column in ContentColumns.Replace(" ", "").Split(','))
-				if (column != "INSERTTIME")
+				if (column != "INSERTTIME" && column != "PublishDeptID" && column != "PublishDeptName" && column != "PublishUserID")
 					set += (set == "" ? "" : ", ") + column + " = @" + column;
 			args.Add("@contentID");
 			args.Add(content.contentID);

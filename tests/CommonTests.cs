@@ -154,8 +154,9 @@ namespace Tests
 				Assert.AreEqual(1, review.UpdateBackStatus(back));
 				Assert.AreEqual(1, review.GetContentTheBacked(900, 901, 2).Tables[0].Rows.Count);
 
-				// Saving a returned article sends it back to review; dropping a section removes that placement.
+				// Saving a returned article sends it back to review and keeps its publisher; dropping a section removes that placement.
 				content.TITLE = "改过的文章";
+				content.PublishDeptID = 1;
 				Assert.AreEqual(1, busi.UpdateContent(content, "98001", new ArrayList(), new ArrayList()));
 				Assert.AreEqual(0, review.GetContentTheBacked(900, 901, 2).Tables[0].Rows.Count);
 				Assert.AreEqual(1, review.GetContentTheAudited(900, 902, 0).Tables[0].Rows.Count);
