@@ -140,7 +140,7 @@ namespace Common
 			}
 		}
 
-		/// <summary>Sends the mail through its SMTP server; false when the server refuses it.</summary>
+		/// <summary>Sends the mail through its SMTP server; false when an address is malformed or missing or the server refuses it.</summary>
 		public static bool SendEmai(DTO_WebmailSend dto)
 		{
 			try
@@ -165,6 +165,10 @@ namespace Common
 				return false;
 			}
 			catch (FormatException)
+			{
+				return false;
+			}
+			catch (InvalidOperationException)
 			{
 				return false;
 			}

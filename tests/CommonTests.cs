@@ -36,6 +36,11 @@ namespace Tests
 			Assert.AreEqual("http://h/a/b.aspx", PublicMethod.ReplaceDoubleSlash("http://h//a///b.aspx"));
 			Assert.AreEqual("b.doc", new PublicMethod().Split("C:\\a\\b.doc"));
 			Assert.IsFalse(PublicMethod.isDSExists(new DataSet()));
+			DTO_WebmailSend mail = new DTO_WebmailSend();
+			mail.SmtpServerAddress = "127.0.0.1";
+			mail.MailFrom = "admin@localhost";
+			mail.MailTo = "";
+			Assert.IsFalse(PublicMethod.SendEmai(mail));
 		}
 
 		[Test]
