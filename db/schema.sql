@@ -160,6 +160,10 @@ CREATE TABLE IF NOT EXISTS Web_ContentSubject (
 	Check_Status int NOT NULL DEFAULT 0,
 	IsCreateHtml int NOT NULL DEFAULT 0,
 	htmlCreateTime datetime NULL,
+	AuditDeptName varchar(200) NULL,
+	AuditTime datetime NULL,
+	CheckDeptName varchar(200) NULL,
+	CheckTime datetime NULL,
 	KEY ix_cs_content (ContentID),
 	KEY ix_cs_subject (SubjectID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -566,6 +570,3 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	UNIQUE KEY ux_statichtml_path (FilePath),
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- common: who audited / approved an article in a section and when (Busi_ContentSubject); needs Web_ContentSubject (dal) above
-ALTER TABLE Web_ContentSubject ADD COLUMN IF NOT EXISTS AuditDeptName varchar(200) NULL, ADD COLUMN IF NOT EXISTS AuditTime datetime NULL,
-	ADD COLUMN IF NOT EXISTS CheckDeptName varchar(200) NULL, ADD COLUMN IF NOT EXISTS CheckTime datetime NULL;
