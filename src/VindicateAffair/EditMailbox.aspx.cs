@@ -7,7 +7,6 @@ namespace Admin.VindicateAffair
 	using System.Web.UI.HtmlControls;
 	using DataAccess;
 	using DataCommon;
-	using Beyondbit.CService.WebControls.FileUpload;
 	using Beyondbit.CService.WebControls.SelectControl;
 	using obdeza.orgService;
 	using System.Xml;
