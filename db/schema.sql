@@ -570,3 +570,6 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	UNIQUE KEY ux_statichtml_path (FilePath),
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
+INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
