@@ -7,6 +7,8 @@ using DataAccess;
 using DataCommon;
 using Common;
 using Beyondbit.CService.WebControls.TreeControl;
+using TreeNode = Beyondbit.CService.WebControls.TreeControl.TreeNode;
+using TreeNodeCollection = Beyondbit.CService.WebControls.TreeControl.TreeNodeCollection;
 
 namespace Admin.admin.SubWebGenerateTemplateManager
 {
