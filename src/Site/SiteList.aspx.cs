@@ -201,6 +201,7 @@ namespace Admin.Site
 		{    
 			this.SelectAll.CheckedChanged += new System.EventHandler(this.SelectAll_CheckedChanged);
 			this.SubjectDelete.Click += new System.Web.UI.ImageClickEventHandler(this.SubjectDelete_Click);
+			this.TPager1.PagerChanged += new Beyondbit.CService.WebControls.TPager.PageChangedEventHandler(this.TPager1_PagerChanged);
 			this.grdSiteExchange.ItemDataBound += new System.Web.UI.WebControls.DataGridItemEventHandler(this.grdSiteExchange_ItemDataBound);
 			this.grdSiteExchange.SelectedIndexChanged += new System.EventHandler(this.SelectAll_CheckedChanged);
 			this.Load += new System.EventHandler(this.Page_Load);

@@ -1,0 +1,7 @@
+<%@ Page language="c#" Codebehind="TemplateTreeInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubWebGenerateTemplateManager.TemplateTreeInfo" %>
+<html><head><meta charset="utf-8"><title>模板分类</title><script src="../../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<bbtree:TreeView id="tvTree" runat="server"></bbtree:TreeView>
+</form>
+</body></html>

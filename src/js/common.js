@@ -1,0 +1,13 @@
+// M04: message-and-go and delete confirmation, used only where no other definition of them is in this file.
+if(typeof window.GoToNextPage != 'function') window.GoToNextPage = function(a, b){ if(a && a != '') alert(a); window.location = b; };
+if(typeof window.del != 'function') window.del = function(){ return confirm('确定要删除所选的记录吗？'); };
+// M04: IE ran <script for=window event=onload> at window load; other browsers run it at once, where pages write it before
+// their markup, so before this file has loaded. Those that call GoToNextPage run again once the page has loaded.
+if(window.addEventListener) window.addEventListener('load', function(){
+	var s = document.getElementsByTagName('script');
+	for(var i = 0; i < s.length; i++){
+		var e = s[i];
+		if((e.getAttribute('for') || '').toLowerCase() == 'window' && (e.getAttribute('event') || '').toLowerCase().indexOf('onload') == 0
+			&& e.text.indexOf('GoToNextPage') >= 0) eval(e.text);
+	}
+}, false);
