@@ -5,9 +5,10 @@
 <h3>添加站点模板</h3>
 <table border="1" cellspacing="0" cellpadding="4">
 	<tr><td>模板名称</td><td><asp:TextBox id="TxtNAME" runat="server" Width="300px"></asp:TextBox>
-		<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="TxtNAME" ErrorMessage="请填写模板名称" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
+		<%-- RequiredFieldValidator1 / Requiredfieldvalidator1: the code declares both, and Mono finds fields by id ignoring case, so either id is ambiguous here --%>
+		<asp:RequiredFieldValidator id="vldTxtNAME" runat="server" ControlToValidate="TxtNAME" ErrorMessage="请填写模板名称" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
 	<tr><td>首页地址</td><td><asp:TextBox id="MainPageHtml" runat="server" Width="400px"></asp:TextBox>
-		<asp:RequiredFieldValidator id="Requiredfieldvalidator1" runat="server" ControlToValidate="MainPageHtml" ErrorMessage="请填写首页地址" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
+		<asp:RequiredFieldValidator id="vldMainPageHtml" runat="server" ControlToValidate="MainPageHtml" ErrorMessage="请填写首页地址" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
 	<tr><td>列表页地址</td><td><asp:TextBox id="ListPageHtml" runat="server" Width="400px"></asp:TextBox></td></tr>
 	<tr><td>正文页地址</td><td><asp:TextBox id="DetailPageHtml" runat="server" Width="400px"></asp:TextBox></td></tr>
 	<tr><td>添加时间</td><td><asp:TextBox id="TxtDateTime" runat="server"></asp:TextBox>（如 2024-01-31）
