@@ -280,5 +280,54 @@ namespace Tests
 			System.Web.HttpRuntime.Cache.Remove(key);
 			new DAOWeb_TB_SubWebSiteTemplate().Delete(tpl.Templatid);
 		}
+
+		[Test]
+		public void SubSiteHtmlIsGeneratedFromItsTemplates()
+		{
+			string code = Unique("g");
+			DTOWeb_TB_SubWebSiteTemplate index = NewTemplate(1, code + "i", "<html><body><h1>{$SubjectName}</h1>{$List}</body></html>");
+			int site = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID, IsSubWebSite, DirectoryName, IndexTemplate) values ('测试子站', @c, 0, 1, @d, @t)",
+				"@c", code, "@d", code + "dir", "@t", index.code);
+			int section = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('新闻', @c, @p)", "@c", code + "n", "@p", site);
+			// a section without articles is left out
+			int empty = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID, SEQUENCE) values ('空栏目', @c, @p, -1)", "@c", code + "e", "@p", site);
+			int content = DBHelper.ExecuteInsert("insert into Web_Content (TITLE, CONTENT, CREATETIME) values ('子站文章一', '正文', now())");
+			DBHelper.ExecuteNonQuery("insert into Web_ContentSubject (ContentID, SubjectID, Check_Status, IsCreateHtml) values (@c, @s, 1, 0)", "@c", content, "@s", section);
+			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), code);
+			Common.HtmlGenerate.StaticPage.WebDir = dir;
+			try
+			{
+				// what the page's "开始生成" button runs for the ticked sub-site, with "全部重新生成" ticked
+				Admin.SubWebGenerate.CreateSubWebHtml page = new Admin.SubWebGenerate.CreateSubWebHtml();
+				Beyondbit.CService.WebControls.SelectControl.SelectButton pick = new Beyondbit.CService.WebControls.SelectControl.SelectButton();
+				pick.SelectedValue = site.ToString();
+				System.Web.UI.WebControls.CheckBox all = new System.Web.UI.WebControls.CheckBox();
+				all.Checked = true;
+				System.Reflection.BindingFlags f = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+				typeof(Admin.SubWebGenerate.CreateSubWebHtml).GetField("SelectBtn_subwebsite", f).SetValue(page, pick);
+				typeof(Admin.SubWebGenerate.CreateSubWebHtml).GetField("cbx_all", f).SetValue(page, all);
+				typeof(Admin.SubWebGenerate.CreateSubWebHtml).GetMethod("CreateStaticHtmlBySubWebSite", f).Invoke(page, null);
+
+				string siteDir = System.IO.Path.Combine(dir, code + "dir");
+				Assert.IsTrue(System.IO.File.Exists(System.IO.Path.Combine(siteDir, code + "n", content + ".html")));
+				Assert.IsTrue(System.IO.File.Exists(System.IO.Path.Combine(siteDir, code + "n", "list_1.html")));
+				Assert.IsTrue(System.IO.File.Exists(System.IO.Path.Combine(siteDir, code + "n", "index.html")));
+				Assert.IsFalse(System.IO.Directory.Exists(System.IO.Path.Combine(siteDir, code + "e")));
+				string home = System.IO.File.ReadAllText(System.IO.Path.Combine(siteDir, "index.html"));
+				StringAssert.StartsWith("<html><body><h1>", home);
+				StringAssert.Contains("子站文章一", home);
+			}
+			finally
+			{
+				Common.HtmlGenerate.StaticPage.WebDir = null;
+				if (System.IO.Directory.Exists(dir))
+					System.IO.Directory.Delete(dir, true);
+				DBHelper.ExecuteNonQuery("delete from Web_StaticHtmlFile where ContentID = @c", "@c", content);
+				DBHelper.ExecuteNonQuery("delete from Web_ContentSubject where ContentID = @c", "@c", content);
+				DBHelper.ExecuteNonQuery("delete from Web_Content where contentID = @c", "@c", content);
+				DBHelper.ExecuteNonQuery("delete from TB_SUBJECT where ID in (@a, @b, @e)", "@a", site, "@b", section, "@e", empty);
+				new DAOWeb_TB_SubWebSiteTemplate().Delete(index.Templatid);
+			}
+		}
 	}
 }
