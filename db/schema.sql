@@ -67,6 +67,8 @@ CREATE TABLE IF NOT EXISTS TB_TemplatewebsiteBackup (
 	createname varchar(100) NULL,
 	createtime datetime NULL,
 	KEY ix_templatebackup_owner (tablename, tableid)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
