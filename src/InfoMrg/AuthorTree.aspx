@@ -1,0 +1,8 @@
+<%@ Page language="c#" Codebehind="AuthorTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.AuthorTree" %>
+<html><head><meta charset="utf-8"><title>选择作者</title><script src="../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<h3><asp:Label id="Title" runat="server"/></h3>
+<bbtree:TreeView id="TreeView1" runat="server"/>
+</form>
+</body></html>

@@ -1,0 +1,7 @@
+<%@ Page language="c#" Codebehind="KindTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.KindTree" %>
+<html><head><meta charset="utf-8"><title>栏目</title><script src="../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<bbtree:TreeView id="TreeView1" runat="server"/>
+</form>
+</body></html>
