@@ -2,6 +2,7 @@
 <html><head><meta charset="utf-8"><title>信息发布</title><script src="../js/common.js"></script>
 <script>
 function SaveContent(){
+	if(window.syncZT) syncZT();
 	var t=document.getElementById('txtTITLE');
 	if(t && t.value.replace(/\s/g,'')==''){ showMessage('请输入标题！'); t.focus(); return false; }
 	var d=['txtStartTIME','txtCREATETIME','txtSEQUENCEDate','txtUIWebDate'];
@@ -10,6 +11,13 @@ function SaveContent(){
 	if(s && !/^-?\d+$/.test(s.value)){ showMessage('排序号必须是整数！'); s.focus(); return false; }
 	return true;
 }
+// ZTList answers into txtZT/hiddenZT/txtWT of this window; copied into the pickers when the window regains focus and on save.
+function syncZT(){
+	var zt=document.getElementById('txtZT'), zid=document.getElementById('hiddenZT'), wt=document.getElementById('txtWT');
+	if(zid && zid.value!=''){ document.getElementById('SBtnZT_t').value=zt.value; document.getElementById('SBtnZT_v').value=zid.value; zt.value=''; zid.value=''; }
+	if(wt && wt.value!=''){ var w=wt.value.replace(/,$/,''); document.getElementById('SBtnWT_t').value=w; document.getElementById('SBtnWT_v').value=w; wt.value=''; }
+}
+window.onfocus=syncZT;
 function IsUpdateHtml(){
 	if(!SaveContent()) return false;
 	var h=document.getElementById('hiUpdateHtml');
@@ -57,9 +65,10 @@ function IsUpdateHtml(){
 <fieldset id="FieldsetInfoOpen" runat="server"><legend>政府信息公开</legend>
 <table border="0" cellpadding="3" width="100%">
 <tr><td width="110">索引号</td><td><asp:TextBox id="txtIndexNo" runat="server"/> 文件名称 <asp:TextBox id="txtFileName" runat="server" Columns="40"/></td></tr>
+<tr><td colspan="2"><input type="hidden" id="txtZT"/><input type="hidden" id="hiddenZT"/><input type="hidden" id="txtWT"/></td></tr>
 <tr><td>内容主题</td><td><bbsel:SelectButton id="SBtnZT" runat="server" DialogUrl="../admin/InfoMrg/ZTList.aspx?type=zt"/></td></tr>
 <tr><td>文体</td><td><bbsel:SelectButton id="SBtnWT" runat="server" DialogUrl="../admin/InfoMrg/ZTList.aspx?type=wt"/></td></tr>
-<tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server" DialogUrl="AuthorTree.aspx"/></td></tr>
+<tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server"/></td></tr>
 </table>
 </fieldset>
 <table id="publicInfo" runat="server" border="0" cellpadding="3" width="100%">

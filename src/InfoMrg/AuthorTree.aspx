@@ -4,5 +4,6 @@
 <form id="Form1" method="post" runat="server">
 <h3><asp:Label id="Title" runat="server"/></h3>
 <bbtree:TreeView id="TreeView1" runat="server"/>
+<p><input type="button" value="确定" onclick="bbTreeReturn('TreeView1')"/> <input type="button" value="关闭" onclick="window.close()"/></p>
 </form>
 </body></html>
