@@ -624,6 +624,10 @@ namespace Admin.InfoMrg
 			this.BtnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
 			this.BtnClear.Click += new System.EventHandler(this.BtnClear_Click);
 			this.ButKey.Click += new System.EventHandler(this.ButKey_Click);
+			this.BtnPastCheck.Click += new System.EventHandler(this.BtnPastCheck_Click);
+			this.BtnPastAudit.Click += new System.EventHandler(this.BtnPastAudit_Click);
+			this.BtnBackModify.Click += new System.EventHandler(this.BtnBackModify_Click);
+			this.BtnCancelPublish.Click += new System.EventHandler(this.BtnCancelPublish_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
