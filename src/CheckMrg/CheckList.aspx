@@ -8,7 +8,7 @@
 <input type="hidden" id="PublishStatus" runat="server"/>
 <input type="hidden" id="UserID" runat="server"/>
 <p><%= Title %></p>
-<iewc:TabStrip id="TabStrip1" runat="server" AutoPostBack="true"/>
+<iewc:TabStrip id="TabStrip1" runat="server"/>
 <asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="false" DataKeyField="contentID" Width="100%" BorderWidth="1" CellPadding="3">
 	<HeaderStyle Font-Bold="true"/>
 	<Columns>

@@ -1,9 +1,8 @@
 <%@ Page language="c#" Codebehind="ModifyList.aspx.cs" AutoEventWireup="false" Inherits="Admin.CheckMrg.ModifyList" %>
-<%@ Register TagPrefix="mh" Namespace="Beyondbit.mh.Admin.Control" Assembly="Stubs" %>
 <html><head><meta charset="utf-8"><title>退回修改信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">
-<mh:head id="Head1" runat="server"/>
+<bbmh:head id="Head1" runat="server"/>
 <input type="hidden" id="SHOW_TYPE" runat="server"/>
 <input type="hidden" id="PublishDeptID" runat="server"/>
 <input type="hidden" id="PublishStatus" runat="server"/>

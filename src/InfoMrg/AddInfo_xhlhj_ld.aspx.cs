@@ -11,7 +11,6 @@ namespace Admin.InfoMrg
 	using Common.HtmlGenerate;
 	using System.Collections;
 	using DataCommon;
-	using Beyondbit.CService.WebControls.DropDownControl;
 	using Beyondbit.CService.WebControls.SelectControl;
 	using System.IO;
 	using System.Configuration;
