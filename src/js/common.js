@@ -8,3 +8,5 @@ function ShowDialog(url, width, height, modal, target){
 function openView(url){ if(url && url != '') window.open(url, '_blank'); }
 function GoBack(url){ if(url && url != '' && url != '#') location.href = url; else history.back(); }
 function del(){ return confirm('确定要删除所选的记录吗？'); }
+// Client script shared by the admin site's pages (each module appends its shared functions).
+function showById(id, visible){ var e = document.getElementById(id); if(e) e.style.display = visible ? '' : 'none'; }
