@@ -558,3 +558,14 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	BusinessFlag varchar(100) NULL,
 	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M02: content themes (ZT) and styles (WT) that admin/InfoMrg/ZTList.aspx offers for an information item.
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(201, '综合政务', 'ZT01', 'ZT01', 0, 1, 'ZT'),
+	(202, '国民经济管理', 'ZT02', 'ZT02', 0, 2, 'ZT'),
+	(203, '城乡建设、环境保护', 'ZT03', 'ZT03', 0, 3, 'ZT'),
+	(204, '教育', 'ZT04', 'ZT04', 0, 4, 'ZT'),
+	(211, '通知', 'WT01', 'WT01', 0, 1, 'WT'),
+	(212, '公告', 'WT02', 'WT02', 0, 2, 'WT'),
+	(213, '报告', 'WT03', 'WT03', 0, 3, 'WT'),
+	(214, '规章', 'WT04', 'WT04', 0, 4, 'WT');
