@@ -4,6 +4,8 @@
 CREATE TABLE IF NOT EXISTS TB_KEYWORD (
 	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	keyword VARCHAR(200) NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
