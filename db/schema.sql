@@ -6,6 +6,73 @@ CREATE TABLE IF NOT EXISTS TB_KEYWORD (
 	keyword VARCHAR(200) NOT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- m04: sub-sites, site templates, sub-site page templates, their sorts and back-ups
+CREATE TABLE IF NOT EXISTS TB_SitTemplateExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	MainPageHtml varchar(500) NULL,
+	ListPageHtml varchar(500) NULL,
+	DetailPageHtml varchar(500) NULL,
+	AddTime datetime NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_SitExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	MainPageHtml varchar(500) NULL,
+	ListPageHtml varchar(500) NULL,
+	DetailPageHtml varchar(500) NULL,
+	Domain varchar(500) NULL,
+	DirPath varchar(500) NULL,
+	ColumnRootId int NOT NULL DEFAULT 0,
+	AddTime datetime NULL,
+	AddUserName varchar(100) NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TemplateSort (
+	TemplateSortId int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	UpperId int NOT NULL DEFAULT 0,
+	Code varchar(100) NULL,
+	SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_templatesort_upper (UpperId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- the top sort the template trees start from (sort id 1 under 0)
+INSERT IGNORE INTO TB_TemplateSort (TemplateSortId, Name, UpperId, Code, SEQUENCE, IsPublic) VALUES (1, '示例网站模板管理', 0, 'root', 0, 1);
+
+CREATE TABLE IF NOT EXISTS TB_SubWebSiteTemplate (
+	Templatid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TemplatName varchar(200) NULL,
+	TemplateSortId int NOT NULL DEFAULT 1,
+	TemplatContent longtext NULL,
+	SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	code varchar(100) NULL,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_subwebsitetemplate_sort (TemplateSortId),
+	KEY ix_subwebsitetemplate_code (code)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TemplatewebsiteBackup (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	tableid int NOT NULL,
+	tablename varchar(100) NULL,
+	TemplateName varchar(200) NULL,
+	contentbackup longtext NULL,
+	createname varchar(100) NULL,
+	createtime datetime NULL,
+	KEY ix_templatebackup_owner (tablename, tableid)
 -- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -166,6 +233,10 @@ CREATE TABLE IF NOT EXISTS Web_ContentSubject (
 	Check_Status int NOT NULL DEFAULT 0,
 	IsCreateHtml int NOT NULL DEFAULT 0,
 	htmlCreateTime datetime NULL,
+	AuditDeptName varchar(200) NULL,
+	AuditTime datetime NULL,
+	CheckDeptName varchar(200) NULL,
+	CheckTime datetime NULL,
 	KEY ix_cs_content (ContentID),
 	KEY ix_cs_subject (SubjectID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -571,3 +642,14 @@ INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) 
 	(212, '公告', 'WT02', 'WT02', 0, 2, 'WT'),
 	(213, '报告', 'WT03', 'WT03', 0, 3, 'WT'),
 	(214, '规章', 'WT04', 'WT04', 0, 4, 'WT');
+-- common: every article page the static page builders wrote (Main, Egov, SubWebSite), so deleting an article removes its pages
+CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ContentID int NOT NULL,
+	SubjectID int NOT NULL,
+	Kind varchar(20) NOT NULL,
+	FilePath varchar(400) NOT NULL,
+	CreateTime datetime NULL,
+	UNIQUE KEY ux_statichtml_path (FilePath),
+	KEY ix_statichtml_content (ContentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
