@@ -1,6 +1,9 @@
 // Tests of module M02 (information management): keywords, and the content paths its pages call.
 using System;
+using System.Collections;
 using System.Data;
+using Common;
+using DataBase;
 using DataAccess;
 using DataCommon;
 using NUnit.Framework;
@@ -62,6 +65,219 @@ namespace Tests
 		{
 			Assert.AreEqual("abc", Common.StringUtil.GetSummary("abc", 39));
 			Assert.AreEqual("ab...", Common.StringUtil.GetSummary("abcdef", 2));
+		}
+
+		// Two sections of their own under the root, removed again at the end of each test.
+		int s1, s2;
+
+		[SetUp]
+		public void Sections()
+		{
+			s1 = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('m02测试栏目一', 'm02t1', 1)");
+			s2 = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('m02测试栏目二', 'm02t2', 1)");
+		}
+
+		[TearDown]
+		public void RemoveSections()
+		{
+			foreach (DataRow r in DBHelper.ExecuteDataTable("select ContentID from Web_ContentSubject where SubjectID in (@a, @b)", "@a", s1, "@b", s2).Rows)
+				new Busi_Content().DeleteContent(Convert.ToInt32(r["ContentID"]));
+			DBHelper.ExecuteNonQuery("delete from TB_SUBJECT where ID in (@a, @b)", "@a", s1, "@b", s2);
+		}
+
+		// What CreateContent on AddInfo_infoopen fills from the form.
+		static DTOWeb_Content Item(string title)
+		{
+			DTOWeb_Content c = new DTOWeb_Content();
+			c.TITLE = title;
+			c.SubTITLE = "副标题";
+			c.CONTENT = "正文";
+			c.KEYWORDS = "税收,教育";
+			c.StartTIME = DateTime.Today;
+			c.EndTIME = new DateTime(2050, 1, 1);
+			c.CREATETIME = DateTime.Today;
+			c.INSERTTIME = DateTime.Now;
+			c.UpdateTime = DateTime.Now;
+			c.SEQUENCEDate = DateTime.Today;
+			c.UIWebDate = DateTime.Today;
+			c.PublishDeptID = 1;
+			c.PublishUserID = 1;
+			c.PublishDeptName = "办公室";
+			c.MainTitleSize = 3;
+			c.SubTitleSize = 2;
+			c.AuthorId = "1";
+			c.AuthorName = "admin";
+			c.extField = "";
+			return c;
+		}
+
+		static DTOWeb_Pubattach Attach(string name, string text)
+		{
+			DTOWeb_Pubattach p = new DTOWeb_Pubattach();
+			p.TABLENAME = "Content";
+			p.FILENAME = name;
+			p.CONTENTTYPE = "text/plain";
+			p.BINARY = System.Text.Encoding.UTF8.GetBytes(text);
+			p.CONTENTSIZE = p.BINARY.Length;
+			p.UPLOADTIME = DateTime.Now;
+			return p;
+		}
+
+		[Test]
+		public void M02_Info_AddWithSubjectsAndAttachments_ThenEdit()
+		{
+			Busi_Content busi = new Busi_Content();
+			DTOWeb_Content c = Item("m02 新增信息");
+			ArrayList files = new ArrayList();
+			files.Add(Attach("a.txt", "甲"));
+			files.Add(Attach("b.txt", "乙"));
+			Assert.AreEqual(1, busi.InsertContent(c, s1 + "," + s2, files));
+			Assert.Greater(c.contentID, 0);
+
+			DTOWeb_Content back = new DTOWeb_Content(new DAOWeb_Content().GetContentBycontentID(c.contentID).Tables[0].Rows[0]);
+			Assert.AreEqual("m02 新增信息", back.TITLE);
+			Assert.AreEqual(2, new Busi_ContentSubject().GetSubjectsByContentID(c.contentID).Tables[0].Rows.Count);
+			DataTable att = busi.GetContentPubattach(c.contentID).Tables[0];
+			Assert.AreEqual(2, att.Rows.Count);
+
+			// Edit: new title, only the first section, attachment a.txt ticked for deletion, c.txt added.
+			c.TITLE = "m02 修改后";
+			ArrayList del = new ArrayList();
+			DTOWeb_Pubattach gone = new DTOWeb_Pubattach();
+			gone.pubattachID = Convert.ToInt32(att.Rows[0]["pubattachID"]);
+			del.Add(gone);
+			ArrayList more = new ArrayList();
+			more.Add(Attach("c.txt", "丙"));
+			Assert.AreEqual(1, busi.UpdateContent(c, s1.ToString(), more, del));
+			Assert.AreEqual("m02 修改后", new DAOWeb_Content().GetContentBycontentID(c.contentID).Tables[0].Rows[0]["TITLE"]);
+			DataTable subjects = new Busi_ContentSubject().GetSubjectsByContentID(c.contentID).Tables[0];
+			Assert.AreEqual(1, subjects.Rows.Count);
+			Assert.AreEqual(s1, Convert.ToInt32(subjects.Rows[0]["id"]));
+			att = busi.GetContentPubattach(c.contentID).Tables[0];
+			Assert.AreEqual(2, att.Rows.Count);
+			Assert.AreEqual("b.txt", att.Rows[0]["FILENAME"]);
+			Assert.AreEqual("c.txt", att.Rows[1]["FILENAME"]);
+		}
+
+		[Test]
+		public void M02_Info_AddWithoutSubjectFails()
+		{
+			// AddInfo shows 发布信息失败 when no section is chosen.
+			DTOWeb_Content c = Item("m02 无栏目");
+			Assert.AreEqual(0, new Busi_Content().InsertContent(c, "", new ArrayList()));
+		}
+
+		[Test]
+		public void M02_InfoList_PageSortAndDelete()
+		{
+			Busi_Content busi = new Busi_Content();
+			DTOWeb_Content a = Item("m02 列表甲");
+			DTOWeb_Content b = Item("m02 列表乙");
+			Assert.AreEqual(1, busi.InsertContent(a, s1.ToString(), null));
+			Assert.AreEqual(1, busi.InsertContent(b, s1.ToString(), null));
+
+			// InfoList: SEQUENCE boxes saved, then page 1 of size 1 shows the higher number first.
+			DAOWeb_Content content = new DAOWeb_Content();
+			a.SEQUENCE = 9;
+			content.UpdateContentSequence(a);
+			DAOWeb_ContentSubject dao = new DAOWeb_ContentSubject();
+			dao.LoginDeptId = "1";
+			dao.LoginUid = "admin";
+			int count = 0;
+			DataSet page = dao.GetContentBySubjectID(s1, 1, 1, ref count);
+			Assert.AreEqual(2, count);
+			Assert.AreEqual(1, page.Tables[0].Rows.Count);
+			Assert.AreEqual(a.contentID, Convert.ToInt32(page.Tables[0].Rows[0]["contentID"]));
+			Assert.AreEqual(b.contentID, Convert.ToInt32(dao.GetContentBySubjectID(s1, 1, 2, ref count).Tables[0].Rows[0]["contentID"]));
+
+			// Delete the ticked one.
+			Assert.AreEqual(1, new Busi_ContentSubject().DeleteContent(a.contentID));
+			Assert.AreEqual(1, dao.GetContentBySubjectID(s1).Tables[0].Rows.Count);
+			Assert.AreEqual(0, new Busi_ContentSubject().DeleteContent(a.contentID));
+		}
+
+		[Test]
+		public void M02_InfoSearch_ByKeywordDateAndSubject()
+		{
+			string tag = "m02查" + Guid.NewGuid().ToString("N").Substring(0, 6);
+			DTOWeb_Content c = Item(tag + " 标题");
+			Assert.AreEqual(1, new Busi_Content().InsertContent(c, s2.ToString(), null));
+			DAOWeb_Content dao = new DAOWeb_Content();
+			dao.LoginDeptId = "1";
+			dao.LoginUid = "admin";
+			int count = 0;
+			DataSet ds = dao.Search(DateTime.Today.ToString("yyyy-MM-dd"), "", s2.ToString(), tag, 10, 1, ref count);
+			Assert.AreEqual(1, count);
+			DataRow row = ds.Tables[0].Rows[0];
+			Assert.AreEqual(c.contentID, Convert.ToInt32(row["contentID"]));
+			dao.Search(DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"), "", "", tag, 10, 1, ref count);
+			Assert.AreEqual(0, count);
+		}
+
+		[Test]
+		public void M02_InfoSearch_ResultRowsCarryLinkColumns()
+		{
+			DTOWeb_Content c = Item("m02 链接列");
+			Assert.AreEqual(1, new Busi_Content().InsertContent(c, s2.ToString(), null));
+			int count = 0;
+			DataTable t = new DAOWeb_Content().Search("", "", s2.ToString(), "m02 链接列", 10, 1, ref count).Tables[0];
+			// InfoSearchResult reads row["detailurl"] and row["code"] (the section's) for every result row.
+			Assert.IsTrue(t.Columns.Contains("detailurl") && t.Columns.Contains("code"), "DAOWeb_Content.Search must return detailurl and code of the section");
+		}
+
+		[Test]
+		public void M02_Check_AuditApproveSendBackCancel()
+		{
+			DTOWeb_Content c = Item("m02 审核");
+			Assert.AreEqual(1, new Busi_Content().InsertContent(c, s1.ToString(), null));
+			Busi_ContentSubject bcs = new Busi_ContentSubject();
+			DTOWeb_ContentSubject dto = new DTOWeb_ContentSubject();
+			dto.ContentID = c.contentID;
+			dto.SubjectID = s1;
+
+			// CheckList, department view: pending for reviewer 1 of department 1.
+			Assert.IsTrue(Has(bcs.GetContentTheAudited(1, 1, 0), c.contentID));
+			dto.Audit_Status = 1;
+			dto.AuditContent = "同意";
+			Assert.AreEqual(1, bcs.UpdateAuditStatus(dto, "办公室"));
+			Assert.AreEqual("同意", bcs.GetAuditContent(c.contentID, s1));
+			Assert.IsTrue(Has(bcs.GetContentTheAudited(1, 1, 1), c.contentID));
+
+			// Administrator view: approve, then cancel the publishing.
+			Assert.IsTrue(Has(bcs.GetContentTheChecked(1, 0), c.contentID));
+			dto.Check_Status = 1;
+			Assert.AreEqual(1, bcs.UpdateCheckStatus(dto, "办公室"));
+			Assert.IsTrue(Has(bcs.GetContentTheChecked(1, 1), c.contentID));
+			dto.Check_Status = 2;
+			Assert.AreEqual(1, bcs.UpdateCancelPublish(dto));
+
+			// Send back: shows on ModifyList (status 2).
+			dto.Audit_Status = 2;
+			Assert.AreEqual(1, bcs.UpdateBackStatus(dto));
+			Assert.IsTrue(Has(bcs.GetContentTheBacked(1, 1, 2, 10, 1), c.contentID));
+
+			// A placement that does not exist reports failure.
+			dto.SubjectID = s2;
+			Assert.AreEqual(0, bcs.UpdateBackStatus(dto));
+		}
+
+		static bool Has(DataSet ds, int contentID)
+		{
+			foreach (DataRow r in ds.Tables[0].Rows)
+				if (Convert.ToInt32(r["contentID"]) == contentID)
+					return true;
+			return false;
+		}
+
+		[Test]
+		public void M02_ZTList_ThemesAndStyles()
+		{
+			DAOWeb_tb_Code dao = new DAOWeb_tb_Code();
+			DataTable zt = dao.GetListByType("ZT").Tables[0];
+			Assert.Greater(zt.Rows.Count, 0);
+			Assert.IsTrue(zt.Columns.Contains("name") && zt.Columns.Contains("listcode"));
+			Assert.Greater(dao.GetListByType("WT").Tables[0].Rows.Count, 0);
+			Assert.AreEqual("综合政务", dao.GetNameByListCode("ZT01"));
 		}
 	}
 }
