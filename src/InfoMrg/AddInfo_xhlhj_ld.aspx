@@ -54,7 +54,7 @@ function IsUpdateHtml(){
 <tr><td>图片</td><td><asp:TextBox id="txtPhoto" runat="server" Columns="50"/></td></tr>
 <tr><td>地点</td><td><asp:TextBox id="txtLhjPlace" runat="server"/> 地址 <asp:TextBox id="txtLhjAddress" runat="server" Columns="40"/></td></tr>
 <tr><td>联系人</td><td><asp:TextBox id="txtLhjLinkMan" runat="server"/> 电话 <asp:TextBox id="txtLhjTel" runat="server"/></td></tr>
-<tr><td>内容</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="15" Columns="80"/></td></tr>
+<tr style="display:none"><td>内容</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="15" Columns="80"/></td></tr>
 </table>
 </fieldset>
 <table id="publicInfo" runat="server" border="0" cellpadding="3" width="100%">
