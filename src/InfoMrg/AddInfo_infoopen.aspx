@@ -59,6 +59,8 @@ function IsUpdateHtml(){
 <tr><td>页面显示日期</td><td><asp:TextBox id="txtUIWebDate" runat="server"/> 静态页生成时间 <asp:TextBox id="txtHtmlCreateTime" runat="server"/></td></tr>
 <tr><td>属性</td><td><asp:CheckBox id="check_FOCUS_FLAG" runat="server" Text="焦点信息"/>
  <asp:RadioButtonList id="ct_newskind" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="1">文字信息</asp:ListItem><asp:ListItem Value="2">图片信息</asp:ListItem></asp:RadioButtonList></td></tr>
+</table>
+<table border="0" cellpadding="3" width="100%">
 <tr><td>内容</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="15" Columns="80"/></td></tr>
 </table>
 </fieldset>

@@ -475,7 +475,7 @@ namespace Admin.InfoMrg
                 subnames = subnames.Substring(0, subnames.Length-1);
 				this.txtSubjectIDs.SelectedValue = subids;
 				this.txtSubjectIDs.SelectedText =subnames;
-				this.txtSubjectIDs.DialogUrl = "../SubjectMrg/SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
+				this.txtSubjectIDs.DialogUrl = "../SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
 			}
 
 		}
@@ -507,7 +507,7 @@ namespace Admin.InfoMrg
 				txtCREATETIME.Text = System.DateTime.Now.ToShortDateString();
 				this.txtSubjectIDs.SelectedText = this.SubjectName.Value;
 				this.txtSubjectIDs.SelectedValue = this.SubjectID.Value;
-				this.txtSubjectIDs.DialogUrl = "../SubjectMrg/SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
+				this.txtSubjectIDs.DialogUrl = "../SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
 				this.txtSEQUENCEDate.Text =  System.DateTime.Now.ToShortDateString();
 				this.txtUIWebDate.Text =  System.DateTime.Now.ToShortDateString();
 			}

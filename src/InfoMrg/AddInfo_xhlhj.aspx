@@ -39,7 +39,7 @@ function IsUpdateHtml(){
  字号<asp:DropDownList id="vice_title_size" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2" Selected="true">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem><asp:ListItem Value="5">5</asp:ListItem><asp:ListItem Value="6">6</asp:ListItem><asp:ListItem Value="7">7</asp:ListItem></asp:DropDownList>
  颜色<asp:TextBox id="viceTitleColor" runat="server" Columns="8"/></td></tr>
 <tr><td>链接方式</td><td><asp:RadioButton id="RadioButton1" runat="server" GroupName="LinkWithMainTitle" Text="链接在主标题" Checked="true"/> <asp:RadioButton id="Radiobutton2" runat="server" GroupName="LinkWithMainTitle" Text="链接在副标题"/></td></tr>
-<tr><td>所属栏目</td><td><bbsel:SelectButton id="txtSubjectIDs" runat="server" Enabled="false"/></td></tr>
+<tr><td>所属栏目</td><td><bbsel:SelectButton id="txtSubjectIDs" runat="server" DialogUrl="../SubjectMap.aspx" Enabled="false"/></td></tr>
 <tr><td>作者</td><td><bbsel:SelectButton id="SelectChecker" runat="server" DialogUrl="AuthorTree.aspx" Enabled="false"/><asp:TextBox id="tbAuthor" runat="server" Visible="false"/></td></tr>
 <tr><td>关键字</td><td><asp:TextBox id="txtKEYWORDS" runat="server" Columns="50"/> <asp:Button id="ButKey" runat="server" Text="选择关键字" CausesValidation="false"/></td></tr>
 <tr><td>链接地址</td><td><asp:TextBox id="txtURL" runat="server" Columns="50"/>
@@ -52,6 +52,8 @@ function IsUpdateHtml(){
 <tr><td>属性</td><td><asp:CheckBox id="check_FOCUS_FLAG" runat="server" Text="焦点信息"/>
  <asp:RadioButtonList id="ct_newskind" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="1">文字信息</asp:ListItem><asp:ListItem Value="2">图片信息</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>图片</td><td><asp:TextBox id="txtPhoto" runat="server" Columns="50"/></td></tr>
+</table>
+<table border="0" cellpadding="3" width="100%">
 <tr><td>内容</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="15" Columns="80"/></td></tr>
 </table>
 </fieldset>
