@@ -658,3 +658,127 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
+
+-- M16: greening register of persons, on-line information requests, district mailbox letters, company directory with products
+CREATE TABLE IF NOT EXISTS LHJ_RJRY (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(100) NULL,
+	BronDate datetime NULL,
+	Sex varchar(10) NULL,
+	Tel varchar(100) NULL,
+	Email varchar(200) NULL,
+	Address varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_NetSupply (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	type varchar(10) NULL,
+	user_Name varchar(100) NULL,
+	user_Company varchar(200) NULL,
+	user_CardName varchar(100) NULL,
+	user_CardID varchar(100) NULL,
+	user_Tel varchar(100) NULL,
+	user_PostCode varchar(20) NULL,
+	user_mail varchar(200) NULL,
+	user_Fax varchar(100) NULL,
+	user_Address varchar(500) NULL,
+	company_CompanyName varchar(200) NULL,
+	company_OrgCode varchar(100) NULL,
+	company_LicenseInfo varchar(200) NULL,
+	company_LegalRepresentative varchar(100) NULL,
+	company_Name varchar(100) NULL,
+	company_Tel varchar(100) NULL,
+	company_mail varchar(200) NULL,
+	company_fax varchar(100) NULL,
+	company_Address varchar(500) NULL,
+	ApplicationTime varchar(50) NULL,
+	ApplicationSigned varchar(100) NULL,
+	InfoDescription varchar(4000) NULL,
+	InfoName varchar(500) NULL,
+	InfoUses varchar(2000) NULL,
+	Obtain varchar(200) NULL,
+	Fee_waiver varchar(10) NULL,
+	SupplyType varchar(100) NULL,
+	reciveInfoType varchar(100) NULL,
+	isLook varchar(10) NOT NULL DEFAULT '0',
+	CreateTime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_QZZTC (
+	qt_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	wd_id varchar(10) NULL,
+	qt_name varchar(100) NULL,
+	qt_dept varchar(200) NULL,
+	qt_address varchar(500) NULL,
+	qt_phone varchar(100) NULL,
+	qt_email varchar(200) NULL,
+	qt_subject varchar(500) NULL,
+	qt_content text NULL,
+	qt_createtime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	qt_status varchar(10) NOT NULL DEFAULT '0',
+	KEY ix_qzztc_wd (wd_id, qt_createtime)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS companyInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	account varchar(100) NULL,
+	pwd varchar(100) NULL,
+	property varchar(100) NULL,
+	companyName varchar(200) NULL,
+	EnglishName varchar(200) NULL,
+	regTime datetime NULL,
+	regSheng varchar(50) NULL,
+	regAddress varchar(500) NULL,
+	regMoney varchar(100) NULL,
+	bossName varchar(100) NULL,
+	principal varchar(100) NULL,
+	employeeNum int NOT NULL DEFAULT 0,
+	tecNum int NOT NULL DEFAULT 0,
+	address varchar(500) NULL,
+	postcode varchar(20) NULL,
+	tel varchar(100) NULL,
+	fax varchar(100) NULL,
+	companyUrl varchar(500) NULL,
+	iso varchar(10) NULL,
+	gaoxin varchar(10) NULL,
+	other varchar(2000) NULL,
+	`desc` text NULL,
+	linkMan varchar(100) NULL,
+	linkTel varchar(100) NULL,
+	email varchar(200) NULL,
+	sequence int NOT NULL DEFAULT 0,
+	isOK varchar(10) NULL,
+	isMarket varchar(10) NULL,
+	product varchar(2000) NULL,
+	project varchar(2000) NULL,
+	brand varchar(500) NULL,
+	client varchar(2000) NULL,
+	IsOEM varchar(10) NULL,
+	FRCode varchar(100) NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0'
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS productInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	companyID int NOT NULL,
+	productName varchar(200) NULL,
+	model varchar(200) NULL,
+	type varchar(100) NULL,
+	typecode varchar(100) NULL,
+	`desc` text NULL,
+	Brand varchar(200) NULL,
+	Price varchar(100) NULL,
+	Address varchar(500) NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0',
+	isCheck varchar(10) NOT NULL DEFAULT '0',
+	Seq int NOT NULL DEFAULT 0,
+	KEY ix_product_company (companyID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M16: product types offered by CompanyInfoManager/productInfo.aspx (tb_Code rows of type CP)
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(1601, '电子产品', 'CP01', 'CP01', 0, 1, 'CP'),
+	(1602, '机械设备', 'CP02', 'CP02', 0, 2, 'CP'),
+	(1603, '纺织服装', 'CP03', 'CP03', 0, 3, 'CP'),
+	(1604, '食品饮料', 'CP04', 'CP04', 0, 4, 'CP'),
+	(1605, '其他', 'CP05', 'CP05', 0, 5, 'CP');

@@ -295,7 +295,7 @@ namespace Admin.CompanyInfoManager
 			if(resultint<1)
 				Response.Write("<script language=javascript>alert('审核失败！');</script>");
 			else
-			   Response.Write("<script language=javascript>location.href='productList.aspx';</script>");
+			   Response.Write("<script language=javascript>location.href='../admin/CompanyInfoManager/product_list.aspx';</script>");
 		}
 
 		private void btnAuditNo_Click(object sender, System.EventArgs e)
@@ -309,7 +309,7 @@ namespace Admin.CompanyInfoManager
 			if(resultint<1)
 				Response.Write("<script language=javascript>alert('审核失败！');</script>");
 			else
-			   Response.Write("<script language=javascript>location.href='productList.aspx';</script>");
+			   Response.Write("<script language=javascript>location.href='../admin/CompanyInfoManager/product_list.aspx';</script>");
 		}
 		#endregion
 

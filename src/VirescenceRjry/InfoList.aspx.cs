@@ -122,7 +122,7 @@ namespace Admin.VirescenceRjry
 			int iRes = 0;
 			try
 			{
-                DataAccess.DAO_LHJ_VirescenceEaa dao = new DataAccess.DAO_LHJ_VirescenceEaa();
+                DataAccess.DAO_LHJ_RJRY dao = new DataAccess.DAO_LHJ_RJRY();
 				HtmlInputCheckBox hidCheck;
 				int id;
 				foreach (DataGridItem dgi in grdBusLine.Items)
@@ -137,7 +137,7 @@ namespace Admin.VirescenceRjry
 					// Each ticked row gets its own delete call, and iRes keeps only the last
 					// result.
 					if (hidCheck.Checked)
-                        iRes = dao.DeleteLHJ_VirescenceEaa(id.ToString());
+                        iRes = dao.DeleteLHJ_RJRY(id.ToString());
 				}
 
 				// The grid is rebound after the deletes so the list and the pager count update.

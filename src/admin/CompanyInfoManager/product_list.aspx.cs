@@ -82,7 +82,7 @@ namespace Admin.admin.CompanyInfoManager
 				html.Attributes["style"] = "cursor:hand";
 
 				//向链接引用传入产品信息ID,类型
-				html.Attributes["onclick"] = "javascript:window.location='productInfo.aspx?productID=" + info_id.ToString() + "&type=audit'";
+				html.Attributes["onclick"] = "javascript:window.location='../../CompanyInfoManager/productInfo.aspx?productID=" + info_id.ToString() + "&type=audit'";
 
 
 				//验证“全选”是否为选择状态
@@ -306,7 +306,7 @@ namespace Admin.admin.CompanyInfoManager
 				
 				}
 
-				if (isTrue == 1) this.AlertMessage("删除成功！", "productList.aspx", false);
+				if (isTrue == 1) this.AlertMessage("删除成功！", "product_list.aspx", false);
 				else this.AlertMessage("删除失败！");
 			}
 			catch(Exception)
