@@ -697,7 +697,7 @@ CREATE TABLE IF NOT EXISTS Web_NetSupply (
 	InfoName varchar(500) NULL,
 	InfoUses varchar(2000) NULL,
 	Obtain varchar(200) NULL,
-	Fee_waiver varchar(10) NULL,
+	Fee_waiver varchar(10) NOT NULL DEFAULT '0',
 	SupplyType varchar(100) NULL,
 	reciveInfoType varchar(100) NULL,
 	isLook varchar(10) NOT NULL DEFAULT '0',
