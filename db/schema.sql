@@ -570,3 +570,12 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	UNIQUE KEY ux_statichtml_path (FilePath),
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M03: link XML runs (one row per day whose XML was written; IX_RESULT '0' written, '1' failed)
+CREATE TABLE IF NOT EXISTS TB_INFOXML (
+	IX_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IX_DATE varchar(20) NOT NULL,
+	IX_RESULT varchar(10) NOT NULL DEFAULT '0',
+	IX_CREATETIME datetime NULL,
+	UNIQUE KEY ux_infoxml_date (IX_DATE)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

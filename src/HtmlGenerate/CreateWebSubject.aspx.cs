@@ -5,7 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Beyondbit.BitCustomControlLib;
 using System.Threading;
 using System.Data.SqlClient;
 using System.IO;

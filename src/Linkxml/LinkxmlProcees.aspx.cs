@@ -5,8 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using WebUI.Common;
-using DataCommon.DataBaseConfig;
 using DataCommon.SearchModel;
+using DateRange = DataCommon.SearchModel.DateRange;
 
 
 namespace Admin.Linkxml

@@ -21,8 +21,8 @@ namespace WebUI.Common
 			string DirectoryPath = System.Configuration.ConfigurationSettings.AppSettings["DirectoryPath"];
 			//这个用于查询时间段生成文件的路径
 			string DirectoryPathFromQuery= System.Configuration.ConfigurationSettings.AppSettings["DirectoryPathFromQuery"];
-			DirectoryPath=DirectoryPath.Replace("/","\\");
-			DirectoryPathFromQuery=DirectoryPathFromQuery.Replace("/","\\");
+			DirectoryPath=DirectoryPath.Replace("\\","/");
+			DirectoryPathFromQuery=DirectoryPathFromQuery.Replace("\\","/");
 			string xmlData=GetXmlStr(dt);
 			string filestr="gsci";
 			string nowstr=filestr+"";

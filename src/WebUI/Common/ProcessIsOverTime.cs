@@ -1,7 +1,9 @@
 using System;
 using System.Timers;
 using System.Data;
-using System.Data.SqlClient;
+using SqlConnection = MySqlConnector.MySqlConnection;
+using SqlCommand = MySqlConnector.MySqlCommand;
+using SqlDataReader = MySqlConnector.MySqlDataReader;
 using System.Configuration;
 using System.Threading;
 using System.Collections;
@@ -186,7 +188,7 @@ namespace WebUI.Common
             System.DateTime dt = System.DateTime.Now.Date;
             string s = GreenOverTimeSQL(dt, hs);
             string url2 = System.Configuration.ConfigurationSettings.AppSettings["LogPath"];
-            url2 = url2.Replace("/", "\\");
+            url2 = url2.Replace("\\", "/");
             try
             {
                 if (Directory.Exists(url2) == false) Directory.CreateDirectory(url2);
@@ -300,7 +302,7 @@ namespace WebUI.Common
                     workid = int.Parse(ds.Tables[0].Rows[i]["WO_ID"].ToString());
                     //剩余小时数的计算开始
                     string strexecutefac;
-                    strexecutefac = "update TB_WORK set wo_SPAREHOUR=" + sparehour + "where WO_ID= " + workid;
+                    strexecutefac = "update TB_WORK set wo_SPAREHOUR=" + sparehour + " where WO_ID= " + workid;
                     ISQLCommandExecutive sqlcom = DataBaseFactory.Instance.GetSQLExecutiveInstance(strexecutefac.ToString(), SQLCommandType.Text);
                     sqlcom.Execute();
                     if (divDay > int.Parse(ds.Tables[0].Rows[i]["PR_TIMELIMIT"].ToString())) s = s + "," + ds.Tables[0].Rows[i]["WO_ID"].ToString();

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using SqlException = MySqlConnector.MySqlException;
 using System.Text;
 using System.Web;
 using System.Web.SessionState;
