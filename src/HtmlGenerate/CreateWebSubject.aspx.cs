@@ -123,7 +123,7 @@ namespace Admin.HtmlGenerate
             try
             {
                 string xmlFilePath = strDir + "\\xml\\img.xml";
-                xmlFilePath = xmlFilePath.Replace("\\\\", "\\");
+                xmlFilePath = xmlFilePath.Replace("\\\\", "\\").Replace("\\", "/");
                 objWrite = new StreamWriter(xmlFilePath, false, System.Text.Encoding.GetEncoding("GB2312"));
                 objWrite.Write(strXML);
             }

@@ -143,7 +143,7 @@ namespace WebUI.Common
 
             }
 
-            catch (Exception err)
+            catch (Exception err) when (!(err is System.Threading.ThreadAbortException))
             {
 
                 throw new Exception(err.Message);
@@ -171,7 +171,7 @@ namespace WebUI.Common
 
             }
 
-            catch (Exception err)
+            catch (Exception err) when (!(err is System.Threading.ThreadAbortException))
             {
 
                 throw new Exception(err.Message);
