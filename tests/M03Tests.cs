@@ -251,5 +251,32 @@ namespace Tests
 			Assert.Less(Convert.ToInt32(works.Rows[1]["WO_SPAREHOUR"]), 0);
 			Assert.IsTrue(File.Exists(Path.Combine(logs, "IsOverTimeLog" + DateTime.Now.ToString("yyyyMMdd") + ".txt")));
 		}
+			[Test]
+		public void AjaxMethodsAnswerNickNameAndAdvertisement()
+		{
+			WebUI.Common.AjaxMethod ajax = new WebUI.Common.AjaxMethod();
+			Assert.AreEqual(5, ajax.reStr(2, 3));
+			DBHelper.ExecuteNonQuery("delete from TB_USER where US_NICKNAME = 'm03nick'");
+			Assert.AreEqual(0, ajax.IsHasNickName(" m03nick "));
+			int us = DBHelper.ExecuteInsert("insert into TB_USER (US_NICKNAME) values ('m03nick')");
+			int at = DBHelper.ExecuteInsert("insert into TB_ADVTYPE (AT_NAME, AT_CODE) values ('M03测试', 'gif')");
+			int ap = DBHelper.ExecuteInsert("insert into TB_ADVPOSITION (AP_NAME, AP_CODE, AP_WIDTH, AP_HEIGHT, AP_FORM) values ('M03测试', 'm03_pos', 120, 60, 1)");
+			int ai = DBHelper.ExecuteInsert("insert into TB_ADVINFO (AI_NAME, AI_TYPE, AI_POSITION, AI_ISOK, AI_ISLINK, AI_URLLINK, AI_FILEPATH, AI_SCRIPT, AI_PRI) " +
+				"values ('M03测试', @at, @ap, '1', '2', 'http://x/', 'a.gif', '', 1)", "@at", at, "@ap", ap);
+			try
+			{
+				Assert.AreEqual(1, ajax.IsHasNickName("m03nick"));
+				Assert.AreEqual("<a href='http://x/' target='_blank'><img width=120 height=60 border=0 src=a.gif></a>", new WebUI.Common.ajaxMethodByAdv().ShowAdv("m03_pos"));
+				DBHelper.ExecuteNonQuery("update TB_ADVINFO set AI_ISOK = '0' where AI_ID = @id", "@id", ai);
+				Assert.IsFalse(new WebUI.Common.ajaxMethodByAdv().SetPosition("m03_no_such_pos"));
+			}
+			finally
+			{
+				DBHelper.ExecuteNonQuery("delete from TB_ADVINFO where AI_ID = @id", "@id", ai);
+				DBHelper.ExecuteNonQuery("delete from TB_ADVPOSITION where AP_ID = @id", "@id", ap);
+				DBHelper.ExecuteNonQuery("delete from TB_ADVTYPE where AT_ID = @id", "@id", at);
+				DBHelper.ExecuteNonQuery("delete from TB_USER where US_ID = @id", "@id", us);
+			}
+		}
 	}
 }

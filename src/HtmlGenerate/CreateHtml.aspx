@@ -1,8 +1,9 @@
 <%@ Page language="c#" Codebehind="CreateHtml.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateHtml" %>
-<html><head><meta charset="utf-8"><title>按日期重新生成文章页面</title><script src="../js/common.js"></script></head>
+<html><head><meta charset="utf-8"><title>全部生成</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">
-<h3>按录入日期重新生成文章页面</h3>
+<h3>全部生成</h3>
+<p>不填日期则生成全部文章的页面；填日期则只生成该录入日期段内的文章。</p>
 <table border="0" cellpadding="3">
 <tr><td>开始日期</td><td><bbtime:DatePicker id="dbBeginDate" runat="server"/></td></tr>
 <tr><td>结束日期</td><td><bbtime:DatePicker id="dbEndDate" runat="server"/></td></tr>
