@@ -5,7 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using CustomControl.SecondInfoList;
 using Beyondbit.CService.WebControls.UploadControl;
 using Beyondbit.CService.WebControls.SelectControl;
 using DataAccess;

@@ -125,6 +125,7 @@ namespace Admin.MailManage
 		
 		private void InitializeComponent()
 		{    
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             this.Load += new System.EventHandler(this.Page_Load);
 
 		}

@@ -1,0 +1,7 @@
+<%@ Page language="c#" Codebehind="MailboxCategoryTree.cs" AutoEventWireup="false" Inherits="Admin.MailManage.MailboxCategoryTree" %>
+<html><head><meta charset="utf-8"><title>邮箱分类</title><script src="../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<bbtree:TreeView id="tvTree" runat="server" MultiSelect="false" />
+</form>
+</body></html>
