@@ -475,7 +475,7 @@ namespace Admin.InfoMrg
                 subnames = subnames.Substring(0, subnames.Length-1);
 				this.txtSubjectIDs.SelectedValue = subids;
 				this.txtSubjectIDs.SelectedText =subnames;
-				this.txtSubjectIDs.DialogUrl = "../SubjectMrg/SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
+				this.txtSubjectIDs.DialogUrl = "../SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
 			}
 
 		}
@@ -507,7 +507,7 @@ namespace Admin.InfoMrg
 				txtCREATETIME.Text = System.DateTime.Now.ToShortDateString();
 				this.txtSubjectIDs.SelectedText = this.SubjectName.Value;
 				this.txtSubjectIDs.SelectedValue = this.SubjectID.Value;
-				this.txtSubjectIDs.DialogUrl = "../SubjectMrg/SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
+				this.txtSubjectIDs.DialogUrl = "../SubjectMap.aspx?selectid="+this.txtSubjectIDs.SelectedValue;
 				this.txtSEQUENCEDate.Text =  System.DateTime.Now.ToShortDateString();
 				this.txtUIWebDate.Text =  System.DateTime.Now.ToShortDateString();
 			}
@@ -624,6 +624,10 @@ namespace Admin.InfoMrg
 			this.BtnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
 			this.BtnClear.Click += new System.EventHandler(this.BtnClear_Click);
 			this.ButKey.Click += new System.EventHandler(this.ButKey_Click);
+			this.BtnPastCheck.Click += new System.EventHandler(this.BtnPastCheck_Click);
+			this.BtnPastAudit.Click += new System.EventHandler(this.BtnPastAudit_Click);
+			this.BtnBackModify.Click += new System.EventHandler(this.BtnBackModify_Click);
+			this.BtnCancelPublish.Click += new System.EventHandler(this.BtnCancelPublish_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
