@@ -5,8 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using DataAccess;
 using DataCommon;
-using PublicConst;
-using CustomControl.SecondInfoList;
 using Common;
 using System.Configuration;
 using Beyondbit.CService.WebControls.UploadControl;

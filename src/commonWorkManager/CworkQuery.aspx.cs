@@ -80,7 +80,7 @@ namespace Admin.commonWorkManager
 			
 			Session["cwork"] = dto;
 			
-			this.Server.Transfer("CworkList.aspx");
+			this.Server.Transfer("cworklist.aspx");
 			
 		}
 		
