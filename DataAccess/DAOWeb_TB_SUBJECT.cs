@@ -1,4 +1,4 @@
-// Subjects and their articles as the law picker of a proceeding reads them (Web_Subject, Web_ContentSubject, Web_Content).
+// Subjects and their articles as the law picker of a proceeding reads them (TB_SUBJECT, Web_ContentSubject, Web_Content).
 using System;
 using System.Collections;
 using System.Data;
@@ -11,7 +11,7 @@ namespace DataAccess
 		/// <summary>Every subject as sj_id, sj_name, in tree order.</summary>
 		public DataSet GetcategoryFromTB_SUBJECT()
 		{
-			return DBHelper.ExecuteDataSet("select id as sj_id, NAME as sj_name from Web_Subject order by PARENTID, SEQUENCE, id");
+			return DBHelper.ExecuteDataSet("select ID as sj_id, NAME as sj_name from TB_SUBJECT order by PARENTID, SEQUENCE, ID");
 		}
 
 		/// <summary>Articles (ct_id, ct_title) of subject sjId (every subject when empty) whose title contains key (any title when empty).</summary>
