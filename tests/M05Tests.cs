@@ -153,6 +153,136 @@ namespace Tests
 			Assert.AreEqual(1, o2.Select("CW_ID=" + company).Length);
 		}
 
+		int AddProc(string name, decimal dept, int isPublic, int cw)
+		{
+			DTOWeb_TB_PROCEEDING p = new DTOWeb_TB_PROCEEDING();
+			p.PR_NAME = name;
+			p.PR_TIME = DateTime.Now.ToString();
+			p.PR_TIMELIMIT = 15;
+			p.UK_ID = "o101";
+			p.DT_ID = dept;
+			p.DT_NAME = "部门" + dept;
+			p.DT_IDEXT = dept;
+			p.PR_LANGUAGE = "0";
+			p.PR_JQGZ = "1";
+			p.PR_PROKIND = "0";
+			p.PR_ISPUBLIC = isPublic;
+			p.PR_URL = "http://example.org/" + name;
+			DataSet ds = new DAOWeb_TB_PROCEEDING().insertTB_PROCEEDING(p);
+			int prId = Convert.ToInt32(ds.Tables[0].Rows[0][0]);
+			DTOWeb_TB_COMMONPROCEED link = new DTOWeb_TB_COMMONPROCEED();
+			link.PR_ID = prId;
+			link.CW_ID = cw;
+			new DAOWeb_TB_COMMONPROCEED().insertTB_COMMONPROCEED(link);
+			return prId;
+		}
+
+		void DeleteProc(int prId)
+		{
+			new DAOWeb_TB_PROCEEDINGATTACH().DeleteTTB_PROCEEDINGATTACH(prId);
+			new DAOWeb_TB_PROCEEDINGEX().DeleteTB_PROCEEDINGEXByPR_ID(prId);
+			new DAOWeb_TB_COMMONPROCEED().DeleteTB_COMMONPROCEED(prId);
+			new DAOWeb_TB_PROCEEDING().DeleteTB_PROCEEDING(prId);
+		}
+
+		[Test]
+		public void Proceeding_AddWithPartsListByDepartmentModifyDelete()
+		{
+			int cw = AddWork(tag + "户籍", "o1", 1, 1);
+			decimal dept = 880000 + new Random().Next(10000);
+			int prId = AddProc(tag + "户口迁入", dept, 1, cw);
+			try
+			{
+				DTOWeb_TB_PROCEEDINGEX ex = new DTOWeb_TB_PROCEEDINGEX();
+				ex.PR_ID = prId;
+				ex.PE_DEPT = "户籍科";
+				ex.PE_TEL = "021-1234";
+				ex.PE_ISCOMMON = 1;
+				Assert.AreEqual(1, new DAOWeb_TB_PROCEEDINGEX().insertTB_PROCEEDINGEX(ex));
+				DTOWeb_TB_PROCEEDINGATTACH att = new DTOWeb_TB_PROCEEDINGATTACH();
+				att.PR_ID = prId;
+				att.PA_NAME = "申请表";
+				att.PA_FILENAME = "申请表.doc";
+				att.PA_CONTENTTYPE = "application/msword";
+				att.PA_CONTENT = new byte[] { 1, 2, 3 };
+				att.PA_CONTENTSIZE = 3;
+				att.PA_PATH = "1";
+				new DAOWeb_TB_PROCEEDINGATTACH().insertTB_PROCEEDINGATTACH(att);
+
+				DataCommon.SearchModel.SearchProceeding search = new DataCommon.SearchModel.SearchProceeding();
+				search.DT_ID = dept.ToString();
+				search.IsGetRecordCount = true;
+				search.IsPagination = true;
+				search.CurrentPage = 1;
+				search.PageSize = 10;
+				DataTable list = new DAOWeb_TB_PROCEEDING().SelectViewPage(search).Tables[0];
+				Assert.AreEqual(1, search.RecordCount);
+				Assert.AreEqual(tag + "户口迁入", list.Rows[0]["PR_NAME"]);
+
+				DTOWeb_TB_PROCEEDING p = new DTOWeb_TB_PROCEEDING();
+				p.PR_ID = prId;
+				p.PR_NAME = tag + "户口迁入登记";
+				p.PR_TIMELIMIT = 10;
+				p.DT_ID = dept;
+				p.DT_IDEXT = dept;
+				p.PR_SEQUENCE = 3;
+				Assert.AreEqual(1, new DAOWeb_TB_PROCEEDING().UpdateTB_PROCEEDING(p));
+				ex.PE_TEL = "021-5678";
+				Assert.AreEqual(1, new DAOWeb_TB_PROCEEDINGEX().UpdateTB_PROCEEDINGEXByPR_ID(ex));
+				DataRow row = new DAOWeb_TB_PROCEEDING().GetProcByPR_IDFromprocTable(prId.ToString()).Tables[0].Rows[0];
+				Assert.AreEqual(tag + "户口迁入登记", row["PR_NAME"]);
+				Assert.AreEqual(10, Convert.ToInt32(row["PR_TIMELIMIT"]));
+				Assert.AreEqual("021-5678", new DAOWeb_TB_PROCEEDINGEX().GetProcDeptByPR_IDFromPROCEEDINGEXTable(prId.ToString()).Tables[0].Rows[0]["PE_TEL"]);
+				DataTable links = new DAOWeb_TB_COMMONPROCEED().GetProcCommByPR_IDFromCOMMONPROCEEDTable(prId.ToString()).Tables[0];
+				Assert.AreEqual(cw, Convert.ToInt32(links.Rows[0]["CW_ID"]));
+				Assert.AreEqual(tag + "户籍", links.Rows[0]["CW_NAME"]);
+
+				p.PR_SEQUENCE = 8;
+				new DAOWeb_TB_PROCEEDING().UpdateProcSequence(p);
+				Assert.AreEqual(8, Convert.ToInt32(new DAOWeb_TB_PROCEEDING().GetProcByPR_IDFromprocTable(prId.ToString()).Tables[0].Rows[0]["PR_SEQUENCE"]));
+			}
+			finally
+			{
+				DeleteProc(prId);
+			}
+			Assert.AreEqual(0, new DAOWeb_TB_PROCEEDING().GetProcByPR_IDFromprocTable(prId.ToString()).Tables[0].Rows.Count);
+			Assert.AreEqual(0, Count("select count(*) from TB_PROCEEDINGEX where PR_ID=@p", "@p", prId));
+			Assert.AreEqual(0, Count("select count(*) from TB_COMMONPROCEED where PR_ID=@p", "@p", prId));
+			Assert.AreEqual(0, Count("select count(*) from TB_PROCEEDINGATTACH where PR_ID=@p", "@p", prId));
+		}
+
+		[Test]
+		public void ServicePage_ListsOnlyPublicProceedingsOfTheCommonWork()
+		{
+			Assume.That(System.Configuration.ConfigurationManager.AppSettings["WebDirPath"], Is.Not.Null, "tests/App.config needs WebDirPath and ServicePath");
+			int cw = AddWork(tag + "婚育", "o1", 1, 1);
+			int shown = AddProc(tag + "结婚登记", 1, 1, cw);
+			int hidden = AddProc(tag + "内部事项", 1, 0, cw);
+			try
+			{
+				DTOWeb_Service service = new DTOWeb_Service();
+				service.Cw_id = cw + " ";
+				service.Name = tag + "婚育";
+				Common.HtmlCreateSerivice.CreateSingelHtml.CreateSingelList(service);
+				string html = File.ReadAllText(Path.Combine(Common.HtmlCreateSerivice.CreateSingelHtml.ServiceDir(), cw + ".html"));
+				StringAssert.Contains(tag + "结婚登记", html);
+				StringAssert.DoesNotContain(tag + "内部事项", html);
+
+				new DAOWeb_TB_COMMONPROCEED().DeleteTB_COMMONPROCEED(shown);
+				service.Cw_idnew = cw.ToString();
+				service.Namenew = tag + "婚育";
+				Common.HtmlCreateSerivice.CreateSingelHtml.CreateSingelListModity(service);
+				html = File.ReadAllText(Path.Combine(Common.HtmlCreateSerivice.CreateSingelHtml.ServiceDir(), cw + ".html"));
+				StringAssert.DoesNotContain(tag + "结婚登记", html);
+			}
+			finally
+			{
+				DeleteProc(shown);
+				DeleteProc(hidden);
+				File.Delete(Path.Combine(Common.HtmlCreateSerivice.CreateSingelHtml.ServiceDir(), cw + ".html"));
+			}
+		}
+
 		[Test]
 		public void Law_AddListPageDelete()
 		{
