@@ -6,3 +6,5 @@ function GoToNextPage(a, b){
 	window.location = b;
 }
 function del(){ return confirm('确定要删除所选的记录吗？'); }
+// Client script shared by the admin site's pages (each module appends its shared functions).
+function showById(id, visible){ var e = document.getElementById(id); if(e) e.style.display = visible ? '' : 'none'; }
