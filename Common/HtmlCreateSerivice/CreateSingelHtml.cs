@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Text;
-using System.Web;
 using DataAccess;
 using DataCommon;
 
@@ -33,28 +32,34 @@ namespace Common.HtmlCreateSerivice
 			return dir;
 		}
 
+		/// <summary>Escapes text for HTML (System.Web's encoder would switch the configuration to web.config outside a web site).</summary>
+		private static string Enc(string s)
+		{
+			return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+		}
+
 		private static void WriteList(string cwId, string name)
 		{
 			cwId = cwId.Trim();
 			DataSet ds = new DAOWeb_TB_COMMONPROCEED().GetPublicProcByCW_ID(cwId);
 			StringBuilder sb = new StringBuilder();
-			sb.Append("<html><head><meta charset=\"utf-8\"><title>").Append(HttpUtility.HtmlEncode(name)).Append("</title></head><body>\n");
-			sb.Append("<h3>").Append(HttpUtility.HtmlEncode(name)).Append("</h3>\n<ul>\n");
+			sb.Append("<html><head><meta charset=\"utf-8\"><title>").Append(Enc(name)).Append("</title></head><body>\n");
+			sb.Append("<h3>").Append(Enc(name)).Append("</h3>\n<ul>\n");
 			foreach (DataRow row in ds.Tables[0].Rows)
 			{
 				string url = row["PR_URL"].ToString();
-				string title = HttpUtility.HtmlEncode(row["PR_NAME"].ToString());
+				string title = Enc(row["PR_NAME"].ToString());
 				sb.Append("<li>");
 				if (url != "")
-					sb.Append("<a href=\"").Append(HttpUtility.HtmlAttributeEncode(url)).Append("\">").Append(title).Append("</a>");
+					sb.Append("<a href=\"").Append(Enc(url)).Append("\">").Append(title).Append("</a>");
 				else
 					sb.Append(title);
-				sb.Append(" (").Append(HttpUtility.HtmlEncode(row["DT_NAME"].ToString())).Append(")</li>\n");
+				sb.Append(" (").Append(Enc(row["DT_NAME"].ToString())).Append(")</li>\n");
 			}
 			sb.Append("</ul>\n</body></html>\n");
 			string dir = ServiceDir();
 			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(dir, cwId + ".html"), sb.ToString(), Encoding.UTF8);
+			File.WriteAllText(Path.Combine(dir, cwId + ".html"), sb.ToString(), new UTF8Encoding(false));
 		}
 	}
 }
