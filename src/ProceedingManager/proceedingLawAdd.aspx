@@ -1,9 +1,9 @@
 <%@ Page language="c#" Codebehind="proceedingLawAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.ProceedingLawAdd" %>
 <html><head><meta charset="utf-8"><title>添加事项的法律法规</title><script src="../js/common.js"></script>
 <script>
-// selectedContent carries the chosen article ids joined with ';'.
+// selectedContent carries each chosen article id followed by ';' (as the common work lists do).
 function setContent(){var l=document.getElementById('lbxcontent'),v=[];for(var i=0;i<l.options.length;i++)if(l.options[i].selected)v.push(l.options[i].value);
-if(v.length==0){alert('请选择法律法规');return false;}document.getElementById('selectedContent').value=v.join(';');return true;}
+if(v.length==0){alert('请选择法律法规');return false;}document.getElementById('selectedContent').value=v.join(';')+';';return true;}
 </script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -148,7 +148,7 @@ namespace Admin.ProceedingManager
                 else
                 {
                     string[] arrySelValue=selectedContentValue.Split(";".ToCharArray());
-                    for(int i=0;i<arrySelValue.Length;i++)
+                    for(int i=0;i<arrySelValue.Length-1;i++)
                     {
                         dtoWebtbProceedlaw.CONTENTID=Convert.ToDecimal(arrySelValue[i].ToString());
                         daotbProceedlaw.insertTB_PROCEEDLAW(dtoWebtbProceedlaw);
