@@ -5,7 +5,10 @@ function pickAdd(src){var sel=document.getElementById('LbxSel');for(var i=0;i<sr
 function SelectOne(){pickAdd(document.getElementById('LbxO1'));pickAdd(document.getElementById('LbxO2'));}
 function DelOne(){var sel=document.getElementById('LbxSel');for(var i=sel.options.length-1;i>=0;i--)if(sel.options[i].selected)sel.remove(i);}
 // getSork carries 'undefined' followed by each chosen common work id and ';' (the page drops the first nine characters).
-function setSork(){if(document.getElementById("SelectButton1_v").value==""||document.getElementById("Selectbutton2_v").value==""){alert("请选择所属部门和办理部门");return false;}var sel=document.getElementById("LbxSel");if(sel.options.length==0){alert('请选择公共事务');return false;}var s='undefined';for(var i=0;i<sel.options.length;i++)s+=sel.options[i].value+';';document.getElementById('getSork').value=s;return true;}
+// Checks the entries the page converts to numbers and the choices it needs, then fills getSork.
+function needText(id,msg){if(document.getElementById(id).value.replace(/^\s+|\s+$/g,'')==''){alert(msg);return false;}return true;}
+function needNum(id,msg){if(!/^\d{1,9}$/.test(document.getElementById(id).value)){alert(msg);return false;}return true;}
+function setSork(){if(!needText('txt_ProcName','请输入事项名称')||!needNum('txt_ProctimeLimit','承诺时限只能是数字')||!needNum('txt_PR_SEQUENCE','排序号只能是数字')||!needNum('txt_PR_BROWSENUM','浏览次数只能是数字'))return false;if(document.getElementById("SelectButton1_v").value==""||document.getElementById("Selectbutton2_v").value==""){alert("请选择所属部门和办理部门");return false;}var sel=document.getElementById("LbxSel");if(sel.options.length==0){alert('请选择公共事务');return false;}var s='undefined';for(var i=0;i<sel.options.length;i++)s+=sel.options[i].value+';';document.getElementById('getSork').value=s;return true;}
 </script></head>
 <body>
 <form id="Form1" method="post" runat="server">
@@ -14,15 +17,12 @@ function setSork(){if(document.getElementById("SelectButton1_v").value==""||docu
 <asp:ListBox id="listHide" runat="server" style="display:none"></asp:ListBox>
 <table id="Table1" runat="server" border="0" width="100%"><tr><td>
 <table border="1" cellspacing="0" cellpadding="4" width="100%">
-	<tr><td width="150">事项名称</td><td><asp:TextBox id="txt_ProcName" runat="server" Width="400px" MaxLength="500"></asp:TextBox>
-		<asp:RequiredFieldValidator id="rfvName" runat="server" ControlToValidate="txt_ProcName" ErrorMessage="请输入事项名称" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
+	<tr><td width="150">事项名称</td><td><asp:TextBox id="txt_ProcName" runat="server" Width="400px" MaxLength="500"></asp:TextBox></td></tr>
 	<tr><td>所属部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" DialogUrl="AllDeptCentralismTree.aspx" Width="300px"></bbsel:SelectButton></td></tr>
 	<tr><td>办理部门</td><td><bbsel:SelectButton id="Selectbutton2" runat="server" DialogUrl="xhDeptCentralismTree.aspx" Width="300px"></bbsel:SelectButton></td></tr>
 	<tr><td>受理科室</td><td><asp:TextBox id="txt_ProcDeptName" runat="server" Width="300px"></asp:TextBox></td></tr>
 	<tr><td>联系电话</td><td><asp:TextBox id="txt_tel" runat="server" Width="200px"></asp:TextBox></td></tr>
-	<tr><td>承诺时限(天)</td><td><asp:TextBox id="txt_ProctimeLimit" runat="server" Width="80px"></asp:TextBox>
-		<asp:RequiredFieldValidator id="rfvLimit" runat="server" ControlToValidate="txt_ProctimeLimit" ErrorMessage="请输入承诺时限" Display="Dynamic"></asp:RequiredFieldValidator>
-		<asp:RegularExpressionValidator id="revLimit" runat="server" ControlToValidate="txt_ProctimeLimit" ValidationExpression="\d{1,9}" ErrorMessage="承诺时限只能是数字" Display="Dynamic"></asp:RegularExpressionValidator></td></tr>
+	<tr><td>承诺时限(天)</td><td><asp:TextBox id="txt_ProctimeLimit" runat="server" Width="80px"></asp:TextBox></td></tr>
 	<tr><td>事项分类</td><td><asp:DropDownList id="ddl_SortWork" runat="server"></asp:DropDownList></td></tr>
 	<tr><td>服务对象</td><td>个人 <asp:DropDownList id="ddl_people" runat="server"></asp:DropDownList>
 		企业 <asp:DropDownList id="ddl_company" runat="server"></asp:DropDownList></td></tr>
@@ -50,12 +50,8 @@ function setSork(){if(document.getElementById("SelectButton1_v").value==""||docu
 	<tr><td>事项APID</td><td><asp:TextBox id="txt_procapid" runat="server" Width="200px"></asp:TextBox></td></tr>
 	<tr><td>在线办事接口</td><td><asp:TextBox id="txt_procworkonlineurl" runat="server" Width="400px"></asp:TextBox></td></tr>
 	<tr><td>办件查询接口</td><td><asp:TextBox id="txt_procstatesearchurl" runat="server" Width="400px"></asp:TextBox></td></tr>
-	<tr><td>排序号</td><td><asp:TextBox id="txt_PR_SEQUENCE" runat="server" Width="80px"></asp:TextBox>
-		<asp:RequiredFieldValidator id="rfvSeq" runat="server" ControlToValidate="txt_PR_SEQUENCE" ErrorMessage="请输入排序号" Display="Dynamic"></asp:RequiredFieldValidator>
-		<asp:RegularExpressionValidator id="revSeq" runat="server" ControlToValidate="txt_PR_SEQUENCE" ValidationExpression="\d{1,9}" ErrorMessage="排序号只能是数字" Display="Dynamic"></asp:RegularExpressionValidator></td></tr>
-	<tr><td>浏览次数</td><td><asp:TextBox id="txt_PR_BROWSENUM" runat="server" Width="80px"></asp:TextBox>
-		<asp:RequiredFieldValidator id="rfvBrowse" runat="server" ControlToValidate="txt_PR_BROWSENUM" ErrorMessage="请输入浏览次数" Display="Dynamic"></asp:RequiredFieldValidator>
-		<asp:RegularExpressionValidator id="revBrowse" runat="server" ControlToValidate="txt_PR_BROWSENUM" ValidationExpression="\d{1,9}" ErrorMessage="浏览次数只能是数字" Display="Dynamic"></asp:RegularExpressionValidator></td></tr>
+	<tr><td>排序号</td><td><asp:TextBox id="txt_PR_SEQUENCE" runat="server" Width="80px"></asp:TextBox></td></tr>
+	<tr><td>浏览次数</td><td><asp:TextBox id="txt_PR_BROWSENUM" runat="server" Width="80px"></asp:TextBox></td></tr>
 	<tr><td>办事指南</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="6" Width="100%"></asp:TextBox></td></tr>
 	<tr><td>事项概述</td><td><asp:TextBox id="txtContent1" runat="server" TextMode="MultiLine" Rows="4" Width="100%"></asp:TextBox></td></tr>
 	<tr><td>注意事项</td><td><asp:TextBox id="txtContent2" runat="server" TextMode="MultiLine" Rows="4" Width="100%"></asp:TextBox></td></tr>
