@@ -135,8 +135,13 @@ namespace Tests
 			Assert.AreEqual(1, dao.UpdateCWorkSequence(edit));
 			Assert.AreEqual(9, Convert.ToInt32(dao.GetCWorkByCW_ID(b.ToString()).Tables[0].Rows[0]["CW_SEQUENCE"]));
 
+			DTOWeb_TB_COMMONPROCEED link = new DTOWeb_TB_COMMONPROCEED();
+			link.PR_ID = -a;
+			link.CW_ID = a;
+			new DAOWeb_TB_COMMONPROCEED().insertTB_COMMONPROCEED(link);
 			Assert.AreEqual(1, dao.DeleteCWork(a));
 			Assert.AreEqual(0, dao.GetCWorkByCW_ID(a.ToString()).Tables[0].Rows.Count);
+			Assert.AreEqual(0, Count("select count(*) from TB_COMMONPROCEED where CW_ID=@c", "@c", a), "its links to proceedings go with it");
 		}
 
 		[Test]
