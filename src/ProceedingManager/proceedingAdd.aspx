@@ -26,9 +26,9 @@ function setSork(){if(!needText('txt_ProcName','请输入事项名称')||!needNu
 		企业 <asp:DropDownList id="ddl_company" runat="server"></asp:DropDownList></td></tr>
 	<tr><td>公共事务</td><td>
 		<table><tr>
-			<td>市民服务<br><asp:ListBox id="LbxO1" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj1" style="visibility:hidden">双击选入</div></td>
-			<td>企业服务<br><asp:ListBox id="LbxO2" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj3" style="visibility:hidden">双击选入</div></td>
-			<td>已选<br><asp:ListBox id="LbxSel" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj2" style="visibility:hidden">双击移除</div></td>
+			<td valign="top">市民服务<br><asp:ListBox id="LbxO1" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj1" style="visibility:hidden">双击选入</div></td>
+			<td valign="top">企业服务<br><asp:ListBox id="LbxO2" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj3" style="visibility:hidden">双击选入</div></td>
+			<td valign="top">已选<br><asp:ListBox id="LbxSel" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj2" style="visibility:hidden">双击移除</div></td>
 		</tr></table></td></tr>
 	<tr><td>语言</td><td><asp:RadioButton id="rtbChina" runat="server" GroupName="lang" Text="中文" Checked="true"></asp:RadioButton>
 		<asp:RadioButton id="rtbEnglish" runat="server" GroupName="lang" Text="英文"></asp:RadioButton></td></tr>

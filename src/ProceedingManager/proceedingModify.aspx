@@ -12,10 +12,9 @@ function setSork(){if(!needText('txt_ProcName','请输入事项名称')||!needNu
 </script></head>
 <body>
 <form id="Form1" method="post" runat="server">
-<h3>修改办事事项</h3>
+<table id="Table1" runat="server" border="0"><tr><td><h3>修改办事事项</h3></td></tr></table>
 <input type="hidden" id="getSork" runat="server">
 <asp:ListBox id="listHide" runat="server" style="display:none"></asp:ListBox>
-<table id="Table1" runat="server" border="0" width="100%"><tr><td>
 <table border="1" cellspacing="0" cellpadding="4" width="100%">
 	<tr><td width="150">事项名称</td><td><asp:TextBox id="txt_ProcName" runat="server" Width="400px" MaxLength="500"></asp:TextBox></td></tr>
 	<tr><td>所属部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" DialogUrl="AllDeptCentralismTree.aspx" Width="300px"></bbsel:SelectButton></td></tr>
@@ -28,9 +27,9 @@ function setSork(){if(!needText('txt_ProcName','请输入事项名称')||!needNu
 		企业 <asp:DropDownList id="ddl_company" runat="server"></asp:DropDownList></td></tr>
 	<tr><td>公共事务</td><td>
 		<table><tr>
-			<td>市民服务<br><asp:ListBox id="LbxO1" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj1" style="visibility:hidden">双击选入</div></td>
-			<td>企业服务<br><asp:ListBox id="LbxO2" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj3" style="visibility:hidden">双击选入</div></td>
-			<td>已选<br><asp:ListBox id="LbxSel" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj2" style="visibility:hidden">双击移除</div></td>
+			<td valign="top">市民服务<br><asp:ListBox id="LbxO1" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj1" style="visibility:hidden">双击选入</div></td>
+			<td valign="top">企业服务<br><asp:ListBox id="LbxO2" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj3" style="visibility:hidden">双击选入</div></td>
+			<td valign="top">已选<br><asp:ListBox id="LbxSel" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox><div id="divObj2" style="visibility:hidden">双击移除</div></td>
 		</tr></table></td></tr>
 	<tr><td>语言</td><td><asp:RadioButton id="rtbChina" runat="server" GroupName="lang" Text="中文"></asp:RadioButton>
 		<asp:RadioButton id="rtbEnglish" runat="server" GroupName="lang" Text="英文"></asp:RadioButton></td></tr>
@@ -80,7 +79,6 @@ function setSork(){if(!needText('txt_ProcName','请输入事项名称')||!needNu
 	<tr><td colspan="2"><input type="submit" id="Submit1" runat="server" value="保存" onclick="if(!setSork())return false;">
 		<input type="button" value="返回" onclick="window.location='proceedingList.aspx'"></td></tr>
 </table>
-</td></tr></table>
 <asp:Panel id="pnlUnused" runat="server" Visible="false">
 	<asp:RadioButton id="rbtOnline1" runat="server" GroupName="online"></asp:RadioButton>
 	<asp:RadioButton id="rbtOnline2" runat="server" GroupName="online"></asp:RadioButton>

@@ -18,9 +18,9 @@ function setSork(){var sel=document.getElementById('LbxSel');var s='undefined';f
 	<tr><td>服务对象</td><td><asp:DropDownList id="ddl_userKind" runat="server"></asp:DropDownList></td></tr>
 	<tr><td>公共事务</td><td>
 		<table><tr>
-			<td>市民服务<br><asp:ListBox id="LbxO1" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox></td>
-			<td>企业服务<br><asp:ListBox id="LbxO2" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox></td>
-			<td>已选(双击移除)<br><asp:ListBox id="LbxSel" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox></td>
+			<td valign="top">市民服务<br><asp:ListBox id="LbxO1" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox></td>
+			<td valign="top">企业服务<br><asp:ListBox id="LbxO2" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox></td>
+			<td valign="top">已选(双击移除)<br><asp:ListBox id="LbxSel" runat="server" Rows="8" Width="200px" SelectionMode="Multiple"></asp:ListBox></td>
 		</tr></table></td></tr>
 	<tr><td>条件</td><td><asp:CheckBox id="cbx_jqgz" runat="server" Text="近期关注"></asp:CheckBox>
 		<asp:CheckBox id="cbx_ISSCHEDULE" runat="server" Text="收取费用"></asp:CheckBox>
