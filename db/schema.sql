@@ -1,5 +1,11 @@
 -- Tables of the admin site (MariaDB). Each module appends its own; every statement may run again.
 
+-- M02: keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
+CREATE TABLE IF NOT EXISTS TB_KEYWORD (
+	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	keyword VARCHAR(200) NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- m04: sub-sites, site templates, sub-site page templates, their sorts and back-ups
 CREATE TABLE IF NOT EXISTS TB_SitTemplateExchange (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -67,6 +73,8 @@ CREATE TABLE IF NOT EXISTS TB_TemplatewebsiteBackup (
 	createname varchar(100) NULL,
 	createtime datetime NULL,
 	KEY ix_templatebackup_owner (tablename, tableid)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -626,6 +634,16 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- M02: content themes (ZT) and styles (WT) that admin/InfoMrg/ZTList.aspx offers for an information item.
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(201, '综合政务', 'ZT01', 'ZT01', 0, 1, 'ZT'),
+	(202, '国民经济管理', 'ZT02', 'ZT02', 0, 2, 'ZT'),
+	(203, '城乡建设、环境保护', 'ZT03', 'ZT03', 0, 3, 'ZT'),
+	(204, '教育', 'ZT04', 'ZT04', 0, 4, 'ZT'),
+	(211, '通知', 'WT01', 'WT01', 0, 1, 'WT'),
+	(212, '公告', 'WT02', 'WT02', 0, 2, 'WT'),
+	(213, '报告', 'WT03', 'WT03', 0, 3, 'WT'),
+	(214, '规章', 'WT04', 'WT04', 0, 4, 'WT');
 -- common: every article page the static page builders wrote (Main, Egov, SubWebSite), so deleting an article removes its pages
 CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -637,6 +655,9 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	UNIQUE KEY ux_statichtml_path (FilePath),
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
+INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
 
 -- M05: sorts of proceedings, common works, links, extensions and laws of proceedings
 CREATE TABLE IF NOT EXISTS TB_SORTWORK (
