@@ -700,5 +700,3 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
-INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
