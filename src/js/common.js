@@ -1,3 +1,10 @@
+// M05: shared navigation after saving and delete confirmation of list pages.
+// GoToNextPage(a, b): when a is a page (…aspx) asks whether to add another (stay on a) or go to the list b; otherwise shows message a (if any) and goes to b.
+function GoToNextPage(a, b){
+	if(/\.aspx(\?|$)/i.test(a)){ window.location = confirm('保存成功！是否继续添加？') ? a : b; return; }
+	if(a && a != '') alert(a);
+	window.location = b;
+}
 // M02 (InfoMrg): messages, dialogs and navigation used by the information pages.
 function showMessage(msg){ alert(msg); }
 var _dialogTarget = null;
