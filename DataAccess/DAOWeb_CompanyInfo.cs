@@ -84,7 +84,9 @@ namespace DataAccess
 		{
 			DataSet ds = DBHelper.ExecuteDataSet("select * from companyInfo where id = @id", "@id", Convert.ToInt32(id));
 			DataTable logo = DBHelper.ExecuteDataTable("select pubattachID, FILENAME, FILEPATH from Web_Pubattach where TABLENAME = 'companyInfo' and TABLEID = @id order by pubattachID desc", "@id", Convert.ToInt32(id));
-			ds.Tables.Add(logo.Copy());
+			DataTable copy = logo.Copy();
+			copy.TableName = "Table1";
+			ds.Tables.Add(copy);
 			return ds;
 		}
 
@@ -144,7 +146,9 @@ namespace DataAccess
 		{
 			DataSet ds = DBHelper.ExecuteDataSet("select * from productInfo where id = @id", "@id", Convert.ToInt32(id));
 			DataTable logo = DBHelper.ExecuteDataTable("select pubattachID, FILENAME, FILEPATH from Web_Pubattach where TABLENAME = 'productInfo' and TABLEID = @id order by pubattachID desc", "@id", Convert.ToInt32(id));
-			ds.Tables.Add(logo.Copy());
+			DataTable copy = logo.Copy();
+			copy.TableName = "Table1";
+			ds.Tables.Add(copy);
 			return ds;
 		}
 
