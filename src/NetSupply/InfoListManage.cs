@@ -12,7 +12,6 @@ namespace Admin.NetSupply
 	/// </summary>
 	public class InfoListManage : ParentPage
 	{
-		protected System.Web.UI.WebControls.CheckBoxList CheckBoxList1;
 		protected System.Web.UI.WebControls.CheckBoxList Checkboxlist2;
 		protected System.Web.UI.WebControls.TextBox user_Company;
 		protected System.Web.UI.WebControls.TextBox user_CardName;
