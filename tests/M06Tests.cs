@@ -1,0 +1,153 @@
+// Tests of module M06: acceptance points, their proceedings and types, notices, and the green channel.
+using System;
+using System.Data;
+using DataAccess;
+using DataBase;
+using DataCommon;
+using DataCommon.SearchModel;
+using NUnit.Framework;
+
+namespace Tests
+{
+	[TestFixture]
+	public class M06Tests
+	{
+		private const int Dept = 990601;
+
+		[SetUp]
+		public void Clean()
+		{
+			DBHelper.ExecuteNonQuery("delete from TB_ACCEPTPROC where DT_ID=@d", "@d", Dept.ToString());
+			DBHelper.ExecuteNonQuery("delete from TB_ACCEPTPROCTYPE where AT_DT_ID=@d", "@d", Dept);
+			DBHelper.ExecuteNonQuery("delete from TB_ACCEPTSSPOT where AS_DeptID=@d", "@d", Dept);
+		}
+
+		private static int AddSpot(string name)
+		{
+			DTOWeb_TB_ACCEPTSSPOT m = new DTOWeb_TB_ACCEPTSSPOT();
+			m.AS_Name = name; m.AS_Address = "人民路1号"; m.AS_Tel = "12345678"; m.AS_DeptID = Dept; m.AS_DeptName = "测试局";
+			m.AS_TypeID = 1; m.AS_TypeName = "区级受理点"; m.CreateUserName = "admin"; m.CreateTime = DateTime.Now; m.IsPublic = 1;
+			DataSet ds = new DAOWeb_TB_ACCEPTSSPOT().AddTB_ACCEPTSSPOT(m);
+			return Convert.ToInt32(ds.Tables[0].Rows[0][0]);
+		}
+
+		private static int AddType(int asId, string name)
+		{
+			DTOWeb_TB_ACCEPTPROCTYPE t = new DTOWeb_TB_ACCEPTPROCTYPE();
+			t.AT_TypeName = name; t.AT_AS_ID = asId; t.AT_AS_NAME = "受理点"; t.AT_DT_ID = Dept; t.AT_DT_NAME = "测试局"; t.AT_SEQUENCE = 1;
+			Assert.AreEqual(1, new DAOWeb_TB_ACCEPTPROCTYPE().InsertTB_ACCEPTPROCTYPE(t));
+			return Convert.ToInt32(DBHelper.ExecuteScalar("select max(AT_ID) from TB_ACCEPTPROCTYPE where AT_DT_ID=@d", "@d", Dept));
+		}
+
+		private static int AddProc(int asId, int atId, string name)
+		{
+			DTOWeb_TB_ACCEPTPROC p = new DTOWeb_TB_ACCEPTPROC();
+			p.AS_ID = asId; p.AP_ProcName = name; p.AP_Type = atId.ToString(); p.AP_ConnectionProcID = -1; p.DT_ID = Dept.ToString();
+			p.CreateUserName = "admin"; p.CreateTime = DateTime.Now; p.IsPublic = 1;
+			Assert.AreEqual(1, new DAOWeb_TB_ACCEPTPROC().AddTB_ACCEPTPROC(p));
+			return Convert.ToInt32(DBHelper.ExecuteScalar("select max(AP_ID) from TB_ACCEPTPROC where AS_ID=@a", "@a", asId));
+		}
+
+		[Test]
+		public void AcceptsSpot_AddEditListDelete()
+		{
+			DAOWeb_TB_ACCEPTSSPOT dao = new DAOWeb_TB_ACCEPTSSPOT();
+			int a = AddSpot("东区受理点");
+			AddSpot("西区受理点");
+
+			DTOWeb_TB_ACCEPTSSPOT m = dao.GetTB_ACCEPTSSPOTModel(a);
+			m.AS_Name = "东区综合受理点"; m.UpdateUserName = "admin"; m.UpdateTime = DateTime.Now; m.AS_SEQUENCE = 5;
+			Assert.AreEqual(1, dao.UpdateTB_ACCEPTSSPOT(m));
+			Assert.AreEqual("东区综合受理点", dao.GetTB_ACCEPTSSPOTModel(a).AS_Name);
+
+			SearchAcceptsSpot s = new SearchAcceptsSpot();
+			s.AS_DEPTID = Dept.ToString(); s.IsGetRecordCount = true; s.IsPagination = true; s.CurrentPage = 1; s.PageSize = 1;
+			DataSet page = dao.GetTB_ACCEPTSSPOTListPage(s);
+			Assert.AreEqual(2, s.RecordCount);
+			Assert.AreEqual(1, page.Tables[0].Rows.Count);
+			Assert.AreEqual("西区受理点", page.Tables[0].Rows[0]["AS_Name"], "lower sequence first");
+
+			// the list page deletes a point with its types and proceedings in one transaction
+			int t = AddType(a, "户籍");
+			AddProc(a, t, "身份证办理");
+			ISQLTransactionExecutive tran = DataBaseFactory.Instance.GetSQLTransactionExecutive();
+			tran.AddCommand(new DAOWeb_TB_ACCEPTPROC().DeleteTB_ACCEPTPROCByAS_IDTran(a));
+			tran.AddCommand(new DAOWeb_TB_ACCEPTPROCTYPE().DeleteTB_ACCEPTPROCTYPEByAs_IDTran(a));
+			tran.AddCommand(dao.DeleteTB_ACCEPTSSPOTByAS_IDTran(a));
+			Assert.IsTrue(tran.Execute());
+			Assert.AreEqual(1, dao.GetdsByTB_ACCEPTSSPOT(s).Tables[0].Rows.Count);
+			Assert.AreEqual(0L, Convert.ToInt64(DBHelper.ExecuteScalar("select count(*) from TB_ACCEPTPROC where AS_ID=@a", "@a", a)));
+		}
+
+		[Test]
+		public void AcceptsSpot_MissingPointSaysSo()
+		{
+			Exception e = Assert.Throws<Exception>(delegate { new DAOWeb_TB_ACCEPTSSPOT().GetTB_ACCEPTSSPOTModel(-1); });
+			Assert.AreEqual("该受理点不存在", e.Message);
+		}
+
+		[Test]
+		public void ProcType_AddEditListSequence()
+		{
+			DAOWeb_TB_ACCEPTPROCTYPE dao = new DAOWeb_TB_ACCEPTPROCTYPE();
+			int a = AddSpot("南区受理点");
+			int t1 = AddType(a, "户籍");
+			int t2 = AddType(a, "社保");
+
+			DTOWeb_TB_ACCEPTPROCTYPE m = dao.GetModelACCEPTPROCTYPE(t1);
+			m.AT_TypeName = "户籍管理";
+			Assert.AreEqual(1, dao.UpdateTB_ACCEPTPROCTYPE(m));
+			m.AT_SEQUENCE = 9;
+			dao.UpdateTYPESequence(m);
+
+			SearchProcType s = new SearchProcType();
+			s.DT_ID = Dept; s.IsGetRecordCount = true; s.IsPagination = true; s.CurrentPage = 1; s.PageSize = 10;
+			DataTable list = dao.GetTB_ACCEPTPROCTYPEListPage(s).Tables[0];
+			Assert.AreEqual(2, s.RecordCount);
+			Assert.AreEqual(t2, Convert.ToInt32(list.Rows[0]["AT_ID"]));
+			Assert.AreEqual("户籍管理", list.Rows[1]["AT_TypeName"]);
+
+			SearchProcType other = new SearchProcType();
+			other.AS_ID = a + 100000;
+			Assert.AreEqual(0, dao.GetdsByTB_ACCEPTPROCTYP(other).Tables[0].Rows.Count);
+		}
+
+		[Test]
+		public void ProcType_DeleteTakesItsProceedings()
+		{
+			int a = AddSpot("北区受理点");
+			int t = AddType(a, "户籍");
+			AddProc(a, t, "户口迁移");
+			ISQLTransactionExecutive tran = DataBaseFactory.Instance.GetSQLTransactionExecutive();
+			tran.AddCommand(new DAOWeb_TB_ACCEPTPROC().DeleteTB_ACCEPTPROCByAP_TypeTran(t));
+			tran.AddCommand(new DAOWeb_TB_ACCEPTPROCTYPE().DeleteTB_ACCEPTPROCTYPEByAT_IDTran(t));
+			Assert.IsTrue(tran.Execute());
+			Assert.AreEqual(0L, Convert.ToInt64(DBHelper.ExecuteScalar("select count(*) from TB_ACCEPTPROC where AS_ID=@a", "@a", a)));
+		}
+
+		[Test]
+		public void AcceptProc_AddEditListDelete()
+		{
+			DAOWeb_TB_ACCEPTPROC dao = new DAOWeb_TB_ACCEPTPROC();
+			int a = AddSpot("中区受理点");
+			int t = AddType(a, "婚姻");
+			int p1 = AddProc(a, t, "结婚登记");
+			AddProc(a, t, "离婚登记");
+
+			DTOWeb_TB_ACCEPTPROC m = dao.GetTB_ACCEPTPROCModel(p1);
+			Assert.AreEqual(DateTime.MinValue, m.UpdateTime);
+			m.AP_ProcName = "结婚登记（涉外）"; m.UpdateUserName = "admin";
+			Assert.AreEqual(1, dao.UpdateTB_ACCEPTPROC(m));
+			Assert.AreNotEqual(DateTime.MinValue, dao.GetTB_ACCEPTPROCModel(p1).UpdateTime, "edit stamps the update time");
+
+			SearchAcceptProc s = new SearchAcceptProc();
+			s.S_AS_ID = a.ToString(); s.DT_ID = Dept.ToString(); s.IsGetRecordCount = true; s.IsPagination = true; s.CurrentPage = 1; s.PageSize = 10;
+			DataTable list = dao.GetTB_ACCEPTPROC_ListPage(s).Tables[0];
+			Assert.AreEqual(2, s.RecordCount);
+			Assert.AreEqual("婚姻", list.Rows[0]["AT_TypeName"]);
+
+			Assert.AreEqual(1, dao.DeleteTB_ACCEPTPROC(p1));
+			Assert.AreEqual(0, dao.DeleteTB_ACCEPTPROC(p1), "a second delete finds nothing, so the page reports 删除失败");
+		}
+	}
+}
