@@ -6,7 +6,7 @@
 <table border="1" cellpadding="3" cellspacing="0">
 	<tr><td>受理点名称</td><td><asp:TextBox id="txtAcceptsSpotName" runat="server" Width="300" />
 		<asp:RequiredFieldValidator id="rfvName" runat="server" ControlToValidate="txtAcceptsSpotName" Display="Dynamic" ErrorMessage="请填写受理点名称" /></td></tr>
-	<tr><td>所属部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" /></td></tr>
+	<tr><td>所属部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" DialogUrl="../ProceedingManager/AllDeptCentralismTree.aspx" /></td></tr>
 	<tr><td>受理点类型</td><td><asp:DropDownList id="ddl_Type" runat="server">
 		<asp:ListItem Value="1">区级受理点</asp:ListItem>
 		<asp:ListItem Value="2">街道（镇）受理点</asp:ListItem>

@@ -17,7 +17,7 @@ function returnProc() {
 <body>
 <form id="Form1" method="post" runat="server">
 <table border="1" cellpadding="3" cellspacing="0">
-	<tr><td>部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" /></td></tr>
+	<tr><td>部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" DialogUrl="../ProceedingManager/AllDeptCentralismTree.aspx" /></td></tr>
 	<tr><td>事项名称</td><td><asp:TextBox id="txtProcName" runat="server" Width="240" /> <input type="submit" id="Submit1" runat="server" value="查询" /></td></tr>
 	<tr><td>事项</td><td><asp:ListBox id="lbxcontent" runat="server" Rows="12" Width="400" /></td></tr>
 	<tr><td>事项网址前缀</td><td><asp:TextBox id="TextBox1" runat="server" Width="400" /></td></tr>

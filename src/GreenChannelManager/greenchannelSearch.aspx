@@ -4,7 +4,7 @@
 <form id="Form1" method="post" runat="server">
 <h3>绿色通道申请查询</h3>
 <table border="1" cellpadding="3" cellspacing="0">
-	<tr><td>部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" /></td></tr>
+	<tr><td>部门</td><td><bbsel:SelectButton id="SelectButton1" runat="server" DialogUrl="../ProceedingManager/AllDeptCentralismTree.aspx" /></td></tr>
 	<tr><td>事项</td><td><asp:DropDownList id="ddl_procName" runat="server" /></td></tr>
 	<tr><td>申请人</td><td><asp:TextBox id="txtWO_APPLYPEOPLE" runat="server" /></td></tr>
 	<tr><td>申请时间</td><td>从 <bbtime:DatePicker id="dpBegin" runat="server" /> 到 <bbtime:DatePicker id="dpEnd" runat="server" /></td></tr>
