@@ -149,5 +149,107 @@ namespace Tests
 			Assert.AreEqual(1, dao.DeleteTB_ACCEPTPROC(p1));
 			Assert.AreEqual(0, dao.DeleteTB_ACCEPTPROC(p1), "a second delete finds nothing, so the page reports 删除失败");
 		}
+
+		private static int AddProceeding(string name)
+		{
+			return DBHelper.ExecuteInsert("insert into TB_PROCEEDING (PR_NAME, DT_ID, DT_NAME, PR_TIMELIMIT) values (@n, @d, '测试局', 5)",
+				"@n", name, "@d", Dept.ToString());
+		}
+
+		private static int AddWork(int prId, string people, DateTime applied)
+		{
+			return DBHelper.ExecuteInsert("insert into TB_WORK (PR_ID, US_ID, WO_PROJECTNAME, WO_APPLYPEOPLE, WO_APPLYTIME) values (@p, 'u7', @n, @a, @t)",
+				"@p", prId, "@n", people + "的项目", "@a", people, "@t", applied);
+		}
+
+		private void CleanGreen()
+		{
+			DBHelper.ExecuteNonQuery("delete from TB_MESSAGE where MA_TABLE='TB_WORK' and MA_SENDERID=@d", "@d", Dept.ToString());
+			DBHelper.ExecuteNonQuery("delete w from TB_WORK w inner join TB_PROCEEDING p on p.PR_ID=w.PR_ID where p.DT_ID=@d", "@d", Dept.ToString());
+			DBHelper.ExecuteNonQuery("delete from TB_PROCEEDING where DT_ID=@d", "@d", Dept.ToString());
+		}
+
+		[Test]
+		public void GreenChannel_ListAndSearch()
+		{
+			CleanGreen();
+			int pr = AddProceeding("建设工程规划许可");
+			AddWork(pr, "王建国", new DateTime(2026, 3, 1, 10, 0, 0));
+			int w2 = AddWork(pr, "李华", new DateTime(2026, 3, 5, 9, 0, 0));
+			DBHelper.ExecuteNonQuery("update TB_WORK set WO_STATUS='2' where WO_ID=@w", "@w", w2);
+			DAOWeb_TB_WORK dao = new DAOWeb_TB_WORK();
+
+			SearchGreenchannl s = new SearchGreenchannl();
+			s.DT_ID = Dept.ToString(); s.IsGetRecordCount = true; s.IsPagination = true; s.CurrentPage = 1; s.PageSize = 10;
+			DataTable list = dao.SelectViewPage(s).Tables[0];
+			Assert.AreEqual(2, s.RecordCount);
+			Assert.AreEqual("李华", list.Rows[0]["WO_APPLYPEOPLE"], "newest first");
+			Assert.AreEqual("建设工程规划许可", list.Rows[0]["PR_NAME"]);
+
+			s.WO_STATUS = "0";
+			dao.SelectViewPage(s);
+			Assert.AreEqual(1, s.RecordCount);
+
+			SearchGreenchannl q = new SearchGreenchannl();
+			q.DT_ID = Dept.ToString(); q.PR_ID = pr.ToString(); q.WO_APPLYPEOPLE = "李"; q.APPLYTIME = "2026-03-05"; q.FINISHTIME = "2026-03-05";
+			q.IsGetRecordCount = true;
+			Assert.AreEqual(1, dao.SelectViewPage(q).Tables[0].Rows.Count);
+			q.FINISHTIME = "2026-03-04";
+			Assert.AreEqual(0, dao.SelectViewPage(q).Tables[0].Rows.Count, "the end day is the last application day");
+
+			DataTable excel = dao.GetAllDsFromExcel(s).Tables[0];
+			Assert.AreEqual("未签收", excel.Rows[0]["状态"]);
+			DataTable procs = dao.GetProcNameFromTB_WORK(s).Tables[0];
+			Assert.AreEqual(1, procs.Rows.Count);
+			Assert.AreEqual(pr, Convert.ToInt32(procs.Rows[0]["pr_id"]));
+			CleanGreen();
+		}
+
+		[Test]
+		public void GreenChannel_SignFinishAndMessages()
+		{
+			CleanGreen();
+			int pr = AddProceeding("排水许可");
+			int w = AddWork(pr, "赵敏", DateTime.Now);
+			DAOWeb_TB_WORK dao = new DAOWeb_TB_WORK();
+
+			DTOWeb_TB_WORK work = dao.GetModel(w);
+			Assert.AreEqual("0", work.WO_STATUS);
+			Assert.AreEqual(DateTime.MinValue, work.WO_FINISHTIME);
+			work.WO_STATUS = "1"; work.WO_SIGNEDTIME = DateTime.Now; work.WO_ISSEE = "1"; work.WO_SEETIME = DateTime.Now.ToString();
+			Assert.AreEqual(1, dao.UpdateStatuesTB_WORK(work));
+			Assert.IsTrue(DBHelper.ExecuteScalar("select WO_FINISHTIME from TB_WORK where WO_ID=@w", "@w", w) == null, "an unset time stays empty");
+
+			work = dao.GetModel(w);
+			work.WO_STATUS = "2"; work.WO_ISFINISH = "1"; work.WO_FINISHTIME = DateTime.Now; work.WO_OPINION = "同意办理";
+			Assert.AreEqual(1, dao.UpdateStatuesTB_WORK(work));
+			work = dao.GetModel(w);
+			Assert.AreEqual("2", work.WO_STATUS);
+			Assert.AreEqual("同意办理", work.WO_OPINION);
+			Assert.AreNotEqual(DateTime.MinValue, work.WO_SIGNEDTIME);
+
+			DTOWeb_TB_MESSAGE msg = new DTOWeb_TB_MESSAGE();
+			msg.MA_SENDERID = Dept.ToString(); msg.MA_SENDERNAME = "admin"; msg.MA_SENDTIME = DateTime.Now; msg.MA_TITLE = "排水许可的申请已处理";
+			msg.MA_CONTENT = "同意办理"; msg.MA_RECEIVERID = work.US_ID; msg.MA_RECEIVERNAME = work.WO_APPLYPEOPLE; msg.MA_TYPE = "1"; msg.MA_ISNEW = "0";
+			msg.MA_PRIMARYID = w.ToString(); msg.MA_TABLE = "TB_WORK";
+			DAOWeb_TB_MESSAGE mdao = new DAOWeb_TB_MESSAGE();
+			Assert.AreEqual(1, mdao.Add(msg));
+
+			webMessAge sent = new webMessAge();
+			sent.MA_PRIMARYID = w.ToString(); sent.MA_TYPE = "1"; sent.MA_SENDERID = Dept.ToString();
+			DataTable mine = mdao.GetMessageInfoByModel(sent).Tables[0];
+			Assert.AreEqual(1, mine.Rows.Count);
+			sent.MA_TYPE = "3";
+			Assert.AreEqual(0, mdao.GetMessageInfoByModel(sent).Tables[0].Rows.Count, "replies from the applicant are type 3");
+
+			int maId = Convert.ToInt32(mine.Rows[0]["MA_ID"]);
+			Assert.AreEqual(1, mdao.UpdateIsNew(maId.ToString()));
+			Assert.AreEqual("1", mdao.GetModel(maId).MA_ISNEW);
+
+			Assert.AreEqual(1, dao.DeleteTB_WORKByWO_ID(w));
+			Exception e = Assert.Throws<Exception>(delegate { dao.GetModel(w); });
+			Assert.AreEqual("该申请不存在", e.Message);
+			CleanGreen();
+		}
 	}
 }
