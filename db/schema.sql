@@ -57,4 +57,557 @@ CREATE TABLE IF NOT EXISTS TB_ACCEPTPROC (
 	UpdateTime datetime NULL,
 	KEY ix_ap_as (AS_ID),
 	KEY ix_ap_type (AP_Type)
+-- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
+CREATE TABLE IF NOT EXISTS TB_SUBJECT (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	NAME varchar(200) NOT NULL DEFAULT '',
+	CODE varchar(100) NOT NULL DEFAULT '',
+	PARENTID int NOT NULL DEFAULT 0,
+	SEQUENCE int NOT NULL DEFAULT 0,
+	SUBSEQUENCE int NOT NULL DEFAULT 0,
+	SUBJECT_DESC varchar(1000) NOT NULL DEFAULT '',
+	URL varchar(500) NOT NULL DEFAULT '',
+	DETAILURL varchar(500) NOT NULL DEFAULT '',
+	NdexUrl varchar(500) NOT NULL DEFAULT '',
+	ReviewUrl varchar(500) NOT NULL DEFAULT '',
+	FileNameFormat varchar(200) NOT NULL DEFAULT '',
+	DISPLAY_FLAG int NOT NULL DEFAULT 1,
+	ALLOW_FORUM int NOT NULL DEFAULT 0,
+	IS_BOOK int NOT NULL DEFAULT 0,
+	NEED_WATERMARK int NOT NULL DEFAULT 0,
+	MAP_ID varchar(500) NOT NULL DEFAULT '',
+	Fee decimal(12,2) NOT NULL DEFAULT 0,
+	CREATE_TIME datetime NULL,
+	CreateName varchar(100) NOT NULL DEFAULT '',
+	IndexTemplate varchar(100) NOT NULL DEFAULT '',
+	ListTemplate varchar(100) NOT NULL DEFAULT '',
+	DetailTemplate varchar(100) NOT NULL DEFAULT '',
+	DomainName varchar(200) NOT NULL DEFAULT '',
+	DirectoryName varchar(200) NOT NULL DEFAULT '',
+	IsSubWebSite int NOT NULL DEFAULT 0,
+	SubjectIsCreateHtml int NOT NULL DEFAULT 1,
+	IsVirtualSubject int NOT NULL DEFAULT 0,
+	AssociateCategoryValue varchar(500) NOT NULL DEFAULT '',
+	ListCode varchar(50) NOT NULL DEFAULT '',
+	counseling_flag varchar(10) NOT NULL DEFAULT '',
+	devide varchar(100) NOT NULL DEFAULT '',
+	isDept varchar(10) NOT NULL DEFAULT '0',
+	BindDeptID varchar(50) NOT NULL DEFAULT '',
+	BindDeptName varchar(200) NOT NULL DEFAULT '',
+	KEY ix_subject_parent (PARENTID),
+	KEY ix_subject_code (CODE)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_CONNWORK (
+	CW_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CP_ID varchar(50) NOT NULL DEFAULT '',
+	WD_ID varchar(50) NOT NULL DEFAULT '',
+	US_ID varchar(50) NOT NULL DEFAULT '',
+	MailSortCode varchar(50) NOT NULL DEFAULT '',
+	DT_ID varchar(50) NOT NULL DEFAULT '',
+	CW_SUBJECT varchar(500) NOT NULL DEFAULT '',
+	CW_CONTENT text NULL,
+	CW_APPLYINGNAME varchar(100) NOT NULL DEFAULT '',
+	CW_APPLYINGDEPT varchar(200) NOT NULL DEFAULT '',
+	CW_EMAIL varchar(200) NOT NULL DEFAULT '',
+	CW_TELCODE varchar(50) NOT NULL DEFAULT '',
+	CW_APPLYTIME datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	CW_FINISHTIME datetime NULL,
+	CW_STATUS int NOT NULL DEFAULT 0,
+	CW_ISOVERTIME varchar(10) NOT NULL DEFAULT '0',
+	CW_FEEDBACK text NULL,
+	KEY ix_connwork_dt (DT_ID),
+	KEY ix_connwork_sort (MailSortCode)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_CONNECTOR (
+	TC_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TC_NAME varchar(100) NOT NULL DEFAULT '',
+	TC_UID varchar(100) NOT NULL DEFAULT '',
+	TC_PASSWORD varchar(100) NOT NULL DEFAULT '',
+	TC_TEL varchar(100) NOT NULL DEFAULT '',
+	TC_MAIL varchar(200) NOT NULL DEFAULT '',
+	TC_SEQUENCE int NOT NULL DEFAULT 0,
+	TC_CONNEV varchar(50) NOT NULL DEFAULT '',
+	TC_ENTITY varchar(200) NOT NULL DEFAULT '',
+	SJ_ID int NOT NULL DEFAULT 0,
+	DATECREATED datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS JK_SYSLOGIN (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	USERID varchar(50) NOT NULL DEFAULT '',
+	LOGINNAME varchar(100) NOT NULL DEFAULT '',
+	USERNAME varchar(100) NOT NULL DEFAULT '',
+	DEPTNAME varchar(200) NOT NULL DEFAULT '',
+	LOGINIP varchar(50) NOT NULL DEFAULT '',
+	LOGINTIME datetime NOT NULL,
+	KEY ix_syslogin_time (LOGINTIME)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS JK_COUNTCLICK (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TITLE varchar(500) NOT NULL DEFAULT '',
+	URL varchar(500) NOT NULL DEFAULT '',
+	CLICKIP varchar(50) NOT NULL DEFAULT '',
+	CLICKTIME datetime NOT NULL,
+	KEY ix_countclick_time (CLICKTIME)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Accounts of the directory as its own database holds them (DAOWeb_TB_CONNECTOR.GetCentralismUserInfoByAccount).
+CREATE TABLE IF NOT EXISTS CENTRALISM_USER (
+	UserID int NOT NULL PRIMARY KEY,
+	Account varchar(100) NOT NULL,
+	Password varchar(100) NOT NULL DEFAULT '',
+	UserName varchar(100) NOT NULL DEFAULT '',
+	DeptID varchar(50) NOT NULL DEFAULT '',
+	UNIQUE KEY ux_centralism_account (Account)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- The root section (ID 1, code 1: RootSubjectCode / SubWebSiteCode); new sections are added under it.
+INSERT IGNORE INTO TB_SUBJECT (ID, NAME, CODE, PARENTID, DISPLAY_FLAG, CREATE_TIME) VALUES (1, '网站栏目', '1', 0, 1, '2000-01-01');
+-- dal: articles, their placement in sections, uploaded files
+CREATE TABLE IF NOT EXISTS Web_Content (
+	contentID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TITLE varchar(500) NULL,
+	SubTITLE varchar(500) NULL,
+	CONTENT longtext NULL,
+	URL varchar(500) NULL,
+	SOURCE varchar(200) NULL,
+	KEYWORDS varchar(500) NULL,
+	Memo varchar(2000) NULL,
+	StartTIME datetime NULL,
+	EndTIME datetime NULL,
+	CREATETIME datetime NULL,
+	INSERTTIME datetime NULL,
+	UpdateTime datetime NULL,
+	FOCUS_FLAG int NOT NULL DEFAULT 0,
+	SEQUENCE int NOT NULL DEFAULT 0,
+	SEQUENCEDate datetime NULL,
+	UIWebDate datetime NULL,
+	AuthorId varchar(100) NULL,
+	AuthorName varchar(100) NULL,
+	PublishDeptID int NULL,
+	PublishDeptName varchar(200) NULL,
+	PublishUserID int NULL,
+	FileNo varchar(200) NULL,
+	FileName varchar(200) NULL,
+	FileType varchar(50) NULL,
+	OpenType varchar(50) NULL,
+	RecordType varchar(50) NULL,
+	SerialNo varchar(100) NULL,
+	IndexNo varchar(100) NULL,
+	ContentMotif varchar(100) NULL,
+	ITB varchar(100) NULL,
+	Style varchar(100) NULL,
+	NEWSKIND varchar(50) NULL,
+	MainTitleColor varchar(20) NULL,
+	MainTitleSize int NOT NULL DEFAULT 1,
+	SubTitleColor varchar(20) NULL,
+	SubTitleSize int NOT NULL DEFAULT 1,
+	LinkWithMainTitle int NOT NULL DEFAULT 0,
+	extField varchar(100) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_ContentSubject (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ContentID int NOT NULL,
+	SubjectID int NOT NULL,
+	Audit_Status int NOT NULL DEFAULT 0,
+	AuditContent varchar(2000) NULL,
+	Check_Status int NOT NULL DEFAULT 0,
+	IsCreateHtml int NOT NULL DEFAULT 0,
+	htmlCreateTime datetime NULL,
+	KEY ix_cs_content (ContentID),
+	KEY ix_cs_subject (SubjectID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Pubattach (
+	pubattachID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TABLENAME varchar(100) NULL,
+	TABLEID int NULL,
+	FILENAME varchar(500) NULL,
+	CONTENTTYPE varchar(200) NULL,
+	CONTENTSIZE int NOT NULL DEFAULT 0,
+	UPLOADTIME datetime NULL,
+	`BINARY` longblob NULL,
+	FILEPATH varchar(500) NULL,
+	KEY ix_pubattach_owner (TABLENAME, TABLEID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: government information list (catalogue entries, models, texts, attachments, gazette issues)
+CREATE TABLE IF NOT EXISTS TB_TITLE (
+	TI_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TI_UPPERID int NOT NULL DEFAULT 0,
+	TM_ID int NULL,
+	TI_NAME varchar(500) NULL,
+	TI_CODE varchar(100) NULL,
+	TI_CONTENT longtext NULL,
+	TI_KEY varchar(500) NULL,
+	TI_KEYWORDRELATION varchar(50) NULL,
+	TI_KIND varchar(50) NULL,
+	TI_NEEDAUDIT varchar(10) NULL,
+	TI_OWNERDTID int NULL,
+	TI_PUBLISHDEPT varchar(200) NULL,
+	TI_PUBLISHTIME varchar(50) NULL,
+	TI_CREATETIME datetime NULL,
+	TI_SEQUENCE int NOT NULL DEFAULT 0,
+	TI_URL varchar(500) NULL,
+	TI_DELETEFLAG varchar(10) NULL,
+	TI_DESC varchar(2000) NULL,
+	TI_EXTENDMEMO1 varchar(2000) NULL,
+	TI_EXTENDVALUE1 varchar(200) NULL,
+	TI_BROWSENUM int NOT NULL DEFAULT 0,
+	KEY ix_title_upper (TI_UPPERID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TITLEMODEL (
+	TM_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TM_UPPERID int NOT NULL DEFAULT 0,
+	TM_NAME varchar(200) NULL,
+	TM_CODE varchar(100) NULL,
+	TM_SEQUENCE int NOT NULL DEFAULT 0,
+	TM_DELETEFLAG varchar(10) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_INFO (
+	IN_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TI_ID int NULL,
+	TM_ID int NULL,
+	IN_TITLE varchar(500) NULL,
+	IN_CONTENT longtext NULL,
+	IN_KEY varchar(500) NULL,
+	IN_KEYWORDRELATION varchar(50) NULL,
+	IN_SHOWTIME varchar(50) NULL,
+	IN_SOURCE varchar(200) NULL,
+	IN_INPUTTIME datetime NULL,
+	IN_PUBLISHTIME datetime NULL,
+	IN_PUBLISHDTID int NULL,
+	IN_SEQUENCE int NOT NULL DEFAULT 0,
+	IN_BROWSENUM int NOT NULL DEFAULT 0,
+	IN_DELETEFLAG varchar(10) NULL,
+	KEY ix_info_title (TI_ID, TM_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_INFOATTACH (
+	IA_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IN_ID int NOT NULL,
+	IA_NAME varchar(500) NULL,
+	IA_FILENAME varchar(500) NULL,
+	IA_PATH varchar(500) NULL,
+	IA_CONTENT longblob NULL,
+	KEY ix_infoattach_info (IN_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_INFOCOMMUNUIQUE (
+	IC_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IC_YEAR varchar(10) NULL,
+	IC_PERIOD varchar(10) NULL,
+	IC_SEQUENCE int NOT NULL DEFAULT 0,
+	IC_COUNT int NOT NULL DEFAULT 0,
+	IC_FILENAME varchar(500) NULL,
+	IC_NAME varchar(500) NULL,
+	IC_ATTACH longblob NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_INFOCONNECT (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IN_ID int NOT NULL,
+	IC_ID int NOT NULL,
+	KEY ix_infoconnect_ic (IC_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: administrative proceedings and their files
+CREATE TABLE IF NOT EXISTS TB_PROCEEDING (
+	PR_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	PR_NAME varchar(500) NULL,
+	PR_TIME varchar(200) NULL,
+	PR_TIMELIMIT decimal(10,0) NOT NULL DEFAULT 0,
+	UK_ID varchar(50) NULL,
+	SW_ID varchar(50) NULL,
+	DT_ID decimal(18,0) NULL,
+	DT_NAME varchar(200) NULL,
+	DT_IDEXT decimal(18,0) NULL,
+	PR_LANGUAGE varchar(50) NULL,
+	PR_JQGZ varchar(10) NULL,
+	PR_PROKIND varchar(100) NULL,
+	PR_ISACCEPT varchar(10) NULL,
+	PR_ISSCHEDULE varchar(10) NULL,
+	PR_URL varchar(500) NULL,
+	PR_APID varchar(50) NULL,
+	PR_WORKONLINE_URL varchar(500) NULL,
+	PR_STATESEARCH_URL varchar(500) NULL,
+	PR_BROWSENUM decimal(18,0) NOT NULL DEFAULT 0,
+	PR_ISPUBLIC decimal(1,0) NOT NULL DEFAULT 0,
+	PR_SEQUENCE decimal(10,0) NOT NULL DEFAULT 0,
+	DT_CONTENT longtext NULL,
+	PR_SUMMARIZE longtext NULL,
+	PR_NOTICE longtext NULL,
+	KEY ix_proceeding_dt (DT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PROCEEDINGATTACH (
+	PA_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	PR_ID int NOT NULL,
+	PA_NAME varchar(500) NULL,
+	PA_FILENAME varchar(500) NULL,
+	PA_PATH varchar(10) NULL,
+	PA_CONTENTTYPE varchar(200) NULL,
+	PA_CONTENTSIZE int NOT NULL DEFAULT 0,
+	PA_UPLOADTIME datetime NULL,
+	PA_CONTENT longblob NULL,
+	KEY ix_procattach_pr (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: mailboxes, their categories and the letters written to them
+CREATE TABLE IF NOT EXISTS Web_PubTypeDict (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	code varchar(100) NULL,
+	upperId int NOT NULL DEFAULT 0,
+	sequence int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Mailbox (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	MailSortId int NULL,
+	MailUser varchar(100) NULL,
+	MailUserId int NULL,
+	Dept varchar(200) NULL,
+	DeptId int NULL,
+	Position varchar(200) NULL,
+	Job varchar(2000) NULL,
+	Memo varchar(4000) NULL,
+	Sequence int NOT NULL DEFAULT 999,
+	IsValid int NOT NULL DEFAULT 1,
+	CreateTime datetime NULL,
+	commonWork varchar(100) NULL,
+	deal_time varchar(100) NULL,
+	KEY ix_mailbox_sort (MailSortId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Mail (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	mailboxId int NULL,
+	name varchar(100) NULL,
+	email varchar(200) NULL,
+	phone varchar(100) NULL,
+	address varchar(500) NULL,
+	postCode varchar(20) NULL,
+	title varchar(500) NULL,
+	content longtext NULL,
+	createTime datetime NULL,
+	KEY ix_mail_box (mailboxId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: advertisements, their positions, forms and types
+CREATE TABLE IF NOT EXISTS TB_ADVFORM (
+	AF_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AF_NAME varchar(100) NULL,
+	AF_CODE varchar(50) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+INSERT IGNORE INTO TB_ADVFORM (AF_ID, AF_NAME, AF_CODE) VALUES (1, '固定', 'fixed'), (2, '弹出', 'pop'), (3, '漂浮', 'float');
+
+CREATE TABLE IF NOT EXISTS TB_ADVTYPE (
+	AT_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AT_NAME varchar(100) NULL,
+	AT_CODE varchar(50) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ADVPOSITION (
+	AP_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AP_NAME varchar(200) NULL,
+	AP_CODE varchar(100) NULL,
+	AP_HEIGHT int NULL,
+	AP_WIDTH int NULL,
+	AP_MEMO varchar(2000) NULL,
+	AP_DISPLAY varchar(10) NULL,
+	AP_FORM int NULL,
+	AP_TYPE int NULL,
+	AP_FILENAME varchar(500) NULL,
+	AP_FILEPATH varchar(500) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ADVINFO (
+	AI_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AI_NAME varchar(200) NULL,
+	AI_TYPE int NULL,
+	AI_POSITION int NULL,
+	AI_START_TIME datetime NULL,
+	AI_END_TIME datetime NULL,
+	AI_MEMO varchar(2000) NULL,
+	AI_SCRIPT longtext NULL,
+	AI_ISLINK varchar(10) NULL,
+	AI_URLLINK varchar(500) NULL,
+	AI_PRI int NOT NULL DEFAULT 0,
+	AI_ISOK varchar(10) NULL,
+	AI_FILENAME varchar(500) NULL,
+	AI_FILEPATH varchar(500) NULL,
+	AI_DATE datetime NULL,
+	KEY ix_advinfo_position (AI_POSITION)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: bus lines, registered users, kinds of applicants
+CREATE TABLE IF NOT EXISTS Web_BusLine (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Company varchar(200) NULL,
+	Line varchar(100) NULL,
+	LineRoute varchar(4000) NULL,
+	StartPos varchar(200) NULL,
+	StartPosTime varchar(100) NULL,
+	EndPos varchar(200) NULL,
+	EndPosTime varchar(100) NULL,
+	BusySpan varchar(100) NULL,
+	FreeSpan varchar(100) NULL,
+	LineSpan varchar(100) NULL,
+	CarNum varchar(100) NULL,
+	OrdPrice varchar(100) NULL,
+	AirPrice varchar(100) NULL,
+	AddTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_USER (
+	US_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_UID varchar(100) NULL,
+	US_NICKNAME varchar(100) NULL,
+	US_PWD varchar(200) NULL,
+	US_NAME varchar(100) NULL,
+	US_SEX varchar(10) NULL,
+	US_EMAIL varchar(200) NULL,
+	US_TEL varchar(100) NULL,
+	US_ZIP varchar(20) NULL,
+	US_CELLPHONENUMBER varchar(50) NULL,
+	US_ADDRESS varchar(500) NULL,
+	US_QUESTION varchar(500) NULL,
+	US_ANSWER varchar(500) NULL,
+	US_ISMOBILE varchar(10) NULL,
+	US_ISOK decimal(1,0) NOT NULL DEFAULT 0,
+	US_REGTIME datetime NULL,
+	US_CORPORATIONNAME varchar(200) NULL,
+	US_CORPORATIONIDCARD varchar(50) NULL,
+	US_ENTERPRISECODE varchar(100) NULL,
+	US_ADGUID varchar(100) NULL,
+	KEY ix_user_nickname (US_NICKNAME)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_USERKIND (
+	UK_ID varchar(50) NOT NULL PRIMARY KEY,
+	UK_NAME varchar(200) NULL,
+	UK_UPPERID varchar(50) NOT NULL DEFAULT '0'
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+INSERT IGNORE INTO TB_USERKIND (UK_ID, UK_NAME, UK_UPPERID) VALUES
+	('o1', '个人', '0'), ('o2', '企业', '0'),
+	('o101', '本区居民', 'o1'), ('o102', '外来人员', 'o1'),
+	('o201', '内资企业', 'o2'), ('o202', '外资企业', 'o2');
+
+-- dal: green channel applications, their files, messages, pictures of acceptance points
+CREATE TABLE IF NOT EXISTS TB_WORK (
+	WO_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	PR_ID int NULL,
+	US_ID varchar(50) NULL,
+	WO_ID_M int NULL,
+	WO_PROJECTNAME varchar(500) NULL,
+	WO_APPLYPEOPLE varchar(100) NULL,
+	WO_CONTACTPEOPLE varchar(100) NULL,
+	WO_ADDRESS varchar(500) NULL,
+	WO_POSTCODE varchar(20) NULL,
+	WO_TEL varchar(100) NULL,
+	WO_IDCARD varchar(50) NULL,
+	WO_APPERTAIN varchar(4000) NULL,
+	WO_APPLYTIME datetime NULL,
+	WO_STATUS varchar(10) NOT NULL DEFAULT '0',
+	WO_ISFINISH varchar(10) NOT NULL DEFAULT '0',
+	WO_ISSEE varchar(10) NOT NULL DEFAULT '0',
+	WO_SEETIME varchar(50) NULL,
+	WO_SIGNEDTIME datetime NULL,
+	WO_FINISHTIME datetime NULL,
+	WO_OPINION varchar(4000) NULL,
+	WO_ISOVERTIME varchar(10) NOT NULL DEFAULT '0',
+	WO_SPAREHOUR int NOT NULL DEFAULT 0,
+	KEY ix_work_pr (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_WORKATTACH (
+	WA_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	WO_ID int NOT NULL,
+	WA_NAME varchar(500) NULL,
+	WA_FILENAME varchar(500) NULL,
+	WA_CONTENTTYPE varchar(200) NULL,
+	WA_CONTENTSIZE int NOT NULL DEFAULT 0,
+	WA_UPLOADTIME datetime NULL,
+	WA_CONTENT longblob NULL,
+	KEY ix_workattach_wo (WO_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_MESSAGE (
+	MA_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	MA_TITLE varchar(500) NULL,
+	MA_CONTENT longtext NULL,
+	MA_SENDERID varchar(50) NULL,
+	MA_SENDERNAME varchar(100) NULL,
+	MA_SENDERDESC varchar(500) NULL,
+	MA_SENDTIME datetime NULL,
+	MA_RECEIVERID varchar(50) NULL,
+	MA_RECEIVERNAME varchar(100) NULL,
+	MA_RECEIVETIME datetime NULL,
+	MA_TYPE varchar(10) NULL,
+	MA_ISNEW varchar(10) NULL,
+	MA_PRIMARYID varchar(50) NULL,
+	MA_TABLE varchar(100) NULL,
+	KEY ix_message_primary (MA_PRIMARYID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOTATTCH (
+	AA_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AA_AS_ID int NOT NULL,
+	AA_FILENAME varchar(500) NULL,
+	AA_ImageContentType varchar(200) NULL,
+	AA_CONTENTSIZE int NOT NULL DEFAULT 0,
+	AA_UPLOADTIME datetime NULL,
+	AA_ImageContent longblob NULL,
+	KEY ix_asattach_as (AA_AS_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- dal: mailbox officials, code lists, greening office applications
+CREATE TABLE IF NOT EXISTS TB_WARDEN (
+	WD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	MailBox_CPID int NOT NULL,
+	Subject_ID int NOT NULL,
+	KEY ix_warden_cp (MailBox_CPID),
+	KEY ix_warden_subject (Subject_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS tb_Code (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	code varchar(100) NULL,
+	listcode varchar(100) NULL,
+	parentid int NOT NULL DEFAULT 0,
+	sequence int NOT NULL DEFAULT 0,
+	type varchar(20) NULL,
+	KEY ix_code_parent (parentid)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES (1, '发文机关', 'fwjgbm', 'fwjgbm', 0, 0, '');
+
+CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
+	VE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	NetAcceptId varchar(100) NULL,
+	Title varchar(500) NULL,
+	ProjName varchar(500) NULL,
+	Unit varchar(200) NULL,
+	LinkMan varchar(100) NULL,
+	Tel varchar(100) NULL,
+	Address varchar(500) NULL,
+	Proceeding varchar(500) NULL,
+	ProceedingAddress varchar(500) NULL,
+	Excuse varchar(4000) NULL,
+	FiatNumber varchar(100) NULL,
+	AcceptMan varchar(100) NULL,
+	AcceptTime datetime NULL,
+	AcceptDate datetime NULL,
+	RestoreContent varchar(4000) NULL,
+	BusinessFlag varchar(100) NULL,
+	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
