@@ -150,6 +150,46 @@ namespace Tests
 			Assert.AreEqual(0, dao.DeleteTB_ACCEPTPROC(p1), "a second delete finds nothing, so the page reports 删除失败");
 		}
 
+		private static DTOWeb_Content Notice(string asId, string kind, string title)
+		{
+			DTOWeb_Content c = new DTOWeb_Content();
+			c.TITLE = title; c.CONTENT = title + "的内容"; c.INSERTTIME = DateTime.Now; c.CREATETIME = DateTime.Now; c.UIWebDate = DateTime.Now;
+			c.PublishDeptID = Dept; c.PublishUserID = 1; c.PublishDeptName = "测试局"; c.AuthorName = "xianshi";
+			c.extField = asId; c.FileType = kind; c.SEQUENCE = 0;
+			return c;
+		}
+
+		[Test]
+		public void Notice_AddEditListDelete()
+		{
+			string asId = AddSpot("公告受理点").ToString();
+			Common.Busi_Content busi = new Common.Busi_Content();
+			DTOWeb_Content n1 = Notice(asId, "gonggao", "五一假期受理时间调整");
+			Assert.AreEqual(1, busi.InsertContent(n1, "12061", new System.Collections.ArrayList()));
+			Assert.AreEqual(1, busi.InsertContent(Notice(asId, "gonggao", "窗口搬迁通知"), "12061", new System.Collections.ArrayList()));
+			Assert.AreEqual(1, busi.InsertContent(Notice(asId, "bmdt", "我局召开服务大会"), "12062", new System.Collections.ArrayList()));
+
+			DAOWeb_Content dao = new DAOWeb_Content();
+			DTOWeb_Content edit = dao.GetModelByWeb_Content(n1.contentID);
+			edit.TITLE = "五一假期受理时间"; edit.UpdateTime = DateTime.Now;
+			Assert.AreEqual(1, busi.UpdateContent(edit, "12061", new System.Collections.ArrayList(), new System.Collections.ArrayList()));
+			edit.SEQUENCE = 9;
+			dao.UpdateContentSequence(edit);
+
+			SearchNoticAndtbts s = new SearchNoticAndtbts();
+			s.AS_ID = asId; s.IsNotice = "gonggao"; s.IsGetRecordCount = true; s.IsPagination = true; s.CurrentPage = 1; s.PageSize = 10;
+			DataTable list = dao.GetWeb_Content_ListPage(s).Tables[0];
+			Assert.AreEqual(2, s.RecordCount, "department news are listed apart");
+			Assert.AreEqual("五一假期受理时间", list.Rows[0]["TITLE"], "higher sequence first");
+
+			Common.Busi_ContentSubject subject = new Common.Busi_ContentSubject();
+			Assert.AreEqual(1, subject.DeleteContent(n1.contentID));
+			Assert.AreEqual(0, subject.DeleteContent(n1.contentID), "the page then says 删除失败");
+			foreach (DataRow r in dao.GetContentByexField(Convert.ToInt32(asId)).Tables[0].Rows)
+				subject.DeleteContent(Convert.ToInt32(r["contentID"]));
+			Assert.AreEqual(0, dao.GetContentByexField(Convert.ToInt32(asId)).Tables[0].Rows.Count);
+		}
+
 		private static int AddProceeding(string name)
 		{
 			return DBHelper.ExecuteInsert("insert into TB_PROCEEDING (PR_NAME, DT_ID, DT_NAME, PR_TIMELIMIT) values (@n, @d, '测试局', 5)",
