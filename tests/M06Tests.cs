@@ -15,8 +15,10 @@ namespace Tests
 		private const int Dept = 990601;
 
 		[SetUp]
+		[TearDown]
 		public void Clean()
 		{
+			CleanGreen();
 			DBHelper.ExecuteNonQuery("delete from TB_ACCEPTPROC where DT_ID=@d", "@d", Dept.ToString());
 			DBHelper.ExecuteNonQuery("delete from TB_ACCEPTPROCTYPE where AT_DT_ID=@d", "@d", Dept);
 			DBHelper.ExecuteNonQuery("delete from TB_ACCEPTSSPOT where AS_DeptID=@d", "@d", Dept);
@@ -202,7 +204,7 @@ namespace Tests
 				"@p", prId, "@n", people + "的项目", "@a", people, "@t", applied);
 		}
 
-		private void CleanGreen()
+		private static void CleanGreen()
 		{
 			DBHelper.ExecuteNonQuery("delete from TB_MESSAGE where MA_TABLE='TB_WORK' and MA_SENDERID=@d", "@d", Dept.ToString());
 			DBHelper.ExecuteNonQuery("delete w from TB_WORK w inner join TB_PROCEEDING p on p.PR_ID=w.PR_ID where p.DT_ID=@d", "@d", Dept.ToString());
@@ -212,7 +214,6 @@ namespace Tests
 		[Test]
 		public void GreenChannel_ListAndSearch()
 		{
-			CleanGreen();
 			int pr = AddProceeding("建设工程规划许可");
 			AddWork(pr, "王建国", new DateTime(2026, 3, 1, 10, 0, 0));
 			int w2 = AddWork(pr, "李华", new DateTime(2026, 3, 5, 9, 0, 0));
@@ -242,13 +243,11 @@ namespace Tests
 			DataTable procs = dao.GetProcNameFromTB_WORK(s).Tables[0];
 			Assert.AreEqual(1, procs.Rows.Count);
 			Assert.AreEqual(pr, Convert.ToInt32(procs.Rows[0]["pr_id"]));
-			CleanGreen();
 		}
 
 		[Test]
 		public void GreenChannel_SignFinishAndMessages()
 		{
-			CleanGreen();
 			int pr = AddProceeding("排水许可");
 			int w = AddWork(pr, "赵敏", DateTime.Now);
 			DAOWeb_TB_WORK dao = new DAOWeb_TB_WORK();
@@ -289,7 +288,6 @@ namespace Tests
 			Assert.AreEqual(1, dao.DeleteTB_WORKByWO_ID(w));
 			Exception e = Assert.Throws<Exception>(delegate { dao.GetModel(w); });
 			Assert.AreEqual("该申请不存在", e.Message);
-			CleanGreen();
 		}
 	}
 }
