@@ -57,6 +57,8 @@ CREATE TABLE IF NOT EXISTS TB_ACCEPTPROC (
 	UpdateTime datetime NULL,
 	KEY ix_ap_as (AS_ID),
 	KEY ix_ap_type (AP_Type)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- M02: keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
 CREATE TABLE IF NOT EXISTS TB_KEYWORD (
 	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
