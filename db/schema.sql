@@ -637,3 +637,18 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	UNIQUE KEY ux_statichtml_path (FilePath),
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m10: extra fields of government documents (document number, sub-title), one row per TB_INFO row
+CREATE TABLE IF NOT EXISTS TB_INFOEXTEND (
+	IE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IN_ID int NOT NULL,
+	IE_VALUE varchar(200) NULL,
+	IE_SUBTITLE varchar(500) NULL,
+	KEY ix_infoextend_info (IN_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m10: the catalogue entries the document pages name by id (the document chooser opens at 1242 政府文件; departments
+-- file under 1245 各委办局文件) and one column under the gazette entry 6 that the gazette article chooser opens at
+INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
+	(1242, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 1242, '1', '2000-01-01'), (1245, 1242, 23, '各委办局文件', 'geweibanjuwenjian', 1245, '1', '2000-01-01'),
+	(601, 6, 4, '公报文章', 'gongbaowenzhang', 1, '1', '2000-01-01');

@@ -14,10 +14,8 @@ namespace Admin.Communique
     using System.Configuration;
     using mh.orgService;
     using System.Xml;
-    using Beyondbit.ControlConfig;
     using Beyondbit.CService.WebControls.SelectControl;
     using Beyondbit.CService.WebControls.TimeControl;
-    using Beyondbit.CService.WebControls.TitleControl;
     using Beyondbit.CService.WebControls.UploadControl;
     using Microsoft.Web.UI.WebControls;
 

@@ -10,11 +10,8 @@ namespace Admin.Communique
     using DataAccess;
     using DataCommon;
     using Common;
-    using Beyondbit.ControlConfig;
-    using mh.orgService;
     using Beyondbit.CService.WebControls.SelectControl;
     using Beyondbit.CService.WebControls.TimeControl;
-    using Beyondbit.CService.WebControls.TitleControl;
     using Beyondbit.CService.WebControls.UploadControl;
     using Microsoft.Web.UI.WebControls;
 
