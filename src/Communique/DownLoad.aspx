@@ -1,0 +1,7 @@
+<%@ Page language="c#" Codebehind="DownLoad.aspx.cs" AutoEventWireup="false" Inherits="Admin.Communique.DownLoad" %>
+<html><head><meta charset="utf-8"><title>下载</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<asp:Panel id="PanelTrack" runat="server"></asp:Panel>
+</form>
+</body></html>

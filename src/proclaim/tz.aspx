@@ -1,0 +1,3 @@
+<%@ Page language="c#" Codebehind="tz.aspx.cs" AutoEventWireup="false" Inherits="Admin.proclaim.tz" %>
+<html><head><meta charset="utf-8"><title>跳转</title></head>
+<body></body></html>
