@@ -652,3 +652,5 @@ CREATE TABLE IF NOT EXISTS TB_INFOEXTEND (
 INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
 	(1242, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 1242, '1', '2000-01-01'), (1245, 1242, 23, '各委办局文件', 'geweibanjuwenjian', 1245, '1', '2000-01-01'),
 	(601, 6, 4, '公报文章', 'gongbaowenzhang', 1, '1', '2000-01-01');
+-- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
+INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
