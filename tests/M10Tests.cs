@@ -163,7 +163,7 @@ namespace Tests
 			t.TI_KIND = "1";
 			t.TI_DELETEFLAG = "1";
 			t.TI_PUBLISHTIME = "2024-05-06";
-			titles.Add(t);
+			Assert.AreEqual(1, titles.Add(t), "proclaimInfo says 添加失败 unless Add answers 1");
 			int tiId = Convert.ToInt32(DBHelper.ExecuteScalar("select TI_ID from TB_TITLE where TI_NAME = 'm10t公告'"));
 			bool listed = false;
 			foreach (DataRow r in titles.SelectViewBySortID(1000, 1, 5).Tables[0].Rows)
