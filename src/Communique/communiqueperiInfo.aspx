@@ -20,6 +20,7 @@ function fnSelectTiKind(kind){
 		<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="txtcount" ErrorMessage="请输入总期数" Display="Dynamic"></asp:RequiredFieldValidator>
 		<asp:RegularExpressionValidator id="RegularExpressionValidator2" runat="server" ControlToValidate="txtcount" ValidationExpression="\d+" ErrorMessage="总期数须为数字" Display="Dynamic"></asp:RegularExpressionValidator></td></tr>
 	<tr id="rowFileName" style="display:none"><td>期刊文件</td><td><asp:HyperLink id="labfilename" runat="server" Target="_blank"></asp:HyperLink>
+		<input type="button" value="下载" onclick="location='DownLoad.aspx?isDownLoad=1&id='+document.getElementById('aaa').value">
 		<input type="button" value="重新上传" onclick="fnSelectTiKind(1)"></td></tr>
 	<tr id="rowFile"><td>上传文件</td><td><input type="file" id="fileload" runat="server" size="40"></td></tr>
 </table>
