@@ -149,6 +149,8 @@ namespace Tests
 		[Test]
 		public void PublicServiceAddEditListDelete()
 		{
+			// the seed entry 公众服务 (db/schema.sql); another suite's delete test may have removed it
+			DBHelper.ExecuteNonQuery("insert ignore into TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) values (1, 0, 3, '公众服务', 'gongzhongfuwu', 1, '1', '2000-01-01')");
 			DAOWeb_TB_Title dao = new DAOWeb_TB_Title();
 			DTOWeb_TB_TITLE dto = new DTOWeb_TB_TITLE();
 			dto.TI_NAME = "m16t 户籍办理";
