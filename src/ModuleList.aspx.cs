@@ -142,7 +142,7 @@ namespace Admin
 				EditImg.Attributes["style"]="cursor:hand";
 				// The edit link opens Module.aspx for this row's id with type=2; a null ST_ID
 				// gives id 0.
-				EditImg.Attributes["onclick"]="javascript:window.location='Module.aspx?ST_ID="+Int_ST_ID.ToString()+"&type=2'";
+				EditImg.Attributes["onclick"]="javascript:window.location='Module_Modify.aspx?ST_ID="+Int_ST_ID.ToString()+"&type=2'";
 
 				// Rows bound after "select all" was ticked, for example on a page change, come out
 				// checked as well.

@@ -49,7 +49,7 @@ namespace Admin
 				// cell, so 10 files give rows of 4, 4 and 2.
 				if(i%4==0)
 					Img_StringBuild.Append("<tr>\n");	
-				Img_StringBuild.Append("<td width='33%'><img src='../images/menu/Img1/"+FileArray[i].Name.ToString()+"'align=middle border=0 onclick=on_choose('"+FileArray[i].Name.ToString()+"') style='cursor:hand'></td>\n");
+				Img_StringBuild.Append("<td width='33%'><img src='admin/images/menu/Img1/"+FileArray[i].Name.ToString()+"'align=middle border=0 onclick=on_choose('"+FileArray[i].Name.ToString()+"') style='cursor:hand'></td>\n");
 				nRowNum++;
 				if(nRowNum%4==0)
 				{
