@@ -23,3 +23,14 @@ CREATE TABLE IF NOT EXISTS Web_FrontInfoSubject (
 	Sequence int NOT NULL DEFAULT 0,
 	CreateTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M01: reviewers of a section (Subject.aspx): AuditType 0 department reviewers, 1 final approvers. No auto-increment
+-- column, so a section's insert and its reviewers' inserts share LAST_INSERT_ID() in one transaction.
+CREATE TABLE IF NOT EXISTS TB_SUBJECTACCESS (
+	SubjectID int NOT NULL,
+	AuditType int NOT NULL,
+	Auditer varchar(100) NOT NULL,
+	AuditName varchar(200) NOT NULL DEFAULT '',
+	Sequence int NOT NULL DEFAULT 0,
+	PRIMARY KEY (SubjectID, AuditType, Auditer)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

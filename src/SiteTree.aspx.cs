@@ -40,10 +40,10 @@ namespace Admin
 				string dirname = strpath.Substring(strpath.IndexOf(":")+1);
 				// A "\" is inserted here, so a WebDirPath ending in "\" produces a doubled
 				// separator in the link.
-				dirname = _WebDirPath +"\\"+dirname;
+				dirname = _WebDirPath +System.IO.Path.DirectorySeparatorChar+dirname;
 				TreeNode node_2 = new TreeNode("1", title);
 				node_2.ImageUrl="../tree/showDir.gif";
-				node_2.NavigateUrl = "FileManageList.aspx?path="+dirname+"&opp=1";
+				node_2.NavigateUrl = "siteManage/FileManageList.aspx?path="+dirname+"&opp=1";
 				node_2.Target="right";
 				node_2.HasChildNodes = true;
 				node_2.Expand = true;
@@ -73,7 +73,7 @@ namespace Admin
 				{
 					DirectoryInfo di = new DirectoryInfo(sdir);
 					TreeNode item = new TreeNode();
-					item.NavigateUrl = "FileManageList.aspx?path="+di.FullName+"&opp=1";
+					item.NavigateUrl = "siteManage/FileManageList.aspx?path="+di.FullName+"&opp=1";
 					item.Target="right";
 					// "\" is stored as "|" in the node value and turned back into "\" when
 					// children are requested.

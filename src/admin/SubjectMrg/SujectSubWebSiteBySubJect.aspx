@@ -1,0 +1,8 @@
+<%@ Page language="c#" Codebehind="SujectSubWebSiteBySubJect.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubjectMrg.SujectSubWebSiteBySubJect" %>
+<html><head><meta charset="utf-8"><title>选择子站点栏目</title><script src="../../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<bbtree:TreeView id="TreeView1" runat="server"></bbtree:TreeView>
+<p><input type="button" value="确定" onclick="bbTreeReturn('TreeView1');"> <input type="button" value="取消" onclick="window.close();"></p>
+</form>
+</body></html>
