@@ -6,6 +6,8 @@ namespace Admin
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using Beyondbit.CService.WebControls.TreeControl;
+	using TreeNode = Beyondbit.CService.WebControls.TreeControl.TreeNode;
+	using TreeNodeCollection = Beyondbit.CService.WebControls.TreeControl.TreeNodeCollection;
 
 	/// <summary>
 	/// Module tree with check boxes; children of each node are loaded on demand through the async

@@ -7,6 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Beyondbit.CService.WebControls.TreeControl;
+using TreeNode = Beyondbit.CService.WebControls.TreeControl.TreeNode;
+using TreeNodeCollection = Beyondbit.CService.WebControls.TreeControl.TreeNodeCollection;
 using Beyondbit;
 
 using Common;
