@@ -1,0 +1,16 @@
+// Templates of the sub web sites (table TB_SubWebSiteTemplate, defined with the rest of the template members by M04).
+using System;
+using System.Data;
+using DataBase;
+
+namespace DataAccess
+{
+	public partial class DAOWeb_TB_SubWebSiteTemplate
+	{
+		/// <summary>The template with this code (Templatid, TemplatName ...).</summary>
+		public DataSet SelectByTemplatid(string code)
+		{
+			return DBHelper.ExecuteDataSet("select * from TB_SubWebSiteTemplate where code = @code", "@code", code);
+		}
+	}
+}
