@@ -605,3 +605,5 @@ CREATE TABLE IF NOT EXISTS TB_SUBJECTACCESS (
 	Sequence int NOT NULL DEFAULT 0,
 	PRIMARY KEY (SubjectID, AuditType, Auditer)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- The root of the module tree (ModuleTree/ModuleSelect show it as id 1): editing a first-level module reads its parent's name from this row.
+INSERT IGNORE INTO Web_Module (ST_ID, ST_PARENTID, ST_NAME) VALUES (1, 0, '网上信息平台');

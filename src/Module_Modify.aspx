@@ -3,6 +3,7 @@
 <script>
 function check() {
 	if (document.getElementById('ST_NAME').value.replace(/\s/g, '') == '') { alert('请输入模块名称！'); return false; }
+	if (!/^\d+$/.test(document.getElementById('Btn_ST_PARENT_v').value)) { alert('请选择上级模块！'); return false; }
 	return true;
 }
 function del() { return confirm('确定删除该模块吗？'); }

@@ -19,7 +19,6 @@ namespace Admin
 		protected System.Web.UI.HtmlControls.HtmlInputHidden PARENTID;
 		protected System.Web.UI.HtmlControls.HtmlInputHidden Subject_ID;
 		protected System.Web.UI.HtmlControls.HtmlInputHidden SHOW_TYPE;
-		protected System.Web.UI.WebControls.TextBox TXT_DetailUrl;
 		protected System.Web.UI.HtmlControls.HtmlInputHidden SEQUENCE;
 		protected System.Web.UI.WebControls.Button BtnUpdate;
 		protected System.Web.UI.WebControls.Button BtnDel;
