@@ -1,5 +1,139 @@
 -- Tables of the admin site (MariaDB). Each module appends its own; every statement may run again.
 
+-- M06: acceptance points, the proceedings accepted there and their types.
+CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOT (
+	AS_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AS_Name varchar(200) NOT NULL DEFAULT '',
+	AS_Address varchar(400) NULL,
+	AS_Accepdatetime varchar(400) NULL,
+	AS_Tel varchar(100) NULL,
+	AS_LeadershipName varchar(100) NULL,
+	AS_Email varchar(200) NULL,
+	AS_Note text NULL,
+	AS_DeptID int NOT NULL DEFAULT 0,
+	AS_DeptName varchar(200) NULL,
+	AS_TypeID int NOT NULL DEFAULT 0,
+	AS_TypeName varchar(100) NULL,
+	AS_weihuDept varchar(200) NULL,
+	AS_weihuName varchar(100) NULL,
+	AS_DynamicTitleByContent varchar(400) NULL,
+	AS_BrowsCount int NOT NULL DEFAULT 0,
+	AS_SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateUserName varchar(100) NULL,
+	CreateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	KEY ix_as_dept (AS_DeptID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ACCEPTPROCTYPE (
+	AT_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AT_TypeName varchar(200) NOT NULL DEFAULT '',
+	AT_AS_ID int NOT NULL DEFAULT 0,
+	AT_AS_NAME varchar(200) NULL,
+	AT_DT_ID int NOT NULL DEFAULT 0,
+	AT_DT_NAME varchar(200) NULL,
+	AT_SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	KEY ix_at_as (AT_AS_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ACCEPTPROC (
+	AP_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AS_ID int NOT NULL,
+	AP_ProcName varchar(400) NOT NULL DEFAULT '',
+	AP_ProcNote text NULL,
+	AP_Reminded text NULL,
+	AP_ProcUrl varchar(400) NULL,
+	AP_Type int NOT NULL DEFAULT 0,
+	AP_ConnectionProcID int NOT NULL DEFAULT -1,
+	AP_ConnectionProcName varchar(400) NULL,
+	AP_ConnectionUrl varchar(400) NULL,
+	DT_ID varchar(50) NULL,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateUserName varchar(100) NULL,
+	CreateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	KEY ix_ap_as (AS_ID),
+	KEY ix_ap_type (AP_Type)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M02: keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
+CREATE TABLE IF NOT EXISTS TB_KEYWORD (
+	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	keyword VARCHAR(200) NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m04: sub-sites, site templates, sub-site page templates, their sorts and back-ups
+CREATE TABLE IF NOT EXISTS TB_SitTemplateExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	MainPageHtml varchar(500) NULL,
+	ListPageHtml varchar(500) NULL,
+	DetailPageHtml varchar(500) NULL,
+	AddTime datetime NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_SitExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	MainPageHtml varchar(500) NULL,
+	ListPageHtml varchar(500) NULL,
+	DetailPageHtml varchar(500) NULL,
+	Domain varchar(500) NULL,
+	DirPath varchar(500) NULL,
+	ColumnRootId int NOT NULL DEFAULT 0,
+	AddTime datetime NULL,
+	AddUserName varchar(100) NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TemplateSort (
+	TemplateSortId int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	UpperId int NOT NULL DEFAULT 0,
+	Code varchar(100) NULL,
+	SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_templatesort_upper (UpperId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- the top sort the template trees start from (sort id 1 under 0)
+INSERT IGNORE INTO TB_TemplateSort (TemplateSortId, Name, UpperId, Code, SEQUENCE, IsPublic) VALUES (1, '示例网站模板管理', 0, 'root', 0, 1);
+
+CREATE TABLE IF NOT EXISTS TB_SubWebSiteTemplate (
+	Templatid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TemplatName varchar(200) NULL,
+	TemplateSortId int NOT NULL DEFAULT 1,
+	TemplatContent longtext NULL,
+	SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	code varchar(100) NULL,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_subwebsitetemplate_sort (TemplateSortId),
+	KEY ix_subwebsitetemplate_code (code)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TemplatewebsiteBackup (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	tableid int NOT NULL,
+	tablename varchar(100) NULL,
+	TemplateName varchar(200) NULL,
+	contentbackup longtext NULL,
+	createname varchar(100) NULL,
+	createtime datetime NULL,
+	KEY ix_templatebackup_owner (tablename, tableid)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -559,6 +693,16 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- M02: content themes (ZT) and styles (WT) that admin/InfoMrg/ZTList.aspx offers for an information item.
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(201, '综合政务', 'ZT01', 'ZT01', 0, 1, 'ZT'),
+	(202, '国民经济管理', 'ZT02', 'ZT02', 0, 2, 'ZT'),
+	(203, '城乡建设、环境保护', 'ZT03', 'ZT03', 0, 3, 'ZT'),
+	(204, '教育', 'ZT04', 'ZT04', 0, 4, 'ZT'),
+	(211, '通知', 'WT01', 'WT01', 0, 1, 'WT'),
+	(212, '公告', 'WT02', 'WT02', 0, 2, 'WT'),
+	(213, '报告', 'WT03', 'WT03', 0, 3, 'WT'),
+	(214, '规章', 'WT04', 'WT04', 0, 4, 'WT');
 -- common: every article page the static page builders wrote (Main, Egov, SubWebSite), so deleting an article removes its pages
 CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -607,3 +751,69 @@ CREATE TABLE IF NOT EXISTS TB_SUBJECTACCESS (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 -- The root of the module tree (ModuleTree/ModuleSelect show it as id 1): editing a first-level module reads its parent's name from this row.
 INSERT IGNORE INTO Web_Module (ST_ID, ST_PARENTID, ST_NAME) VALUES (1, 0, '网上信息平台');
+-- m10: extra fields of government documents (document number, sub-title), one row per TB_INFO row
+CREATE TABLE IF NOT EXISTS TB_INFOEXTEND (
+	IE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IN_ID int NOT NULL,
+	IE_VALUE varchar(200) NULL,
+	IE_SUBTITLE varchar(500) NULL,
+	KEY ix_infoextend_info (IN_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m10: the catalogue entries the document pages name by id (the document chooser opens at 1242 政府文件; departments
+-- file under 1245 各委办局文件) and one column under the gazette entry 6 that the gazette article chooser opens at
+INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
+	(1242, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 1242, '1', '2000-01-01'), (1245, 1242, 23, '各委办局文件', 'geweibanjuwenjian', 1245, '1', '2000-01-01'),
+	(601, 6, 4, '公报文章', 'gongbaowenzhang', 1, '1', '2000-01-01');
+-- M03: link XML runs (one row per day whose XML was written; IX_RESULT '0' written, '1' failed)
+CREATE TABLE IF NOT EXISTS TB_INFOXML (
+	IX_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IX_DATE varchar(20) NOT NULL,
+	IX_RESULT varchar(10) NOT NULL DEFAULT '0',
+	IX_CREATETIME datetime NULL,
+	UNIQUE KEY ux_infoxml_date (IX_DATE)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
+INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
+
+-- M05: sorts of proceedings, common works, links, extensions and laws of proceedings
+CREATE TABLE IF NOT EXISTS TB_SORTWORK (
+	SW_ID INT AUTO_INCREMENT PRIMARY KEY,
+	SW_NAME VARCHAR(200) NOT NULL,
+	SW_SEQUENCE DECIMAL(10,0) NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_COMMONWORK (
+	CW_ID INT AUTO_INCREMENT PRIMARY KEY,
+	CW_NAME VARCHAR(200) NOT NULL,
+	CW_SEQUENCE DECIMAL(10,0) NOT NULL DEFAULT 0,
+	UK_ID VARCHAR(50),
+	CW_FLAG INT NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_COMMONPROCEED (
+	CP_ID INT AUTO_INCREMENT PRIMARY KEY,
+	PR_ID INT NOT NULL,
+	CW_ID INT NOT NULL,
+	KEY IX_COMMONPROCEED_PR (PR_ID),
+	KEY IX_COMMONPROCEED_CW (CW_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PROCEEDINGEX (
+	PE_ID INT AUTO_INCREMENT PRIMARY KEY,
+	PR_ID INT NOT NULL,
+	PE_DEPT VARCHAR(200),
+	PE_TEL VARCHAR(100),
+	PE_ISINVESTOR DECIMAL(1,0) NOT NULL DEFAULT 0,
+	PE_ISTRAVEL DECIMAL(1,0) NOT NULL DEFAULT 0,
+	PE_ISCOMMON DECIMAL(1,0) NOT NULL DEFAULT 0,
+	KEY IX_PROCEEDINGEX_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
+	PL_ID INT AUTO_INCREMENT PRIMARY KEY,
+	PR_ID INT NOT NULL,
+	PR_NAME VARCHAR(500),
+	CONTENTID DECIMAL(18,0) NOT NULL,
+	KEY IX_PROCEEDLAW_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -5,7 +5,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Beyondbit.BitCustomControlLib;
 using System.Threading;
 using System.Data.SqlClient;
 using System.IO;
@@ -124,7 +123,7 @@ namespace Admin.HtmlGenerate
             try
             {
                 string xmlFilePath = strDir + "\\xml\\img.xml";
-                xmlFilePath = xmlFilePath.Replace("\\\\", "\\");
+                xmlFilePath = xmlFilePath.Replace("\\\\", "\\").Replace("\\", "/");
                 objWrite = new StreamWriter(xmlFilePath, false, System.Text.Encoding.GetEncoding("GB2312"));
                 objWrite.Write(strXML);
             }
