@@ -509,6 +509,7 @@ CREATE TABLE IF NOT EXISTS TB_USER (
 	US_CORPORATIONIDCARD varchar(50) NULL,
 	US_ENTERPRISECODE varchar(100) NULL,
 	US_ADGUID varchar(100) NULL,
+	UK_ID varchar(50) NULL,
 	KEY ix_user_nickname (US_NICKNAME)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -658,3 +659,150 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
+
+-- m19: IP ranges of departments, job positions and résumés, members, short messages, subscriptions
+CREATE TABLE IF NOT EXISTS Web_IpLimit (
+	ip_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	dept_id int NOT NULL DEFAULT 0,
+	dept_name varchar(200) NULL,
+	s_id varchar(50) NULL,
+	e_id varchar(50) NULL,
+	s_id_s bigint unsigned NOT NULL DEFAULT 0,
+	e_id_e bigint unsigned NOT NULL DEFAULT 0,
+	islimit int NOT NULL DEFAULT 0,
+	KEY ix_iplimit_dept (dept_id)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_PositionInfo (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CompanyName varchar(200) NULL,
+	PositionName varchar(200) NULL,
+	PersonCount int NOT NULL DEFAULT 0,
+	Age varchar(50) NULL,
+	Education varchar(50) NULL,
+	Domicile varchar(100) NULL,
+	ForeignLanguage varchar(50) NULL,
+	CurrentAddress varchar(200) NULL,
+	Sex varchar(10) NULL,
+	JobType varchar(50) NULL,
+	Marriage varchar(50) NULL,
+	MonthlySalary varchar(50) NULL,
+	ReleaseDate datetime NULL,
+	CloseDate datetime NULL,
+	Linkman varchar(100) NULL,
+	LinkPhone varchar(100) NULL,
+	Email varchar(200) NULL,
+	WorkTime varchar(200) NULL,
+	Demand text NULL,
+	CompanyInfo text NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0',
+	KEY ix_position_audit (isAudit)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_Resume (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NULL,
+	RealName varchar(100) NULL,
+	Nationality varchar(100) NULL,
+	Age varchar(20) NULL,
+	Nation varchar(50) NULL,
+	Domicile varchar(100) NULL,
+	Height varchar(20) NULL,
+	Telephone varchar(100) NULL,
+	Email varchar(200) NULL,
+	Address varchar(300) NULL,
+	TalentType varchar(50) NULL,
+	JobType varchar(50) NULL,
+	ApplyPosition varchar(200) NULL,
+	WorkingLife varchar(50) NULL,
+	PositionName varchar(200) NULL,
+	HopeWorkAddress varchar(200) NULL,
+	ArrivedDate varchar(50) NULL,
+	MonthlySalary varchar(50) NULL,
+	SchoolName varchar(200) NULL,
+	Education varchar(50) NULL,
+	GraduateDate varchar(50) NULL,
+	ProfessionalCategoryID varchar(200) NULL,
+	ProfessionalName varchar(200) NULL,
+	ForeignLanguage varchar(50) NULL,
+	LanguageLevel varchar(50) NULL,
+	WorkAbility text NULL,
+	DetailIntro text NULL,
+	CheckStatus int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	KEY ix_resume_status (CheckStatus)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_WorkExperience (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ResumeID int NOT NULL,
+	WorkTime varchar(100) NULL,
+	CompanyName varchar(200) NULL,
+	PositionName varchar(200) NULL,
+	LeaveReason varchar(500) NULL,
+	KEY ix_workexp_resume (ResumeID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_EducateExperience (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ResumeID int NOT NULL,
+	EducateTime varchar(100) NULL,
+	SchoolName varchar(200) NULL,
+	ProfessionName varchar(200) NULL,
+	Certificate varchar(200) NULL,
+	KEY ix_eduexp_resume (ResumeID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_DataDictionary (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	DataType varchar(50) NULL,
+	DataContent varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_UserInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(100) NOT NULL DEFAULT '',
+	pwd varchar(100) NULL,
+	Email varchar(200) NULL,
+	RegTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_MsgSend (
+	Msg_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Msg_Phone varchar(50) NULL,
+	Msg_Content varchar(1000) NULL,
+	Msg_SendTime datetime NULL,
+	Msg_Flag varchar(10) NOT NULL DEFAULT '0',
+	Msg_CreateTime datetime NULL,
+	KEY ix_msgsend_flag (Msg_Flag)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_Subscribe (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TableName varchar(50) NOT NULL DEFAULT '',
+	TableID int NULL,
+	UserName varchar(100) NULL,
+	Phone varchar(50) NULL,
+	CreateTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Subscibe (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NOT NULL,
+	SubjectID int NOT NULL,
+	type int NOT NULL DEFAULT 1,
+	CreateTime datetime NULL,
+	KEY ix_subscibe_user (US_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_SubscibeLog (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NOT NULL,
+	contentID int NOT NULL,
+	SubjectID int NULL,
+	SendTo varchar(200) NULL,
+	SendTime datetime NULL,
+	SendType varchar(10) NOT NULL DEFAULT '1',
+	IsToSend int NOT NULL DEFAULT 0,
+	KEY ix_subscibelog_user (US_ID, contentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -8,7 +8,7 @@ namespace obdeza.cn.sh.xh.hd
 {
 	/// <summary>The portal's registered (front) users as the sign-on server keeps them: stubs/org/frontusers.xml.
 	/// Every member answers "-1" when it cannot do its work.</summary>
-	public class ImportUser
+	public partial class ImportUser
 	{
 		private const string File = "frontusers.xml";
 		private string _url = "";

@@ -92,7 +92,7 @@ namespace Admin.UserManager
 							txtUS_ADDRESS.Text = ds1.Tables[0].Rows[0]["US_ADDRESS"].ToString();
 							txtUS_ANSWER.Text = ds1.Tables[0].Rows[0]["US_ANSWER"].ToString();
 							txtUS_EMAIL.Text=ds1.Tables[0].Rows[0]["US_EMAIL"].ToString();
-							txtUS_ISMOBILE.Text = ds1.Tables[0].Rows[0]["US_ISMOBILE"].ToString();
+							txtUS_ISMOBILE.Text = ds1.Tables[0].Rows[0]["US_CELLPHONENUMBER"].ToString();
 							txtUS_NAME.Text =ds1.Tables[0].Rows[0]["US_NAME"].ToString();
 							txtUS_NICKNAME.Text = ds1.Tables[0].Rows[0]["US_NICKNAME"].ToString();
 							txtUS_QUESTION.Text=ds1.Tables[0].Rows[0]["US_QUESTION"].ToString();
