@@ -6,8 +6,6 @@ function CheckForm(){
 	if(document.getElementById('txtPosition').value.replace(/\s/g, '') == ''){ alert('请输入岗位名称！'); return false; }
 	var n = document.getElementById('txtPersonCount').value;
 	if(n != '' && !/^\d+$/.test(n)){ alert('招聘人数须为整数！'); return false; }
-	var r = document.getElementById('txtReleaseDate').value, c = document.getElementById('txtCloseDate').value;
-	if(r != '' && c != '' && c < r){ alert('截止日期不能早于发布日期！'); return false; }
 	return true;
 }
 </script></head>
