@@ -1,3 +1,5 @@
+// M06 (GreenChannelManager): opens a small window (message, send-back reason, send message).
+function winopen(url){ window.open(url, '_blank', 'width=640,height=480,resizable=yes,scrollbars=yes'); }
 // M05: shared navigation after saving and delete confirmation of list pages.
 // GoToNextPage(a, b): when a is a page (…aspx) asks whether to add another (stay on a) or go to the list b; otherwise shows message a (if any) and goes to b.
 function GoToNextPage(a, b){
