@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DataAccess;
-using Wis.WsUserService;
-using Model;
 using System.Text;
 using System.Globalization;
 using System.IO;
