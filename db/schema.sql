@@ -708,3 +708,90 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M14: questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
+CREATE TABLE IF NOT EXISTS TB_QUESTIONNAIRE (
+	QN_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	QN_NAME varchar(200) NOT NULL,
+	QN_CODE varchar(100) NULL,
+	QN_PUBFLAG varchar(10) NULL,
+	QN_STARTTIME datetime NULL,
+	QN_ENDTIME datetime NULL,
+	QN_IPPUBFLAC varchar(10) NULL,
+	QN_INFO text NULL,
+	QN_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTE (
+	VT_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_QNID int NOT NULL,
+	VT_CONTENT varchar(500) NOT NULL,
+	VT_SEQUENCE int NOT NULL DEFAULT 0,
+	KEY ix_vote_qn (VT_QNID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTELIST (
+	VT_LISTID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_ID int NOT NULL,
+	VT_LISTCONTENT varchar(500) NOT NULL,
+	VT_LISTSEQUENCE int NOT NULL DEFAULT 0,
+	KEY ix_votelist_vt (VT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTEDETAIL (
+	VD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_ID int NOT NULL,
+	VT_LISTID int NOT NULL,
+	VD_IP varchar(50) NULL,
+	VD_TIME datetime NULL,
+	VD_EPID varchar(50) NULL,
+	KEY ix_votedetail_list (VT_LISTID),
+	KEY ix_votedetail_vt (VT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: comments posted on articles (InfoForum: Status 0 waiting, 1 approved).
+CREATE TABLE IF NOT EXISTS InfoForum (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ContentID int NOT NULL,
+	Memo varchar(2000) NULL,
+	IP varchar(50) NULL,
+	`User` varchar(100) NULL,
+	Status int NOT NULL DEFAULT 0,
+	AddTime datetime NULL,
+	KEY ix_infoforum_content (ContentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: suggestions sent in from the portal (ProjectSuggestion; isOpen 1 = not to be published).
+CREATE TABLE IF NOT EXISTS ProjectSuggestion (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	content text NULL,
+	currentStatus text NULL,
+	suggestion text NULL,
+	suggester varchar(100) NULL,
+	address varchar(200) NULL,
+	phone varchar(50) NULL,
+	email varchar(100) NULL,
+	isOpen int NOT NULL DEFAULT 0,
+	addTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: departments the public appraises (TB_APPRAISEDEPT) and the appraisals (TB_APPRAISE: AP_RESULT 1 satisfied, 2 fair, 3 dissatisfied).
+CREATE TABLE IF NOT EXISTS TB_APPRAISEDEPT (
+	AD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AD_NAME varchar(200) NOT NULL,
+	AD_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_APPRAISE (
+	AP_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AD_ID int NOT NULL,
+	AP_RESULT int NOT NULL DEFAULT 1,
+	AP_IDEA text NULL,
+	AP_TIME datetime NULL,
+	KEY ix_appraise_dept (AD_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: on-line consultations (LHJ_CONNWORK).
+CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(100) NULL,
+	Tel varchar(50) NULL,
+	Address varchar(200) NULL,
+	Email varchar(100) NULL,
+	Title varchar(200) NULL,
+	Content text NULL,
+	AddTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

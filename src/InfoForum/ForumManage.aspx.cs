@@ -5,13 +5,9 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Beyondbit.CService.Pager;
-using Beyondbit.CService.ControlAdapter;
 using Beyondbit.CService.WebControls;
 using DataAccess;
-using Beyondbit.CService.Authoriz;
 using DataCommon;
-using CustomControl.SecondInfo;
 
 
 namespace Admin.InfoForum
@@ -77,7 +73,7 @@ namespace Admin.InfoForum
 						if(strWhere!=string.Empty)
 							strWhere+=" and";
 
-						strWhere += " [User]  like '%" + tbUser.Replace("'","''") + "%'"; 
+						strWhere += " `User`  like '%" + tbUser.Replace("'","''") + "%'"; 
 					}
 
 
@@ -243,7 +239,7 @@ namespace Admin.InfoForum
 			
 				int forumID=Convert.ToInt32(TRow.ItemArray[0]);
 
-				HlinkForumCheck.NavigateUrl="InfoForum.aspx?id="+forumID+"&ContentName="+contentTitle+"";
+				HlinkForumCheck.NavigateUrl="InfoView.aspx?id="+forumID+"&ContentName="+contentTitle+"";
 				if(TRow.ItemArray[5].ToString()=="1")
 					statuslabel.Text="审核";
 				else

@@ -7,6 +7,7 @@ namespace Admin.SuggestionSurvey
 	using DataAccess;
 	using DataCommon;
 	using Common;
+	using WebControls = Admin;
 
 	/// <summary>
 	/// SuggestionSurveyQuery 的摘要说明。
@@ -71,7 +72,7 @@ namespace Admin.SuggestionSurvey
 					Response.Write("<script language=javascript>alert('结束时间不能小于开始时间');</script>");
 				else
 				{
-					Response.Redirect("SuggestionSurveyList.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text+
+					Response.Redirect("suggestionsurveylist.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text+
 						"&content="+tbContent.Text+"&name="+tbName.Text);
 				}
 		}

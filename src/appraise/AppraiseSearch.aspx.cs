@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Microsoft.Web.UI.WebControls; 
 using System.Data.SqlClient;
-using Kaiser.SqlDAO; 
 using DataAccess;
 using DataCommon;
 namespace Admin.appraise

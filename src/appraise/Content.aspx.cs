@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls; 
 using Microsoft.Web.UI.WebControls;
-using Kaiser.SqlDAO; 
 using DataAccess;
 using DataCommon;
 namespace Admin.appraise
