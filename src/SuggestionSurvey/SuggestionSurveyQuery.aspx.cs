@@ -72,7 +72,7 @@ namespace Admin.SuggestionSurvey
 					Response.Write("<script language=javascript>alert('结束时间不能小于开始时间');</script>");
 				else
 				{
-					Response.Redirect("suggestionsurveylist.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text+
+					Response.Redirect("SuggestionSurveyList.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text+
 						"&content="+tbContent.Text+"&name="+tbName.Text);
 				}
 		}

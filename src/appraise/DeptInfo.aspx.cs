@@ -82,7 +82,7 @@ namespace Admin.appraise
             dtoapp.AD_SEQUENCE=int.Parse(txtsequence.Text);
             int result=daoapp.Add(dtoapp);
                 if(result==1)
-                    Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('添加成功！','DeptList.aspx');</script>");
+                    Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('添加成功！','deptlist.aspx');</script>");
                 else
                     Response.Write("<script language=javascript>alert('添加失败！');</script>");       
         }
@@ -94,7 +94,7 @@ namespace Admin.appraise
             dtoapp.AD_SEQUENCE=int.Parse(txtsequence.Text);
             int result=daoapp.Update(dtoapp);
                 if(result==1)
-                    Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('修改成功！','DeptList.aspx');</script>");
+                    Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('修改成功！','deptlist.aspx');</script>");
                 else
                     Response.Write("<script language=javascript>alert('修改失败！');</script>");       
         }

@@ -146,7 +146,7 @@
 				try
 				{
 					if(iTemp==1)
-						this.Page.RegisterStartupScript("ex", "<script>window.open('../test/voteMessage.aspx','','width=600,height=300');</script>");
+						this.Page.RegisterStartupScript("ex", "<script>window.open('../test/VoteMessage.aspx','','width=600,height=300');</script>");
 				}
 				catch(System.Exception errowStr)
 				{
@@ -186,7 +186,7 @@
 					try
 					{
 						if(iTemp==1)
-							this.Page.RegisterStartupScript("ex", "<script>window.open('../test/voteMessage.aspx','','width=600,height=300');</script>");
+							this.Page.RegisterStartupScript("ex", "<script>window.open('../test/VoteMessage.aspx','','width=600,height=300');</script>");
 					}
 					catch(System.Exception errowStr)
 					{
