@@ -568,6 +568,7 @@ CREATE TABLE IF NOT EXISTS TB_USER (
 	US_CORPORATIONIDCARD varchar(50) NULL,
 	US_ENTERPRISECODE varchar(100) NULL,
 	US_ADGUID varchar(100) NULL,
+	UK_ID varchar(50) NULL,
 	KEY ix_user_nickname (US_NICKNAME)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -715,6 +716,42 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- M01: menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
+CREATE TABLE IF NOT EXISTS Web_Module (
+	ST_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ST_PARENTID int NOT NULL DEFAULT 0,
+	ST_NAME varchar(100) NOT NULL DEFAULT '',
+	ST_SEQUENCE int NOT NULL DEFAULT 0,
+	ST_IMAGE varchar(200) NOT NULL DEFAULT '',
+	ST_URL varchar(500) NOT NULL DEFAULT '',
+	ST_FASTHELP varchar(2000) NOT NULL DEFAULT '',
+	ST_CODE varchar(50) NOT NULL DEFAULT '',
+	ST_DESC varchar(500) NOT NULL DEFAULT '',
+	KEY IX_Web_Module_Parent (ST_PARENTID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M01: subjects shown on the front site, by sort (FrontSubject/FrontSubjectList).
+CREATE TABLE IF NOT EXISTS Web_FrontInfoSubject (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	SubjectName varchar(200) NOT NULL DEFAULT '',
+	SortID int NOT NULL DEFAULT 0,
+	flag int NOT NULL DEFAULT 0,
+	Sequence int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M01: reviewers of a section (Subject.aspx): AuditType 0 department reviewers, 1 final approvers. No auto-increment
+-- column, so a section's insert and its reviewers' inserts share LAST_INSERT_ID() in one transaction.
+CREATE TABLE IF NOT EXISTS TB_SUBJECTACCESS (
+	SubjectID int NOT NULL,
+	AuditType int NOT NULL,
+	Auditer varchar(100) NOT NULL,
+	AuditName varchar(200) NOT NULL DEFAULT '',
+	Sequence int NOT NULL DEFAULT 0,
+	PRIMARY KEY (SubjectID, AuditType, Auditer)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- The root of the module tree (ModuleTree/ModuleSelect show it as id 1): editing a first-level module reads its parent's name from this row.
+INSERT IGNORE INTO Web_Module (ST_ID, ST_PARENTID, ST_NAME) VALUES (1, 0, '网上信息平台');
 -- m10: extra fields of government documents (document number, sub-title), one row per TB_INFO row
 CREATE TABLE IF NOT EXISTS TB_INFOEXTEND (
 	IE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -740,6 +777,129 @@ CREATE TABLE IF NOT EXISTS TB_INFOXML (
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
 
+-- M16: greening register of persons, on-line information requests, district mailbox letters, company directory with products
+CREATE TABLE IF NOT EXISTS LHJ_RJRY (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(100) NULL,
+	BronDate datetime NULL,
+	Sex varchar(10) NULL,
+	Tel varchar(100) NULL,
+	Email varchar(200) NULL,
+	Address varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_NetSupply (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	type varchar(10) NULL,
+	user_Name varchar(100) NULL,
+	user_Company varchar(200) NULL,
+	user_CardName varchar(100) NULL,
+	user_CardID varchar(100) NULL,
+	user_Tel varchar(100) NULL,
+	user_PostCode varchar(20) NULL,
+	user_mail varchar(200) NULL,
+	user_Fax varchar(100) NULL,
+	user_Address varchar(500) NULL,
+	company_CompanyName varchar(200) NULL,
+	company_OrgCode varchar(100) NULL,
+	company_LicenseInfo varchar(200) NULL,
+	company_LegalRepresentative varchar(100) NULL,
+	company_Name varchar(100) NULL,
+	company_Tel varchar(100) NULL,
+	company_mail varchar(200) NULL,
+	company_fax varchar(100) NULL,
+	company_Address varchar(500) NULL,
+	ApplicationTime varchar(50) NULL,
+	ApplicationSigned varchar(100) NULL,
+	InfoDescription varchar(4000) NULL,
+	InfoName varchar(500) NULL,
+	InfoUses varchar(2000) NULL,
+	Obtain varchar(200) NULL,
+	Fee_waiver varchar(10) NOT NULL DEFAULT '0',
+	SupplyType varchar(100) NULL,
+	reciveInfoType varchar(100) NULL,
+	isLook varchar(10) NOT NULL DEFAULT '0',
+	CreateTime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_QZZTC (
+	qt_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	wd_id varchar(10) NULL,
+	qt_name varchar(100) NULL,
+	qt_dept varchar(200) NULL,
+	qt_address varchar(500) NULL,
+	qt_phone varchar(100) NULL,
+	qt_email varchar(200) NULL,
+	qt_subject varchar(500) NULL,
+	qt_content text NULL,
+	qt_createtime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	qt_status varchar(10) NOT NULL DEFAULT '0',
+	KEY ix_qzztc_wd (wd_id, qt_createtime)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS companyInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	account varchar(100) NULL,
+	pwd varchar(100) NULL,
+	property varchar(100) NULL,
+	companyName varchar(200) NULL,
+	EnglishName varchar(200) NULL,
+	regTime datetime NULL,
+	regSheng varchar(50) NULL,
+	regAddress varchar(500) NULL,
+	regMoney varchar(100) NULL,
+	bossName varchar(100) NULL,
+	principal varchar(100) NULL,
+	employeeNum int NOT NULL DEFAULT 0,
+	tecNum int NOT NULL DEFAULT 0,
+	address varchar(500) NULL,
+	postcode varchar(20) NULL,
+	tel varchar(100) NULL,
+	fax varchar(100) NULL,
+	companyUrl varchar(500) NULL,
+	iso varchar(10) NULL,
+	gaoxin varchar(10) NULL,
+	other varchar(2000) NULL,
+	`desc` text NULL,
+	linkMan varchar(100) NULL,
+	linkTel varchar(100) NULL,
+	email varchar(200) NULL,
+	sequence int NOT NULL DEFAULT 0,
+	isOK varchar(10) NULL,
+	isMarket varchar(10) NULL,
+	product varchar(2000) NULL,
+	project varchar(2000) NULL,
+	brand varchar(500) NULL,
+	client varchar(2000) NULL,
+	IsOEM varchar(10) NULL,
+	FRCode varchar(100) NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0'
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS productInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	companyID int NOT NULL,
+	productName varchar(200) NULL,
+	model varchar(200) NULL,
+	type varchar(100) NULL,
+	typecode varchar(100) NULL,
+	`desc` text NULL,
+	Brand varchar(200) NULL,
+	Price varchar(100) NULL,
+	Address varchar(500) NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0',
+	isCheck varchar(10) NOT NULL DEFAULT '0',
+	Seq int NOT NULL DEFAULT 0,
+	KEY ix_product_company (companyID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M16: product types offered by CompanyInfoManager/productInfo.aspx (tb_Code rows of type CP)
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(1601, '电子产品', 'CP01', 'CP01', 0, 1, 'CP'),
+	(1602, '机械设备', 'CP02', 'CP02', 0, 2, 'CP'),
+	(1603, '纺织服装', 'CP03', 'CP03', 0, 3, 'CP'),
+	(1604, '食品饮料', 'CP04', 'CP04', 0, 4, 'CP'),
+	(1605, '其他', 'CP05', 'CP05', 0, 5, 'CP');
 -- M05: sorts of proceedings, common works, links, extensions and laws of proceedings
 CREATE TABLE IF NOT EXISTS TB_SORTWORK (
 	SW_ID INT AUTO_INCREMENT PRIMARY KEY,
@@ -780,6 +940,153 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	PR_NAME VARCHAR(500),
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m19: IP ranges of departments, job positions and résumés, members, short messages, subscriptions
+CREATE TABLE IF NOT EXISTS Web_IpLimit (
+	ip_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	dept_id int NOT NULL DEFAULT 0,
+	dept_name varchar(200) NULL,
+	s_id varchar(50) NULL,
+	e_id varchar(50) NULL,
+	s_id_s bigint unsigned NOT NULL DEFAULT 0,
+	e_id_e bigint unsigned NOT NULL DEFAULT 0,
+	islimit int NOT NULL DEFAULT 0,
+	KEY ix_iplimit_dept (dept_id)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_PositionInfo (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CompanyName varchar(200) NULL,
+	PositionName varchar(200) NULL,
+	PersonCount int NOT NULL DEFAULT 0,
+	Age varchar(50) NULL,
+	Education varchar(50) NULL,
+	Domicile varchar(100) NULL,
+	ForeignLanguage varchar(50) NULL,
+	CurrentAddress varchar(200) NULL,
+	Sex varchar(10) NULL,
+	JobType varchar(50) NULL,
+	Marriage varchar(50) NULL,
+	MonthlySalary varchar(50) NULL,
+	ReleaseDate datetime NULL,
+	CloseDate datetime NULL,
+	Linkman varchar(100) NULL,
+	LinkPhone varchar(100) NULL,
+	Email varchar(200) NULL,
+	WorkTime varchar(200) NULL,
+	Demand text NULL,
+	CompanyInfo text NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0',
+	KEY ix_position_audit (isAudit)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_Resume (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NULL,
+	RealName varchar(100) NULL,
+	Nationality varchar(100) NULL,
+	Age varchar(20) NULL,
+	Nation varchar(50) NULL,
+	Domicile varchar(100) NULL,
+	Height varchar(20) NULL,
+	Telephone varchar(100) NULL,
+	Email varchar(200) NULL,
+	Address varchar(300) NULL,
+	TalentType varchar(50) NULL,
+	JobType varchar(50) NULL,
+	ApplyPosition varchar(200) NULL,
+	WorkingLife varchar(50) NULL,
+	PositionName varchar(200) NULL,
+	HopeWorkAddress varchar(200) NULL,
+	ArrivedDate varchar(50) NULL,
+	MonthlySalary varchar(50) NULL,
+	SchoolName varchar(200) NULL,
+	Education varchar(50) NULL,
+	GraduateDate varchar(50) NULL,
+	ProfessionalCategoryID varchar(200) NULL,
+	ProfessionalName varchar(200) NULL,
+	ForeignLanguage varchar(50) NULL,
+	LanguageLevel varchar(50) NULL,
+	WorkAbility text NULL,
+	DetailIntro text NULL,
+	CheckStatus int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	KEY ix_resume_status (CheckStatus)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_WorkExperience (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ResumeID int NOT NULL,
+	WorkTime varchar(100) NULL,
+	CompanyName varchar(200) NULL,
+	PositionName varchar(200) NULL,
+	LeaveReason varchar(500) NULL,
+	KEY ix_workexp_resume (ResumeID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_EducateExperience (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ResumeID int NOT NULL,
+	EducateTime varchar(100) NULL,
+	SchoolName varchar(200) NULL,
+	ProfessionName varchar(200) NULL,
+	Certificate varchar(200) NULL,
+	KEY ix_eduexp_resume (ResumeID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_DataDictionary (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	DataType varchar(50) NULL,
+	DataContent varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_UserInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(100) NOT NULL DEFAULT '',
+	pwd varchar(100) NULL,
+	Email varchar(200) NULL,
+	RegTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_MsgSend (
+	Msg_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Msg_Phone varchar(50) NULL,
+	Msg_Content varchar(1000) NULL,
+	Msg_SendTime datetime NULL,
+	Msg_Flag varchar(10) NOT NULL DEFAULT '0',
+	Msg_CreateTime datetime NULL,
+	KEY ix_msgsend_flag (Msg_Flag)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_Subscribe (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TableName varchar(50) NOT NULL DEFAULT '',
+	TableID int NULL,
+	UserName varchar(100) NULL,
+	Phone varchar(50) NULL,
+	CreateTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Subscibe (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NOT NULL,
+	SubjectID int NOT NULL,
+	type int NOT NULL DEFAULT 1,
+	CreateTime datetime NULL,
+	KEY ix_subscibe_user (US_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_SubscibeLog (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NOT NULL,
+	contentID int NOT NULL,
+	SubjectID int NULL,
+	SendTo varchar(200) NULL,
+	SendTime datetime NULL,
+	SendType varchar(10) NOT NULL DEFAULT '1',
+	IsToSend int NOT NULL DEFAULT 0,
+	KEY ix_subscibelog_user (US_ID, contentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- M14: questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
