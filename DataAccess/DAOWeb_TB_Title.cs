@@ -118,10 +118,10 @@ namespace DataAccess
 			return DBHelper.ExecuteDataSet("select * from TB_TITLE where TI_UPPERID = 0 order by TI_SEQUENCE, TI_ID");
 		}
 
-		/// <summary>The models an entry can take (tm_id, tm_name).</summary>
+		/// <summary>The models an entry can take: the top-level models (tm_id, tm_name).</summary>
 		public DataSet ddlModel()
 		{
-			return DBHelper.ExecuteDataSet("select TM_ID as tm_id, TM_NAME as tm_name from TB_TITLEMODEL order by TM_SEQUENCE, TM_ID");
+			return DBHelper.ExecuteDataSet("select TM_ID as tm_id, TM_NAME as tm_name from TB_TITLEMODEL where TM_UPPERID = 0 order by TM_SEQUENCE, TM_ID");
 		}
 
 		/// <summary>The departments that own services (dt_id, dt_name).</summary>
