@@ -1,5 +1,80 @@
 -- Tables of the admin site (MariaDB). Each module appends its own; every statement may run again.
 
+-- M02: keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
+CREATE TABLE IF NOT EXISTS TB_KEYWORD (
+	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	keyword VARCHAR(200) NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m04: sub-sites, site templates, sub-site page templates, their sorts and back-ups
+CREATE TABLE IF NOT EXISTS TB_SitTemplateExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	MainPageHtml varchar(500) NULL,
+	ListPageHtml varchar(500) NULL,
+	DetailPageHtml varchar(500) NULL,
+	AddTime datetime NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_SitExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	MainPageHtml varchar(500) NULL,
+	ListPageHtml varchar(500) NULL,
+	DetailPageHtml varchar(500) NULL,
+	Domain varchar(500) NULL,
+	DirPath varchar(500) NULL,
+	ColumnRootId int NOT NULL DEFAULT 0,
+	AddTime datetime NULL,
+	AddUserName varchar(100) NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TemplateSort (
+	TemplateSortId int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(200) NULL,
+	UpperId int NOT NULL DEFAULT 0,
+	Code varchar(100) NULL,
+	SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_templatesort_upper (UpperId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- the top sort the template trees start from (sort id 1 under 0)
+INSERT IGNORE INTO TB_TemplateSort (TemplateSortId, Name, UpperId, Code, SEQUENCE, IsPublic) VALUES (1, '示例网站模板管理', 0, 'root', 0, 1);
+
+CREATE TABLE IF NOT EXISTS TB_SubWebSiteTemplate (
+	Templatid int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TemplatName varchar(200) NULL,
+	TemplateSortId int NOT NULL DEFAULT 1,
+	TemplatContent longtext NULL,
+	SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	code varchar(100) NULL,
+	CreateTime datetime NULL,
+	CreateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	KEY ix_subwebsitetemplate_sort (TemplateSortId),
+	KEY ix_subwebsitetemplate_code (code)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_TemplatewebsiteBackup (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	tableid int NOT NULL,
+	tablename varchar(100) NULL,
+	TemplateName varchar(200) NULL,
+	contentbackup longtext NULL,
+	createname varchar(100) NULL,
+	createtime datetime NULL,
+	KEY ix_templatebackup_owner (tablename, tableid)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -559,6 +634,16 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- M02: content themes (ZT) and styles (WT) that admin/InfoMrg/ZTList.aspx offers for an information item.
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(201, '综合政务', 'ZT01', 'ZT01', 0, 1, 'ZT'),
+	(202, '国民经济管理', 'ZT02', 'ZT02', 0, 2, 'ZT'),
+	(203, '城乡建设、环境保护', 'ZT03', 'ZT03', 0, 3, 'ZT'),
+	(204, '教育', 'ZT04', 'ZT04', 0, 4, 'ZT'),
+	(211, '通知', 'WT01', 'WT01', 0, 1, 'WT'),
+	(212, '公告', 'WT02', 'WT02', 0, 2, 'WT'),
+	(213, '报告', 'WT03', 'WT03', 0, 3, 'WT'),
+	(214, '规章', 'WT04', 'WT04', 0, 4, 'WT');
 -- common: every article page the static page builders wrote (Main, Egov, SubWebSite), so deleting an article removes its pages
 CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -585,3 +670,5 @@ INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUEN
 INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
 	(1, 0, 3, '公众服务', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
 	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 6, '1', '2000-01-01');
+-- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
+INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
