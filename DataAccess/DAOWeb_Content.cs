@@ -155,7 +155,8 @@ namespace DataAccess
 		}
 
 		/// <summary>
-		/// Page pageIndex (from 1) of the articles matching the search; the total comes back in recordCount.
+		/// Page pageIndex (from 1) of the articles matching the search, one row each with the section it is
+		/// placed in (SubjectID, code, detailurl); the total comes back in recordCount.
 		/// publishTime / expireTime bound the publish period, categoryId is a section id, keyword matches title or keywords.
 		/// </summary>
 		public DataSet Search(string publishTime, string expireTime, string categoryId, string keyword, int pageSize, int pageIndex, ref int recordCount)
@@ -168,14 +169,20 @@ namespace DataAccess
 			if (end.HasValue)
 				where.Add("c.EndTIME < @end", "@end", (object)end.Value.AddDays(1));
 			int n;
+			string placement = "select min(x.ID) from Web_ContentSubject x where x.ContentID = c.contentID";
 			if (categoryId != null && Int32.TryParse(categoryId.Trim(), out n))
-				where.Add("exists (select 1 from Web_ContentSubject cs where cs.ContentID = c.contentID and cs.SubjectID = @sid)", "@sid", (object)n);
+			{
+				placement += " and x.SubjectID = @sid";
+				where.Add("cs.SubjectID = @sid", "@sid", (object)n);
+			}
 			if (keyword != null && keyword.Trim() != "")
 				where.Add("(c.TITLE like @kw or c.KEYWORDS like @kw)", "@kw", (object)("%" + keyword.Trim() + "%"));
 			if (_loginDeptId != null && _loginDeptId != "")
 				where.Add("c.PublishDeptID = @dept", "@dept", (object)_loginDeptId);
-			return DalPage.Query("select c.*", "from Web_Content c" + where.Sql, "order by c.INSERTTIME desc, c.contentID desc",
-				where.Args(), pageSize, pageIndex, ref recordCount);
+			string from = "from Web_Content c inner join Web_ContentSubject cs on cs.ID = (" + placement + ") " +
+				"left join TB_SUBJECT s on s.ID = cs.SubjectID" + where.Sql;
+			return DalPage.Query("select c.*, cs.SubjectID, s.CODE as code, s.DETAILURL as detailurl", from,
+				"order by c.INSERTTIME desc, c.contentID desc", where.Args(), pageSize, pageIndex, ref recordCount);
 		}
 
 		/// <summary>Saves the sort number of an article.</summary>
