@@ -32,10 +32,10 @@ namespace DataAccess
 				"@TI_EXTENDMEMO1", dto.TI_EXTENDMEMO1, "@TI_EXTENDVALUE1", dto.TI_EXTENDVALUE1, "@TI_BROWSENUM", dto.TI_BROWSENUM };
 		}
 
-		/// <summary>Adds an entry; returns the new TI_ID.</summary>
+		/// <summary>Adds an entry; returns the rows added (1), which every caller checks.</summary>
 		public int Add(DTOWeb_TB_TITLE dto)
 		{
-			return DBHelper.ExecuteInsert("insert into TB_TITLE (" + Columns + ") values (" + Columns.Replace("TI_", "@TI_").Replace("TM_ID", "@TM_ID").Replace("@TI_CREATETIME", "ifnull(@TI_CREATETIME, now())") + ")", Args(dto));
+			return DBHelper.ExecuteNonQuery("insert into TB_TITLE (" + Columns + ") values (" + Columns.Replace("TI_", "@TI_").Replace("TM_ID", "@TM_ID").Replace("@TI_CREATETIME", "ifnull(@TI_CREATETIME, now())") + ")", Args(dto));
 		}
 
 		/// <summary>Saves an entry; returns the rows changed.</summary>

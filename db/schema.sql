@@ -657,18 +657,11 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- dal: the catalogue entries and models the pages name by fixed id or code
--- (public service list = entry 1, planning list = entry 4, notice list = entry 5; models 1 planning,
+-- (public service list = entry 1, planning list = entry 4, notice list = entry 5 with 68 under it, gazette chooser = entry 6; models 1 planning,
 -- 2 notice, 3 public service, 4 gazette, 23 government document; sub-models found by code with GetTMID)
-INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
-	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
-	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1'),
-	(101, 1, '规划附件', 'guihuafujian', 1, '1'), (102, 1, '规划链接', 'guihualianjie', 2, '1'), (103, 1, '规划图片', 'guihuatupian', 3, '1'),
-	(104, 1, '规划正文', 'guihuazhengwen', 4, '1'), (105, 1, '进展与完成', 'jinzhanyuwancheng', 5, '1'),
-	(111, 2, '附件', 'fujian', 1, '1'), (112, 2, '链接', 'lianjie', 2, '1'), (113, 2, '图片', 'tupian', 3, '1'), (114, 2, '正文', 'zhengwen', 4, '1'),
-	(121, 3, '服务附件', 'fuwufujian', 1, '1'), (122, 3, '实施情况', 'shishiqingkuang', 2, '1');
-
 INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
-	(1, 0, 3, '公众服务', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
-	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 6, '1', '2000-01-01');
+	(1, 0, 3, '公众服务事项', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
+	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 4, '政府公报', 'zhengfugongbao', 6, '1', '2000-01-01'),
+	(68, 5, 2, '受理预批', 'shouliyupi', 68, '1', '2000-01-01');
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);

@@ -28,7 +28,8 @@ namespace Tests
 			dto.TI_UPPERID = upper;
 			dto.TI_SEQUENCE = sequence;
 			dto.TI_DELETEFLAG = "1";
-			return dao.Add(dto);
+			Assert.AreEqual(1, dao.Add(dto));
+			return Convert.ToInt32(DBHelper.ExecuteScalar("select max(TI_ID) from TB_TITLE where TI_UPPERID = @u", "@u", upper));
 		}
 
 		[Test]
