@@ -1,5 +1,64 @@
 -- Tables of the admin site (MariaDB). Each module appends its own; every statement may run again.
 
+-- M06: acceptance points, the proceedings accepted there and their types.
+CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOT (
+	AS_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AS_Name varchar(200) NOT NULL DEFAULT '',
+	AS_Address varchar(400) NULL,
+	AS_Accepdatetime varchar(400) NULL,
+	AS_Tel varchar(100) NULL,
+	AS_LeadershipName varchar(100) NULL,
+	AS_Email varchar(200) NULL,
+	AS_Note text NULL,
+	AS_DeptID int NOT NULL DEFAULT 0,
+	AS_DeptName varchar(200) NULL,
+	AS_TypeID int NOT NULL DEFAULT 0,
+	AS_TypeName varchar(100) NULL,
+	AS_weihuDept varchar(200) NULL,
+	AS_weihuName varchar(100) NULL,
+	AS_DynamicTitleByContent varchar(400) NULL,
+	AS_BrowsCount int NOT NULL DEFAULT 0,
+	AS_SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateUserName varchar(100) NULL,
+	CreateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	KEY ix_as_dept (AS_DeptID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ACCEPTPROCTYPE (
+	AT_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AT_TypeName varchar(200) NOT NULL DEFAULT '',
+	AT_AS_ID int NOT NULL DEFAULT 0,
+	AT_AS_NAME varchar(200) NULL,
+	AT_DT_ID int NOT NULL DEFAULT 0,
+	AT_DT_NAME varchar(200) NULL,
+	AT_SEQUENCE decimal(18,2) NOT NULL DEFAULT 0,
+	KEY ix_at_as (AT_AS_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_ACCEPTPROC (
+	AP_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AS_ID int NOT NULL,
+	AP_ProcName varchar(400) NOT NULL DEFAULT '',
+	AP_ProcNote text NULL,
+	AP_Reminded text NULL,
+	AP_ProcUrl varchar(400) NULL,
+	AP_Type int NOT NULL DEFAULT 0,
+	AP_ConnectionProcID int NOT NULL DEFAULT -1,
+	AP_ConnectionProcName varchar(400) NULL,
+	AP_ConnectionUrl varchar(400) NULL,
+	DT_ID varchar(50) NULL,
+	IsPublic int NOT NULL DEFAULT 0,
+	CreateUserName varchar(100) NULL,
+	CreateTime datetime NULL,
+	UpdateUserName varchar(100) NULL,
+	UpdateTime datetime NULL,
+	KEY ix_ap_as (AS_ID),
+	KEY ix_ap_type (AP_Type)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- M02: keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
 CREATE TABLE IF NOT EXISTS TB_KEYWORD (
 	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -509,6 +568,7 @@ CREATE TABLE IF NOT EXISTS TB_USER (
 	US_CORPORATIONIDCARD varchar(50) NULL,
 	US_ENTERPRISECODE varchar(100) NULL,
 	US_ADGUID varchar(100) NULL,
+	UK_ID varchar(50) NULL,
 	KEY ix_user_nickname (US_NICKNAME)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -659,9 +719,265 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 -- dal: the catalogue entries and models the pages name by fixed id or code
 -- (public service list = entry 1, planning list = entry 4, notice list = entry 5 with 68 under it, gazette chooser = entry 6; models 1 planning,
 -- 2 notice, 3 public service, 4 gazette, 23 government document; sub-models found by code with GetTMID)
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1'),
+	(101, 1, '规划附件', 'guihuafujian', 1, '1'), (102, 1, '规划链接', 'guihualianjie', 2, '1'), (103, 1, '规划图片', 'guihuatupian', 3, '1'),
+	(104, 1, '规划正文', 'guihuazhengwen', 4, '1'), (105, 1, '进展与完成', 'jinzhanyuwancheng', 5, '1'),
+	(111, 2, '附件', 'fujian', 1, '1'), (112, 2, '链接', 'lianjie', 2, '1'), (113, 2, '图片', 'tupian', 3, '1'), (114, 2, '正文', 'zhengwen', 4, '1'),
+	(121, 3, '服务附件', 'fuwufujian', 1, '1'), (122, 3, '实施情况', 'shishiqingkuang', 2, '1');
+
 INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
 	(1, 0, 3, '公众服务事项', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
 	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 4, '政府公报', 'zhengfugongbao', 6, '1', '2000-01-01'),
 	(68, 5, 2, '受理预批', 'shouliyupi', 68, '1', '2000-01-01');
+
+-- M01: menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
+CREATE TABLE IF NOT EXISTS Web_Module (
+	ST_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ST_PARENTID int NOT NULL DEFAULT 0,
+	ST_NAME varchar(100) NOT NULL DEFAULT '',
+	ST_SEQUENCE int NOT NULL DEFAULT 0,
+	ST_IMAGE varchar(200) NOT NULL DEFAULT '',
+	ST_URL varchar(500) NOT NULL DEFAULT '',
+	ST_FASTHELP varchar(2000) NOT NULL DEFAULT '',
+	ST_CODE varchar(50) NOT NULL DEFAULT '',
+	ST_DESC varchar(500) NOT NULL DEFAULT '',
+	KEY IX_Web_Module_Parent (ST_PARENTID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M01: subjects shown on the front site, by sort (FrontSubject/FrontSubjectList).
+CREATE TABLE IF NOT EXISTS Web_FrontInfoSubject (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	SubjectName varchar(200) NOT NULL DEFAULT '',
+	SortID int NOT NULL DEFAULT 0,
+	flag int NOT NULL DEFAULT 0,
+	Sequence int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M01: reviewers of a section (Subject.aspx): AuditType 0 department reviewers, 1 final approvers. No auto-increment
+-- column, so a section's insert and its reviewers' inserts share LAST_INSERT_ID() in one transaction.
+CREATE TABLE IF NOT EXISTS TB_SUBJECTACCESS (
+	SubjectID int NOT NULL,
+	AuditType int NOT NULL,
+	Auditer varchar(100) NOT NULL,
+	AuditName varchar(200) NOT NULL DEFAULT '',
+	Sequence int NOT NULL DEFAULT 0,
+	PRIMARY KEY (SubjectID, AuditType, Auditer)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- The root of the module tree (ModuleTree/ModuleSelect show it as id 1): editing a first-level module reads its parent's name from this row.
+INSERT IGNORE INTO Web_Module (ST_ID, ST_PARENTID, ST_NAME) VALUES (1, 0, '网上信息平台');
+-- m10: extra fields of government documents (document number, sub-title), one row per TB_INFO row
+CREATE TABLE IF NOT EXISTS TB_INFOEXTEND (
+	IE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IN_ID int NOT NULL,
+	IE_VALUE varchar(200) NULL,
+	IE_SUBTITLE varchar(500) NULL,
+	KEY ix_infoextend_info (IN_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m10: the catalogue entries the document pages name by id (the document chooser opens at 1242 政府文件; departments
+-- file under 1245 各委办局文件) and one column under the gazette entry 6 that the gazette article chooser opens at
+INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
+	(1242, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 1242, '1', '2000-01-01'), (1245, 1242, 23, '各委办局文件', 'geweibanjuwenjian', 1245, '1', '2000-01-01'),
+	(601, 6, 4, '公报文章', 'gongbaowenzhang', 1, '1', '2000-01-01');
+-- M03: link XML runs (one row per day whose XML was written; IX_RESULT '0' written, '1' failed)
+CREATE TABLE IF NOT EXISTS TB_INFOXML (
+	IX_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IX_DATE varchar(20) NOT NULL,
+	IX_RESULT varchar(10) NOT NULL DEFAULT '0',
+	IX_CREATETIME datetime NULL,
+	UNIQUE KEY ux_infoxml_date (IX_DATE)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
+
+-- M05: sorts of proceedings, common works, links, extensions and laws of proceedings
+CREATE TABLE IF NOT EXISTS TB_SORTWORK (
+	SW_ID INT AUTO_INCREMENT PRIMARY KEY,
+	SW_NAME VARCHAR(200) NOT NULL,
+	SW_SEQUENCE DECIMAL(10,0) NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_COMMONWORK (
+	CW_ID INT AUTO_INCREMENT PRIMARY KEY,
+	CW_NAME VARCHAR(200) NOT NULL,
+	CW_SEQUENCE DECIMAL(10,0) NOT NULL DEFAULT 0,
+	UK_ID VARCHAR(50),
+	CW_FLAG INT NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_COMMONPROCEED (
+	CP_ID INT AUTO_INCREMENT PRIMARY KEY,
+	PR_ID INT NOT NULL,
+	CW_ID INT NOT NULL,
+	KEY IX_COMMONPROCEED_PR (PR_ID),
+	KEY IX_COMMONPROCEED_CW (CW_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PROCEEDINGEX (
+	PE_ID INT AUTO_INCREMENT PRIMARY KEY,
+	PR_ID INT NOT NULL,
+	PE_DEPT VARCHAR(200),
+	PE_TEL VARCHAR(100),
+	PE_ISINVESTOR DECIMAL(1,0) NOT NULL DEFAULT 0,
+	PE_ISTRAVEL DECIMAL(1,0) NOT NULL DEFAULT 0,
+	PE_ISCOMMON DECIMAL(1,0) NOT NULL DEFAULT 0,
+	KEY IX_PROCEEDINGEX_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
+	PL_ID INT AUTO_INCREMENT PRIMARY KEY,
+	PR_ID INT NOT NULL,
+	PR_NAME VARCHAR(500),
+	CONTENTID DECIMAL(18,0) NOT NULL,
+	KEY IX_PROCEEDLAW_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m19: IP ranges of departments, job positions and résumés, members, short messages, subscriptions
+CREATE TABLE IF NOT EXISTS Web_IpLimit (
+	ip_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	dept_id int NOT NULL DEFAULT 0,
+	dept_name varchar(200) NULL,
+	s_id varchar(50) NULL,
+	e_id varchar(50) NULL,
+	s_id_s bigint unsigned NOT NULL DEFAULT 0,
+	e_id_e bigint unsigned NOT NULL DEFAULT 0,
+	islimit int NOT NULL DEFAULT 0,
+	KEY ix_iplimit_dept (dept_id)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_PositionInfo (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	CompanyName varchar(200) NULL,
+	PositionName varchar(200) NULL,
+	PersonCount int NOT NULL DEFAULT 0,
+	Age varchar(50) NULL,
+	Education varchar(50) NULL,
+	Domicile varchar(100) NULL,
+	ForeignLanguage varchar(50) NULL,
+	CurrentAddress varchar(200) NULL,
+	Sex varchar(10) NULL,
+	JobType varchar(50) NULL,
+	Marriage varchar(50) NULL,
+	MonthlySalary varchar(50) NULL,
+	ReleaseDate datetime NULL,
+	CloseDate datetime NULL,
+	Linkman varchar(100) NULL,
+	LinkPhone varchar(100) NULL,
+	Email varchar(200) NULL,
+	WorkTime varchar(200) NULL,
+	Demand text NULL,
+	CompanyInfo text NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0',
+	KEY ix_position_audit (isAudit)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_Resume (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NULL,
+	RealName varchar(100) NULL,
+	Nationality varchar(100) NULL,
+	Age varchar(20) NULL,
+	Nation varchar(50) NULL,
+	Domicile varchar(100) NULL,
+	Height varchar(20) NULL,
+	Telephone varchar(100) NULL,
+	Email varchar(200) NULL,
+	Address varchar(300) NULL,
+	TalentType varchar(50) NULL,
+	JobType varchar(50) NULL,
+	ApplyPosition varchar(200) NULL,
+	WorkingLife varchar(50) NULL,
+	PositionName varchar(200) NULL,
+	HopeWorkAddress varchar(200) NULL,
+	ArrivedDate varchar(50) NULL,
+	MonthlySalary varchar(50) NULL,
+	SchoolName varchar(200) NULL,
+	Education varchar(50) NULL,
+	GraduateDate varchar(50) NULL,
+	ProfessionalCategoryID varchar(200) NULL,
+	ProfessionalName varchar(200) NULL,
+	ForeignLanguage varchar(50) NULL,
+	LanguageLevel varchar(50) NULL,
+	WorkAbility text NULL,
+	DetailIntro text NULL,
+	CheckStatus int NOT NULL DEFAULT 0,
+	CreateTime datetime NULL,
+	KEY ix_resume_status (CheckStatus)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_WorkExperience (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ResumeID int NOT NULL,
+	WorkTime varchar(100) NULL,
+	CompanyName varchar(200) NULL,
+	PositionName varchar(200) NULL,
+	LeaveReason varchar(500) NULL,
+	KEY ix_workexp_resume (ResumeID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_User_EducateExperience (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ResumeID int NOT NULL,
+	EducateTime varchar(100) NULL,
+	SchoolName varchar(200) NULL,
+	ProfessionName varchar(200) NULL,
+	Certificate varchar(200) NULL,
+	KEY ix_eduexp_resume (ResumeID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_DataDictionary (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	DataType varchar(50) NULL,
+	DataContent varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_UserInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(100) NOT NULL DEFAULT '',
+	pwd varchar(100) NULL,
+	Email varchar(200) NULL,
+	RegTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_MsgSend (
+	Msg_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Msg_Phone varchar(50) NULL,
+	Msg_Content varchar(1000) NULL,
+	Msg_SendTime datetime NULL,
+	Msg_Flag varchar(10) NOT NULL DEFAULT '0',
+	Msg_CreateTime datetime NULL,
+	KEY ix_msgsend_flag (Msg_Flag)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_Subscribe (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	TableName varchar(50) NOT NULL DEFAULT '',
+	TableID int NULL,
+	UserName varchar(100) NULL,
+	Phone varchar(50) NULL,
+	CreateTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_Subscibe (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NOT NULL,
+	SubjectID int NOT NULL,
+	type int NOT NULL DEFAULT 1,
+	CreateTime datetime NULL,
+	KEY ix_subscibe_user (US_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_SubscibeLog (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	US_ID int NOT NULL,
+	contentID int NOT NULL,
+	SubjectID int NULL,
+	SendTo varchar(200) NULL,
+	SendTime datetime NULL,
+	SendType varchar(10) NOT NULL DEFAULT '1',
+	IsToSend int NOT NULL DEFAULT 0,
+	KEY ix_subscibelog_user (US_ID, contentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
