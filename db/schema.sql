@@ -708,3 +708,19 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m11: departments that publish government information (DAOWeb_DeptInfo, the department list of GovMsg/InfoSearch);
+-- seeded with the departments of the directory stand-in (stubs/org/orgs.xml), since the search page cannot start without them.
+CREATE TABLE IF NOT EXISTS TB_DEPTINFO (
+	DT_ID int NOT NULL PRIMARY KEY,
+	DT_NAME varchar(200) NOT NULL,
+	DT_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+INSERT IGNORE INTO TB_DEPTINFO (DT_ID, DT_NAME, DT_SEQUENCE) VALUES
+	(125, '区纪委', 1), (126, '区委办公室', 2), (127, '区委宣传部', 3), (191, '区府办', 4), (130, '区发展和改革委员会', 5),
+	(131, '区教育局', 6), (132, '区民政局', 7), (140, '示例街道办事处', 8), (141, '示例镇人民政府', 9), (150, '区图书馆', 10);
+-- m11: the top models of catalogue entries that the seeded entries name (1 planning, 2 notice, 3 public service, 4 gazette,
+-- 23 government document); GovMsg/AddTitlModel offers only top models as parent: without one no model can be added.
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1');

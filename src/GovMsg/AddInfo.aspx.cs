@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 
 
 using Beyondbit.CService.WebControls;
-using Beyondbit.db;
 using System.IO;
 using System.Xml.XPath;
 using System.Xml.Xsl;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using Beyondbit.CService.WebControls;
-using Beyondbit.db;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 
@@ -101,13 +100,13 @@ namespace Admin.GovMsg
             {
                 DTOWeb_TB_TITLEMODEL titlemode = new DTOWeb_TB_TITLEMODEL();
                 titlemode.TM_NAME = txtModeName.Text;
-                titlemode.TM_SEQUENCE = int.Parse(ddlUpper.SelectedValue);
+                titlemode.TM_UPPERID = int.Parse(ddlUpper.SelectedValue);
                 titlemode.TM_CODE = txtCode.Text;
                 titlemode.TM_SEQUENCE = int.Parse(txtSequence.Text);
                 titlemode.TM_DELETEFLAG = "1";
                 int i = daotitlemode.Add(titlemode);
                 if (i == 1)
-                    Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('添加成功！','TitleModelList.aspx');</script>");
+                    Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('添加成功！','TitleModeList.aspx');</script>");
                 else
                     Response.Write("<script language=javascript>alert('添加失败！');</script>");
             }

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using Beyondbit.CService.WebControls;
-using Beyondbit.db;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 

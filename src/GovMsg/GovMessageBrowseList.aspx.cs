@@ -4,19 +4,14 @@ using System.Web;
 using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Beyondbit.Mail.DataCommon;
 using System.IO;
 using Admin;
 using System.Text;
 using Lucene.Net.Index;
-using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
-using Lucene.Net.Store;
 using Beyondbit.CService.WebControls;
-using Common.DataCommon;
 using DataAccess;
 namespace Admin.GovMsg
 {

@@ -5,12 +5,9 @@ using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Lucene.Net.Index;
-using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
-using Lucene.Net.Store;
 
 namespace Admin.GovMsg
 {

@@ -3,15 +3,11 @@ using System.Web;
 using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Beyondbit.Mail.DataCommon;
 using Admin;
 using Lucene.Net.Index;
-using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
-using Lucene.Net.Store;
 using Beyondbit.CService.WebControls;
 
 namespace Admin.GovMsg

@@ -9,18 +9,8 @@ using System.Data.SqlClient;
 using DataAccess;
 using Common;
 using DataCommon;
-using DataCommon.Pub;
-using DataAccess.Pub;
 using AjaxPro;
-using Common.Ref;
-using Common.Ref.Land;
 
-using Common.Common;
-using Beyondbit.CService.Util.Log;
-using DataCommon.Web.TPH_Shp;
-using DataAccess.Web.TPH_Shp;
-using Common.Ref.Pub;
-using Common.Ref.Web;
 using Lucene.Net.Analysis;
 using System.Xml.Serialization;
 using System.Security.Cryptography;

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Xml;
-using Beyondbit.CService.WebControls.SelectControl.TreeViewItem;
 using System.IO;
 using DataAccess;
 

@@ -89,7 +89,7 @@ namespace Admin.GovMsg
 			}
 			else
 			{
-				Response.Redirect("TitleModelList.aspx");
+				Response.Redirect("TitleModeList.aspx");
 			}
 					
 		}
@@ -114,7 +114,7 @@ namespace Admin.GovMsg
 				int cnt = daotitlemode.Update(dto);
 
 				if (cnt==1)
-					Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('修改成功！','TitleModelList.aspx');</script>");
+					Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('修改成功！','TitleModeList.aspx');</script>");
 				else
 					Response.Write("<script language=javascript>alert('修改失败！');</script>");
 			}

@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Beyondbit.CService.WebControls.TreeControl;
+using TreeNodeCollection = Beyondbit.CService.WebControls.TreeControl.TreeNodeCollection;
 using Admin.MailManage;
 
 namespace Admin.GovMsg
