@@ -1,0 +1,10 @@
+<%@ Page language="c#" Codebehind="selecttitle.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SelectGovFile" %>
+<html><head><meta charset="utf-8"><title>选择政府文件栏目</title><script src="../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<div>选择政府文件栏目</div>
+<bbtree:TreeView id="tvTree" runat="server" MultiSelect="false"></bbtree:TreeView>
+<bbtree:TreeView id="TreeView1" runat="server" Visible="false"></bbtree:TreeView>
+<p><input type="button" value="确定" onclick="bbTreeReturn('tvTree')"> <input type="button" value="关闭" onclick="window.close()"></p>
+</form>
+</body></html>
