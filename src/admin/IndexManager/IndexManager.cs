@@ -16,6 +16,7 @@ using DataAccess;
 
 namespace Admin.admin.IndexManager
 {
+	using Document = Lucene.Net.Documents.Document;
 	/// <summary>
 	/// 全文索引管理。
 	/// </summary>
