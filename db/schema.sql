@@ -781,3 +781,32 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M12: applications for disclosure of government information (filed on the public site; listed and read in infoopen/)
+CREATE TABLE IF NOT EXISTS PublicApply (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IsPerson int NOT NULL DEFAULT 1,
+	ci_name varchar(100) NULL,
+	ci_unit varchar(200) NULL,
+	ci_card varchar(50) NULL,
+	ci_cardid varchar(50) NULL,
+	ci_address varchar(300) NULL,
+	ci_postalcode varchar(20) NULL,
+	ci_phone varchar(50) NULL,
+	ci_fax varchar(50) NULL,
+	ci_email varchar(100) NULL,
+	co_name varchar(200) NULL,
+	co_code varchar(50) NULL,
+	CO_ArtificialPerson varchar(100) NULL,
+	CO_LinkManName varchar(100) NULL,
+	CO_LinkPhone varchar(50) NULL,
+	CO_LinkAddr varchar(300) NULL,
+	CO_Fax varchar(50) NULL,
+	CO_Email varchar(100) NULL,
+	ContentDepict text NULL,
+	Purpose text NULL,
+	OfferMode varchar(200) NULL,
+	GetInfoMode varchar(200) NULL,
+	CreateTime datetime NOT NULL,
+	KEY ix_publicapply_time (CreateTime)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

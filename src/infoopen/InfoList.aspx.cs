@@ -2,7 +2,6 @@ using System;
 using Admin;
 using DataCommon;
 using DataAccess;
-using CustomControl;
 using Beyondbit.CService.WebControls;
 
 namespace Admin.infoopen
