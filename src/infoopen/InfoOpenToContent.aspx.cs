@@ -213,8 +213,8 @@ namespace Admin.infoopen
 			mainTitleColor.Attributes.Add("onclick", "ShowDialog('selcolor.htm', 280, 250, true,this)");
 			viceTitleColor.Attributes.Add("onclick", "ShowDialog('selcolor.htm', 280, 250, true,this)");
 			btnSave.Attributes["onClick"] = "javascript:return SaveContent('');";
-			btnZT.Attributes.Add("onclick", "showOpen('../InfoMrg/ZTList.aspx?type=zt')");
-			btnWt.Attributes.Add("onclick", "showOpen('../InfoMrg/ZTList.aspx?type=wt')");
+			btnZT.Attributes.Add("onclick", "showOpen('../admin/InfoMrg/ZTList.aspx?type=zt')");
+			btnWt.Attributes.Add("onclick", "showOpen('../admin/InfoMrg/ZTList.aspx?type=wt')");
 		}
 		#endregion
 
