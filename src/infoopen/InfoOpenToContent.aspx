@@ -11,7 +11,9 @@ function SaveContent(){
 	return true;
 }
 // Opens the topic / form picker (ZTList), which answers into txtZT, hiddenZT and txtWT of this page.
-function showOpen(url){ window.open(url, '_blank', 'width=400,height=500,resizable=yes,scrollbars=yes'); }
+// The picker buttons are submit buttons: the submit that follows their click is cancelled.
+function showOpen(url){ window.open(url, '_blank', 'width=400,height=500,resizable=yes,scrollbars=yes'); window._noSubmit = true; }
+document.addEventListener('submit', function(e){ if(window._noSubmit){ window._noSubmit = false; e.preventDefault(); } }, true);
 function IsUpdateHtml(){
 	if(!SaveContent()) return false;
 	var h=document.getElementById('hiUpdateHtml');
@@ -41,7 +43,7 @@ function IsUpdateHtml(){
  字号<asp:DropDownList id="vice_title_size" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2" Selected="true">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem><asp:ListItem Value="5">5</asp:ListItem><asp:ListItem Value="6">6</asp:ListItem><asp:ListItem Value="7">7</asp:ListItem></asp:DropDownList>
  颜色<asp:TextBox id="viceTitleColor" runat="server" Columns="8"/></td></tr>
 <tr><td>链接方式</td><td><asp:RadioButton id="RadioButton1" runat="server" GroupName="LinkWithMainTitle" Text="链接在主标题" Checked="true"/> <asp:RadioButton id="Radiobutton2" runat="server" GroupName="LinkWithMainTitle" Text="链接在副标题"/></td></tr>
-<tr><td>所属栏目</td><td><bbsel:SelectButton id="txtSubjectIDs" runat="server"/></td></tr>
+<tr><td>所属栏目</td><td><bbsel:SelectButton id="txtSubjectIDs" runat="server" DialogUrl="../SubjectMap.aspx"/></td></tr>
 <tr><td>作者</td><td><bbsel:SelectButton id="SelectChecker" runat="server" DialogUrl="../InfoMrg/AuthorTree.aspx"/><asp:TextBox id="tbAuthor" runat="server" Visible="false"/></td></tr>
 <tr><td>关键字</td><td><asp:TextBox id="txtKEYWORDS" runat="server" Columns="50"/> <asp:Button id="ButKey" runat="server" Text="选择关键字" CausesValidation="false"/></td></tr>
 <tr><td>链接地址</td><td><asp:TextBox id="txtURL" runat="server" Columns="50"/>
@@ -61,8 +63,8 @@ function IsUpdateHtml(){
 <fieldset id="Fieldset2" runat="server"><legend>政府信息公开</legend>
 <table border="0" cellpadding="3" width="100%">
 <tr><td width="110">索引号</td><td><asp:TextBox id="txtIndexNo" runat="server"/></td></tr>
-<tr><td>内容主题</td><td><asp:TextBox id="txtZT" runat="server"/><input type="hidden" id="hiddenZT" runat="server"/> <asp:Button id="btnZT" runat="server" Text="选择" CausesValidation="false" OnClientClick="return false;"/></td></tr>
-<tr><td>文体</td><td><asp:TextBox id="txtWT" runat="server"/> <asp:Button id="btnWt" runat="server" Text="选择" CausesValidation="false" OnClientClick="return false;"/></td></tr>
+<tr><td>内容主题</td><td><asp:TextBox id="txtZT" runat="server"/><input type="hidden" id="hiddenZT" runat="server"/> <asp:Button id="btnZT" runat="server" Text="选择" CausesValidation="false"/></td></tr>
+<tr><td>文体</td><td><asp:TextBox id="txtWT" runat="server"/> <asp:Button id="btnWt" runat="server" Text="选择" CausesValidation="false"/></td></tr>
 <tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server"/></td></tr>
 <tr><td>图片</td><td><asp:TextBox id="txtPhoto" runat="server" Columns="50"/></td></tr>
 </table>
