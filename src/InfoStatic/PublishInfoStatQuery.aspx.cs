@@ -65,7 +65,7 @@ namespace Admin.InfoStatic
 
 		private void Query_ServerClick(object sender, System.EventArgs e)
 		{
-			Server.Transfer("PublishinfoStat.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text);
+			Server.Transfer("PublishInfoStat.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text);
 		}
 	}
 }
