@@ -716,6 +716,22 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- dal: the catalogue entries and models the pages name by fixed id or code
+-- (public service list = entry 1, planning list = entry 4, notice list = entry 5 with 68 under it, gazette chooser = entry 6; models 1 planning,
+-- 2 notice, 3 public service, 4 gazette, 23 government document; sub-models found by code with GetTMID)
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1'),
+	(101, 1, '规划附件', 'guihuafujian', 1, '1'), (102, 1, '规划链接', 'guihualianjie', 2, '1'), (103, 1, '规划图片', 'guihuatupian', 3, '1'),
+	(104, 1, '规划正文', 'guihuazhengwen', 4, '1'), (105, 1, '进展与完成', 'jinzhanyuwancheng', 5, '1'),
+	(111, 2, '附件', 'fujian', 1, '1'), (112, 2, '链接', 'lianjie', 2, '1'), (113, 2, '图片', 'tupian', 3, '1'), (114, 2, '正文', 'zhengwen', 4, '1'),
+	(121, 3, '服务附件', 'fuwufujian', 1, '1'), (122, 3, '实施情况', 'shishiqingkuang', 2, '1');
+
+INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
+	(1, 0, 3, '公众服务事项', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
+	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 4, '政府公报', 'zhengfugongbao', 6, '1', '2000-01-01'),
+	(68, 5, 2, '受理预批', 'shouliyupi', 68, '1', '2000-01-01');
+
 -- M01: menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
 CREATE TABLE IF NOT EXISTS Web_Module (
 	ST_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -1116,4 +1132,91 @@ CREATE TABLE IF NOT EXISTS Web_SubscibeLog (
 	SendType varchar(10) NOT NULL DEFAULT '1',
 	IsToSend int NOT NULL DEFAULT 0,
 	KEY ix_subscibelog_user (US_ID, contentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M14: questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
+CREATE TABLE IF NOT EXISTS TB_QUESTIONNAIRE (
+	QN_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	QN_NAME varchar(200) NOT NULL,
+	QN_CODE varchar(100) NULL,
+	QN_PUBFLAG varchar(10) NULL,
+	QN_STARTTIME datetime NULL,
+	QN_ENDTIME datetime NULL,
+	QN_IPPUBFLAC varchar(10) NULL,
+	QN_INFO text NULL,
+	QN_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTE (
+	VT_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_QNID int NOT NULL,
+	VT_CONTENT varchar(500) NOT NULL,
+	VT_SEQUENCE int NOT NULL DEFAULT 0,
+	KEY ix_vote_qn (VT_QNID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTELIST (
+	VT_LISTID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_ID int NOT NULL,
+	VT_LISTCONTENT varchar(500) NOT NULL,
+	VT_LISTSEQUENCE int NOT NULL DEFAULT 0,
+	KEY ix_votelist_vt (VT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTEDETAIL (
+	VD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_ID int NOT NULL,
+	VT_LISTID int NOT NULL,
+	VD_IP varchar(50) NULL,
+	VD_TIME datetime NULL,
+	VD_EPID varchar(50) NULL,
+	KEY ix_votedetail_list (VT_LISTID),
+	KEY ix_votedetail_vt (VT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: comments posted on articles (InfoForum: Status 0 waiting, 1 approved).
+CREATE TABLE IF NOT EXISTS InfoForum (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ContentID int NOT NULL,
+	Memo varchar(2000) NULL,
+	IP varchar(50) NULL,
+	`User` varchar(100) NULL,
+	Status int NOT NULL DEFAULT 0,
+	AddTime datetime NULL,
+	KEY ix_infoforum_content (ContentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: suggestions sent in from the portal (ProjectSuggestion; isOpen 1 = not to be published).
+CREATE TABLE IF NOT EXISTS ProjectSuggestion (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	content text NULL,
+	currentStatus text NULL,
+	suggestion text NULL,
+	suggester varchar(100) NULL,
+	address varchar(200) NULL,
+	phone varchar(50) NULL,
+	email varchar(100) NULL,
+	isOpen int NOT NULL DEFAULT 0,
+	addTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: departments the public appraises (TB_APPRAISEDEPT) and the appraisals (TB_APPRAISE: AP_RESULT 1 satisfied, 2 fair, 3 dissatisfied).
+CREATE TABLE IF NOT EXISTS TB_APPRAISEDEPT (
+	AD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AD_NAME varchar(200) NOT NULL,
+	AD_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_APPRAISE (
+	AP_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AD_ID int NOT NULL,
+	AP_RESULT int NOT NULL DEFAULT 1,
+	AP_IDEA text NULL,
+	AP_TIME datetime NULL,
+	KEY ix_appraise_dept (AD_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: on-line consultations (LHJ_CONNWORK).
+CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(100) NULL,
+	Tel varchar(50) NULL,
+	Address varchar(200) NULL,
+	Email varchar(100) NULL,
+	Title varchar(200) NULL,
+	Content text NULL,
+	AddTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
