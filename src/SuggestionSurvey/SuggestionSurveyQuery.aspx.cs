@@ -7,6 +7,7 @@ namespace Admin.SuggestionSurvey
 	using DataAccess;
 	using DataCommon;
 	using Common;
+	using WebControls = Admin;
 
 	/// <summary>
 	/// SuggestionSurveyQuery 的摘要说明。
