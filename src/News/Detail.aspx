@@ -1,0 +1,7 @@
+<%@ Page language="c#" Codebehind="Detail.aspx.cs" AutoEventWireup="false" Inherits="Admin.News.Detail" %>
+<html><head><meta charset="utf-8"><title>新闻</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<asp:ImageButton id="ImageButton1" runat="server" AlternateText="返回" Visible="False" />
+</form>
+</body></html>
