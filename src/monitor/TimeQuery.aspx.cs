@@ -95,7 +95,7 @@ namespace Admin.monitor
 					lbQueryType.Text="网上办事维护";
 					// ProceedSum hides the date pickers and queries by department through
 					// ddlProceedName instead.
-					TimeStart.Text="部门名称";
+					lbTimeStart.Text="部门名称";
 					TimeEnd.Visible=false;
 					TimeStart.Visible=false;
 					Label1.Visible=false;
