@@ -965,3 +965,63 @@ CREATE TABLE IF NOT EXISTS Web_SubscibeLog (
 	IsToSend int NOT NULL DEFAULT 0,
 	KEY ix_subscibelog_user (US_ID, contentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M15: air quality reports, approval processes, enterprises by industry, house exchange, service info
+CREATE TABLE IF NOT EXISTS Web_AirMass (
+	AirMassID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	titleDate date NULL,
+	API_grain varchar(50) NULL,
+	API_sulfurdioxide varchar(50) NULL,
+	API_nitrogen varchar(50) NULL,
+	grade_grain varchar(50) NULL,
+	grade_sulfurdioxide varchar(50) NULL,
+	grade_nitrogen varchar(50) NULL,
+	assess varchar(100) NULL,
+	infectant varchar(100) NULL,
+	description varchar(2000) NULL,
+	selColor varchar(50) NULL,
+	ryhlColor varchar(50) NULL,
+	ryhdColor varchar(50) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_ApprovalProcess (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	BidDate datetime NULL,
+	CompanyName varchar(200) NULL,
+	Addressee varchar(100) NULL,
+	Attn varchar(100) NULL,
+	Telephone varchar(100) NULL,
+	Handling varchar(50) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_EnterpriseHy (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	EnterpriseType varchar(100) NULL,
+	EnterpriseCompany varchar(200) NULL,
+	EnterpriseProducts varchar(1000) NULL,
+	EnterpriseRoad varchar(200) NULL,
+	EnterprisePhone varchar(100) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- column order is read by position (EditHouseInfo: ItemArray[1..8])
+CREATE TABLE IF NOT EXISTS Web_HouseExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	NAME varchar(200) NULL,
+	bussinessType varchar(100) NULL,
+	SetCount int NULL,
+	Area double NULL,
+	Money decimal(18,2) NULL,
+	StatTime date NULL,
+	AddTime datetime NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_ServiceInfo (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	InfoType varchar(100) NULL,
+	NAME varchar(200) NULL,
+	Address varchar(300) NULL,
+	Phone varchar(100) NULL,
+	Code varchar(20) NULL,
+	WorkTime varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

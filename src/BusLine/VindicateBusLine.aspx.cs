@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Admin;
-using ReportLisence;
-using Beyondbit.DataAnalyse.ReportManager;
 
 namespace Admin.BusLine
 {
