@@ -26,14 +26,14 @@ namespace DataAccess
 				"@commonWork", dto.commonWork, "@dealTime", dto.deal_time };
 		}
 
-		/// <summary>Adds a mailbox (valid, sorted last unless a sequence is given); returns the new id.</summary>
+		/// <summary>Adds a mailbox (valid unless the DTO says otherwise, sorted last unless a sequence is given); returns the new id.</summary>
 		public int Add(DTOWeb_Mailbox dto)
 		{
 			if (dto.Sequence == 0)
 				dto.Sequence = 999;
 			return DBHelper.ExecuteInsert("insert into Web_Mailbox (MailSortId, MailUser, MailUserId, Dept, DeptId, Position, Job, Memo, " +
 				"Sequence, IsValid, CreateTime, commonWork, deal_time) values (@sort, @user, @userId, @dept, @deptId, @position, @job, @memo, " +
-				"@seq, 1, @created, @commonWork, @dealTime)", Args(dto));
+				"@seq, @valid, @created, @commonWork, @dealTime)", Args(dto));
 		}
 
 		/// <summary>The id of the newest mailbox.</summary>

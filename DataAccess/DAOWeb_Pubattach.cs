@@ -34,10 +34,10 @@ namespace DataAccess
 			return DBHelper.ExecuteInsert(InsertSql, Args(dto));
 		}
 
-		/// <summary>Stores a file that also carries its upload key (FILEPATH); returns the new pubattachID.</summary>
+		/// <summary>Stores a file that also carries its upload key (FILEPATH); returns 1 when stored (TemplateInfo tests == 1).</summary>
 		public int AddDBPubattach(DTOWeb_Pubattach dto)
 		{
-			return DBHelper.ExecuteInsert(InsertSql, Args(dto));
+			return DBHelper.ExecuteNonQuery(InsertSql, Args(dto));
 		}
 
 		/// <summary>Replaces a stored file (by pubattachID).</summary>

@@ -8,10 +8,10 @@ namespace DataAccess
 {
 	public partial class DAOWeb_TB_ACCEPTSSPOTATTCH
 	{
-		/// <summary>Stores the picture of a point; returns the new AA_ID.</summary>
+		/// <summary>Stores the picture of a point; returns 1 when stored (AcceptsSpotAdd tests == 1).</summary>
 		public int InsertTB_ACCEPTSSPOTATTCH(DTOWeb_TB_ACCEPTSSPOTATTCH dto)
 		{
-			return DBHelper.ExecuteInsert("insert into TB_ACCEPTSSPOTATTCH (AA_AS_ID, AA_FILENAME, AA_ImageContentType, AA_CONTENTSIZE, AA_UPLOADTIME, AA_ImageContent) " +
+			return DBHelper.ExecuteNonQuery("insert into TB_ACCEPTSSPOTATTCH (AA_AS_ID, AA_FILENAME, AA_ImageContentType, AA_CONTENTSIZE, AA_UPLOADTIME, AA_ImageContent) " +
 				"values (@as, @name, @type, @size, @time, @content)", "@as", dto.AA_AS_ID, "@name", dto.AA_FILENAME,
 				"@type", dto.AA_ImageContentType, "@size", dto.AA_CONTENTSIZE,
 				"@time", dto.AA_UPLOADTIME == DateTime.MinValue ? DateTime.Now : dto.AA_UPLOADTIME, "@content", dto.AA_ImageContent);

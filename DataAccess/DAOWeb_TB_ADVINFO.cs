@@ -51,10 +51,11 @@ namespace DataAccess
 				"order by i.AI_PRI desc, i.AI_ID desc limit 1", "@id", Convert.ToInt32(apId));
 		}
 
-		/// <summary>The default picture of a position, by the position's code (ap_filename, ap_filepath).</summary>
+		/// <summary>The default picture of a position, by the position's code (ap_filename, ap_filepath, at_code of its AP_TYPE).</summary>
 		public DataSet GetAdvInfo(string apCode)
 		{
-			return DBHelper.ExecuteDataSet("select * from TB_ADVPOSITION where AP_CODE = @code", "@code", apCode);
+			return DBHelper.ExecuteDataSet("select p.*, t.AT_NAME, t.AT_CODE from TB_ADVPOSITION p left join TB_ADVTYPE t on t.AT_ID = p.AP_TYPE " +
+				"where p.AP_CODE = @code", "@code", apCode);
 		}
 	}
 }

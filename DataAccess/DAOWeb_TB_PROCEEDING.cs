@@ -26,7 +26,7 @@ namespace DataAccess
 			where.Add("p.DT_ID = @dt", "@dt", search.DT_ID);
 			where.Add("p.PR_NAME like @name", "@name", search.PR_NAME == null || search.PR_NAME.Trim() == "" ? null : "%" + search.PR_NAME.Trim() + "%");
 			where.Add("p.SW_ID = @sw", "@sw", search.SW_ID);
-			where.Add("p.PR_ID in (select cp.PR_ID from TB_COMMONPROCEED cp where cp.CW_ID = @cw)", "@cw", search.CW_ID);
+			where.Add("p.PR_ID in (select cp.PR_ID from TB_COMMONPROCEED cp where find_in_set(cp.CW_ID, replace(@cw, ';', ',')))", "@cw", search.CW_ID);	// CW_ID: "61;63;" = any of them
 			where.Add("p.PR_ISPUBLIC = @pub", "@pub", search.PR_ISPUBLIC);
 			where.Add("p.PR_ISSCHEDULE = @sch", "@sch", search.PR_ISSCHEDULE);
 			where.Add("p.PR_JQGZ = @jq", "@jq", search.PR_JQGZ);

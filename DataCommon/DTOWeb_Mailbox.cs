@@ -15,7 +15,7 @@ namespace DataCommon
 		public string Job { get; set; }
 		public string Memo { get; set; }
 		public int Sequence { get; set; }
-		public int IsValid { get; set; }
+		public int IsValid { get; set; } = 1;	// valid unless a page sets 0 (有效/无效)
 		public DateTime CreateTime { get; set; }
 		public string commonWork { get; set; }
 		public string deal_time { get; set; }

@@ -90,7 +90,7 @@ namespace Tests
 			dto.FILEPATH = "key1";
 			int id = dao.InsertPubattach(dto);
 			dto.FILEPATH = "key2";
-			dao.AddDBPubattach(dto);
+			Assert.AreEqual(1, dao.AddDBPubattach(dto));	// TemplateInfo counts only 1 as stored
 
 			DTOWeb_Pubattach back = dao.GetModelDTOWeb_Pubattach(id);
 			CollectionAssert.AreEqual(dto.BINARY, back.BINARY);
@@ -112,6 +112,7 @@ namespace Tests
 			{
 				box = dao.GetModel(id);
 				Assert.AreEqual(999, box.Sequence);
+				Assert.AreEqual(1, box.IsValid);	// the framed AddMailbox never sets IsValid
 				box.IsValid = 0;
 				dao.Update(box);
 				Assert.AreEqual(0, dao.SelectBySortId(_upper).Tables[0].Rows.Count);
