@@ -521,7 +521,7 @@ CREATE TABLE IF NOT EXISTS TB_ADVINFO (
 	AI_ISLINK varchar(10) NULL,
 	AI_URLLINK varchar(500) NULL,
 	AI_PRI int NOT NULL DEFAULT 0,
-	AI_ISOK varchar(10) NULL,
+	AI_ISOK tinyint(1) NOT NULL DEFAULT 0,
 	AI_FILENAME varchar(500) NULL,
 	AI_FILEPATH varchar(500) NULL,
 	AI_DATE datetime NULL,
@@ -780,4 +780,26 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	PR_NAME VARCHAR(500),
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m13: advertisement types (the ad pages need them to add an ad; type 1 takes a .swf file), logos, front-page pictures
+INSERT IGNORE INTO TB_ADVTYPE (AT_ID, AT_NAME, AT_CODE) VALUES (1, '动态flash', 'flash'), (2, '静态图片', 'pic');
+
+CREATE TABLE IF NOT EXISTS TB_Ad (
+	ad_Id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ad_Name varchar(200) NULL,
+	ad_Path varchar(500) NULL,
+	ad_Seq int NOT NULL DEFAULT 0,
+	ad_Ispublic int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PictureInfo (
+	pic_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	pic_type varchar(10) NULL,
+	pic_url varchar(500) NULL,
+	pic_path varchar(500) NULL,
+	createTime datetime NULL,
+	modifyTime datetime NULL,
+	sequence int NOT NULL DEFAULT 0,
+	pic_ispublic varchar(10) NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

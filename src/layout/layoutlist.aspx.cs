@@ -6,8 +6,6 @@ using System.Web.UI.HtmlControls;
 using DataAccess;
 using Beyondbit.CService;
 using Beyondbit.CService.WebControls;
-using Admin.DataBaseConfig;
-using Admin.DataBaseTool;
 using System.Web.UI;
 
 namespace Admin.layout
