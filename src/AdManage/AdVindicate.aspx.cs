@@ -176,7 +176,7 @@ namespace Admin.AdManage
 				HtmlImage.Src="../"+SkinPath+"/images/icon3.gif";
 				HtmlImage.Attributes["style"]="cursor:hand";
 				// A null ID gives Subject_ID=0.
-				HtmlImage.Attributes["onclick"]="javascript:window.location='EditBusLine.aspx?Subject_ID=" + sui.ToString() + "'";
+				HtmlImage.Attributes["onclick"]="javascript:window.location='../UserManager/EditBusLine.aspx?Subject_ID=" + sui.ToString() + "'";
 				if(SelectAll.Checked)
 				{
 					HtmlInputCheckBox CheckBoxInfo = new System.Web.UI.HtmlControls.HtmlInputCheckBox();

@@ -162,7 +162,7 @@ namespace Admin.logo
 			{
 				if (oDs.Tables[1].Rows[0]["pubattachID"] != null && oDs.Tables[1].Rows[0]["pubattachID"].ToString() != "")
 				{
-					ImageUrl.ImageUrl = "../Common/showFile.aspx?id=" + oDs.Tables[1].Rows[0]["pubattachID"].ToString();      //获得图片地址
+					ImageUrl.ImageUrl = "../ShowFile/showFile.aspx?id=" + oDs.Tables[1].Rows[0]["pubattachID"].ToString();      //获得图片地址
 				}
 			}
 			txt_Seq.Text = oDs.Tables[0].Rows[0]["ad_Seq"].ToString();

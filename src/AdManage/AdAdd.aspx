@@ -1,0 +1,44 @@
+<%@ Page language="c#" Codebehind="AdAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.AdAdd" %>
+<html><head><meta charset="utf-8"><title>添加广告</title><script src="../js/common.js"></script></head>
+<body>
+<form id="Form1" method="post" enctype="multipart/form-data" runat="server">
+<script>
+// Checks the chosen file against the ad type on the server (GetFileInfo.SetFileExName: 1 picture, 2 flash) before saving.
+function checkAdFile(){
+	var f = document.getElementById('FileName'), t = document.getElementById('ddlAT_NAME');
+	if(!f || f.value == '') return true;
+	var r = Admin.AdManage.MyFile.GetFileInfo.SetFileExName(f.value.replace(/^.*[\\\/]/, ''));
+	if(r.error) return true;
+	if(t.value == '1' && r.value != '2'){ alert('文件格式必须为*.swf[动态flash]'); return false; }
+	if(t.value != '1' && t.value != '' && r.value != '1'){ alert('文件格式必须为图片(*.gif,*.jpg,*.png,*.bmp)'); return false; }
+	return true;
+}
+function isLink(){ showById('rowUrl', document.getElementById('ddlAI_ISLINK').value == '1'); }
+</script>
+<h3>添加广告 <a href="AdvList.aspx">返回广告列表</a></h3>
+<table border="1" cellpadding="4">
+	<tr><td>广告名称</td><td><input type="text" id="txtAI_NAME" runat="server" size="40">
+		<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="txtAI_NAME" ErrorMessage="请输入广告名称" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
+	<tr><td>广告位置</td><td><asp:DropDownList id="ddlApName" runat="server"></asp:DropDownList>
+		<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="ddlApName" ErrorMessage="请选择广告位置" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
+	<tr><td>广告类型</td><td><asp:DropDownList id="ddlAT_NAME" runat="server"></asp:DropDownList>
+		<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="ddlAT_NAME" ErrorMessage="请选择广告类型" Display="Dynamic"></asp:RequiredFieldValidator></td></tr>
+	<tr><td>广告文件</td><td><input type="file" id="FileName" runat="server" size="40">
+		<asp:RequiredFieldValidator id="RequiredFieldValidator6" runat="server" ControlToValidate="FileName" ErrorMessage="请选择广告文件" Display="Dynamic"></asp:RequiredFieldValidator>
+		(动态flash: *.swf；静态图片: *.gif)</td></tr>
+	<tr><td>开始时间</td><td><bbtime:DateTimePicker id="StartDateTiem" runat="server"></bbtime:DateTimePicker></td></tr>
+	<tr><td>结束时间</td><td><bbtime:DateTimePicker id="EndDateTime" runat="server"></bbtime:DateTimePicker></td></tr>
+	<tr><td>是否链接</td><td><asp:DropDownList id="ddlAI_ISLINK" runat="server" onchange="isLink()"><asp:ListItem Value="0">否</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem></asp:DropDownList></td></tr>
+	<tr id="rowUrl"><td>链接地址</td><td><asp:TextBox id="txtAI_URLLINK" runat="server" Width="300px"></asp:TextBox>
+		<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="txtAI_URLLINK" ValidationExpression="https?://\S+" ErrorMessage="链接地址须以http://开头" Display="Dynamic"></asp:RegularExpressionValidator></td></tr>
+	<tr><td>优先级别</td><td><asp:DropDownList id="ddlAI_PRI" runat="server"><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem><asp:ListItem Value="5">5</asp:ListItem></asp:DropDownList></td></tr>
+	<tr><td>是否启用</td><td><asp:RadioButtonList id="adaAI_ISOK" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="1" Selected="True">启用</asp:ListItem><asp:ListItem Value="0">停用</asp:ListItem></asp:RadioButtonList></td></tr>
+	<tr><td>广告说明</td><td><textarea id="txtAI_MEMO" runat="server" rows="4" cols="60"></textarea></td></tr>
+	<tr><td>脚本</td><td><textarea id="txtAI_SCRIPT" runat="server" rows="4" cols="60"></textarea></td></tr>
+</table>
+<asp:Button id="Save" runat="server" Text="保存" OnClientClick="if(!checkAdFile()) return false;"></asp:Button>
+<asp:TextBox id="TextBox1" runat="server" Visible="False"></asp:TextBox>
+<asp:Label id="Label1" runat="server"></asp:Label>
+<script>isLink();</script>
+</form>
+</body></html>
