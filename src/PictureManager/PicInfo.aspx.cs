@@ -191,7 +191,7 @@ namespace Admin.PictureManager
                 strFilePath = this.GetImageFileName(LogoFile.PostedFile, strFilePath);
                 dto.Pic_path = this.AddFile(strFilePath, this.UpLoadUrlPath);
                 physicalPath = dto.Pic_path;
-                physicalPath = physicalPath.Replace("/", "\\");
+                physicalPath = physicalPath.Replace("/", System.IO.Path.DirectorySeparatorChar.ToString());
                 physicalPath = _webDirPath + physicalPath;
                 LogoFile.PostedFile.SaveAs(physicalPath);
             }
