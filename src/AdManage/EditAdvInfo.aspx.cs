@@ -130,7 +130,7 @@ namespace Admin.AdManage
 			// but no name still hides the upload box.
 			if(aiFileParths != "")
 			{
-                hlFileParth.NavigateUrl = "\\xhadmin\\admin\\AdManage\\FileImg\\advInfo\\" + aiFileParth;
+                hlFileParth.NavigateUrl = "/AdManage/FileImg/advInfo/" + aiFileParth;
 				this.FileName.Visible=false;
 			}
 			else

@@ -134,7 +134,7 @@ namespace Admin.AdManage
             this.AP_FILENAME = ds.Tables[0].Rows[0]["AP_FILENAME"].ToString();
             if (AP_FILENAME != "")
             {
-                this.hlFileNAme.NavigateUrl = "\\xhadmin\\admin\\AdManage\\FileImg\\advInfo\\" + this.AP_FILENAME;
+                this.hlFileNAme.NavigateUrl = "/AdManage/FileImg/advInfo/" + this.AP_FILENAME;
                 this.hlFileNAme.Text = ds.Tables[0].Rows[0]["AP_FILENAME"].ToString();
                 FileName.Visible = false;
             }

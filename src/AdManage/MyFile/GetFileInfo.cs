@@ -22,7 +22,7 @@ namespace Admin.AdManage.MyFile
 			}
 			strPath=System.Web.HttpContext.Current.Server.MapPath(dir) + strFileName;
 			File1.PostedFile.SaveAs(strPath);
-			strPath = @"\xhadmin\admin\AdManage\FileImg\advInfo\"+strFileName;
+			strPath = "/AdManage/FileImg/advInfo/"+strFileName;
 			return strPath;
 		}
 		//获取文件名，重命名
