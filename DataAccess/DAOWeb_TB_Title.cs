@@ -106,10 +106,10 @@ namespace DataAccess
 			return DBHelper.ExecuteDataSet("select * from TB_TITLE where TI_UPPERID = @id order by TI_SEQUENCE, TI_ID", "@id", Convert.ToInt32(upperId));
 		}
 
-		/// <summary>The entries that may be chosen as parent under the given entry (ti_id, ti_name).</summary>
+		/// <summary>The entries that may be chosen as parent: the given entry itself, then its sub-entries (ti_id, ti_name).</summary>
 		public DataSet ddlUpper(int upperId)
 		{
-			return DBHelper.ExecuteDataSet("select TI_ID as ti_id, TI_NAME as ti_name from TB_TITLE where TI_UPPERID = @id order by TI_SEQUENCE, TI_ID", "@id", upperId);
+			return DBHelper.ExecuteDataSet("select TI_ID as ti_id, TI_NAME as ti_name from TB_TITLE where TI_ID = @id or TI_UPPERID = @id order by TI_UPPERID, TI_SEQUENCE, TI_ID", "@id", upperId);
 		}
 
 		/// <summary>The top-level entries.</summary>
