@@ -716,6 +716,22 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- dal: the catalogue entries and models the pages name by fixed id or code
+-- (public service list = entry 1, planning list = entry 4, notice list = entry 5 with 68 under it, gazette chooser = entry 6; models 1 planning,
+-- 2 notice, 3 public service, 4 gazette, 23 government document; sub-models found by code with GetTMID)
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1'),
+	(101, 1, '规划附件', 'guihuafujian', 1, '1'), (102, 1, '规划链接', 'guihualianjie', 2, '1'), (103, 1, '规划图片', 'guihuatupian', 3, '1'),
+	(104, 1, '规划正文', 'guihuazhengwen', 4, '1'), (105, 1, '进展与完成', 'jinzhanyuwancheng', 5, '1'),
+	(111, 2, '附件', 'fujian', 1, '1'), (112, 2, '链接', 'lianjie', 2, '1'), (113, 2, '图片', 'tupian', 3, '1'), (114, 2, '正文', 'zhengwen', 4, '1'),
+	(121, 3, '服务附件', 'fuwufujian', 1, '1'), (122, 3, '实施情况', 'shishiqingkuang', 2, '1');
+
+INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
+	(1, 0, 3, '公众服务事项', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
+	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 4, '政府公报', 'zhengfugongbao', 6, '1', '2000-01-01'),
+	(68, 5, 2, '受理预批', 'shouliyupi', 68, '1', '2000-01-01');
+
 -- M01: menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
 CREATE TABLE IF NOT EXISTS Web_Module (
 	ST_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -964,6 +980,35 @@ CREATE TABLE IF NOT EXISTS TB_PictureInfo (
 	pic_ispublic varchar(10) NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- M12: applications for disclosure of government information (filed on the public site; listed and read in infoopen/)
+CREATE TABLE IF NOT EXISTS PublicApply (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IsPerson int NOT NULL DEFAULT 1,
+	ci_name varchar(100) NULL,
+	ci_unit varchar(200) NULL,
+	ci_card varchar(50) NULL,
+	ci_cardid varchar(50) NULL,
+	ci_address varchar(300) NULL,
+	ci_postalcode varchar(20) NULL,
+	ci_phone varchar(50) NULL,
+	ci_fax varchar(50) NULL,
+	ci_email varchar(100) NULL,
+	co_name varchar(200) NULL,
+	co_code varchar(50) NULL,
+	CO_ArtificialPerson varchar(100) NULL,
+	CO_LinkManName varchar(100) NULL,
+	CO_LinkPhone varchar(50) NULL,
+	CO_LinkAddr varchar(300) NULL,
+	CO_Fax varchar(50) NULL,
+	CO_Email varchar(100) NULL,
+	ContentDepict text NULL,
+	Purpose text NULL,
+	OfferMode varchar(200) NULL,
+	GetInfoMode varchar(200) NULL,
+	CreateTime datetime NOT NULL,
+	KEY ix_publicapply_time (CreateTime)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- m19: IP ranges of departments, job positions and résumés, members, short messages, subscriptions
 CREATE TABLE IF NOT EXISTS Web_IpLimit (
 	ip_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -1197,3 +1242,19 @@ CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
 	Content text NULL,
 	AddTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m11: departments that publish government information (DAOWeb_DeptInfo, the department list of GovMsg/InfoSearch);
+-- seeded with the departments of the directory stand-in (stubs/org/orgs.xml), since the search page cannot start without them.
+CREATE TABLE IF NOT EXISTS TB_DEPTINFO (
+	DT_ID int NOT NULL PRIMARY KEY,
+	DT_NAME varchar(200) NOT NULL,
+	DT_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+INSERT IGNORE INTO TB_DEPTINFO (DT_ID, DT_NAME, DT_SEQUENCE) VALUES
+	(125, '区纪委', 1), (126, '区委办公室', 2), (127, '区委宣传部', 3), (191, '区府办', 4), (130, '区发展和改革委员会', 5),
+	(131, '区教育局', 6), (132, '区民政局', 7), (140, '示例街道办事处', 8), (141, '示例镇人民政府', 9), (150, '区图书馆', 10);
+-- m11: the top models of catalogue entries that the seeded entries name (1 planning, 2 notice, 3 public service, 4 gazette,
+-- 23 government document); GovMsg/AddTitlModel offers only top models as parent: without one no model can be added.
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1');
