@@ -94,7 +94,7 @@ case "${1:-}" in
 		trap db_stop EXIT
 		dotnet build Admin.slnx -v q
 		xsp_patch
-		mkdir -p src/web/V7
+		mkdir -p src/web/V7 src/web/images
 		cd src
 		MONO_PATH=$RUN/xsp mono "$RUN/xsp/xsp4.exe" --port 8080 --address 127.0.0.1 --root . --nonstop
 		;;

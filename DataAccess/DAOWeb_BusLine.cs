@@ -16,10 +16,10 @@ namespace DataAccess
 				"@OrdPrice", dto.OrdPrice, "@AirPrice", dto.AirPrice, "@AddTime", dto.AddTime == DateTime.MinValue ? DateTime.Now : dto.AddTime };
 		}
 
-		/// <summary>Adds a line; returns the new ID.</summary>
+		/// <summary>Adds a line; returns the rows added (AddBusLine counts 1 as success).</summary>
 		public int InsertBusLine(DTOWeb_BusLine dto)
 		{
-			return DBHelper.ExecuteInsert("insert into Web_BusLine (Company, Line, LineRoute, StartPos, StartPosTime, EndPos, EndPosTime, " +
+			return DBHelper.ExecuteNonQuery("insert into Web_BusLine (Company, Line, LineRoute, StartPos, StartPosTime, EndPos, EndPosTime, " +
 				"BusySpan, FreeSpan, LineSpan, CarNum, OrdPrice, AirPrice, AddTime) values (@Company, @Line, @LineRoute, @StartPos, " +
 				"@StartPosTime, @EndPos, @EndPosTime, @BusySpan, @FreeSpan, @LineSpan, @CarNum, @OrdPrice, @AirPrice, @AddTime)", Args(dto));
 		}

@@ -97,7 +97,8 @@ namespace Tests
 			DTOWeb_BusLine b = new DTOWeb_BusLine();
 			b.Company = "m19t公交";
 			b.Line = "19路";
-			int id = dao.InsertBusLine(b);
+			Assert.AreEqual(1, dao.InsertBusLine(b), "AddBusLine counts exactly one row as success");
+			int id = Convert.ToInt32(DataBase.DBHelper.ExecuteScalar("select max(ID) from Web_BusLine where Company = @c", "@c", b.Company));
 			b.ID = id;
 			b.CarNum = "12";
 			b.AddTime = DateTime.Now;
