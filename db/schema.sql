@@ -521,7 +521,7 @@ CREATE TABLE IF NOT EXISTS TB_ADVINFO (
 	AI_ISLINK varchar(10) NULL,
 	AI_URLLINK varchar(500) NULL,
 	AI_PRI int NOT NULL DEFAULT 0,
-	AI_ISOK varchar(10) NULL,
+	AI_ISOK tinyint(1) NOT NULL DEFAULT 0,
 	AI_FILENAME varchar(500) NULL,
 	AI_FILEPATH varchar(500) NULL,
 	AI_DATE datetime NULL,
@@ -958,6 +958,28 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	KEY IX_PROCEEDLAW_PR (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- m13: advertisement types (the ad pages need them to add an ad; type 1 takes a .swf file), logos, front-page pictures
+INSERT IGNORE INTO TB_ADVTYPE (AT_ID, AT_NAME, AT_CODE) VALUES (1, '动态flash', 'flash'), (2, '静态图片', 'pic');
+
+CREATE TABLE IF NOT EXISTS TB_Ad (
+	ad_Id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ad_Name varchar(200) NULL,
+	ad_Path varchar(500) NULL,
+	ad_Seq int NOT NULL DEFAULT 0,
+	ad_Ispublic int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_PictureInfo (
+	pic_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	pic_type varchar(10) NULL,
+	pic_url varchar(500) NULL,
+	pic_path varchar(500) NULL,
+	createTime datetime NULL,
+	modifyTime datetime NULL,
+	sequence int NOT NULL DEFAULT 0,
+	pic_ispublic varchar(10) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- M12: applications for disclosure of government information (filed on the public site; listed and read in infoopen/)
 CREATE TABLE IF NOT EXISTS PublicApply (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -1164,6 +1186,66 @@ CREATE TABLE IF NOT EXISTS WEB_COUNTCLICK (
 	CLICKCOUNT int NOT NULL DEFAULT 0,
 	UNIQUE KEY ux_webcountclick (WEB_NAME, CLICKDATE)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M15: air quality reports, approval processes, enterprises by industry, house exchange, service info
+CREATE TABLE IF NOT EXISTS Web_AirMass (
+	AirMassID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	titleDate date NULL,
+	API_grain varchar(50) NULL,
+	API_sulfurdioxide varchar(50) NULL,
+	API_nitrogen varchar(50) NULL,
+	grade_grain varchar(50) NULL,
+	grade_sulfurdioxide varchar(50) NULL,
+	grade_nitrogen varchar(50) NULL,
+	assess varchar(100) NULL,
+	infectant varchar(100) NULL,
+	description varchar(2000) NULL,
+	selColor varchar(50) NULL,
+	ryhlColor varchar(50) NULL,
+	ryhdColor varchar(50) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_ApprovalProcess (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	BidDate datetime NULL,
+	CompanyName varchar(200) NULL,
+	Addressee varchar(100) NULL,
+	Attn varchar(100) NULL,
+	Telephone varchar(100) NULL,
+	Handling varchar(50) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_EnterpriseHy (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	EnterpriseType varchar(100) NULL,
+	EnterpriseCompany varchar(200) NULL,
+	EnterpriseProducts varchar(1000) NULL,
+	EnterpriseRoad varchar(200) NULL,
+	EnterprisePhone varchar(100) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- column order is read by position (EditHouseInfo: ItemArray[1..8])
+CREATE TABLE IF NOT EXISTS Web_HouseExchange (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	NAME varchar(200) NULL,
+	bussinessType varchar(100) NULL,
+	SetCount int NULL,
+	Area double NULL,
+	Money decimal(18,2) NULL,
+	StatTime date NULL,
+	AddTime datetime NULL,
+	Memo varchar(2000) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_ServiceInfo (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	InfoType varchar(100) NULL,
+	NAME varchar(200) NULL,
+	Address varchar(300) NULL,
+	Phone varchar(100) NULL,
+	Code varchar(20) NULL,
+	WorkTime varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
 -- M14: questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
 CREATE TABLE IF NOT EXISTS TB_QUESTIONNAIRE (
 	QN_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
