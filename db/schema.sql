@@ -965,3 +965,14 @@ CREATE TABLE IF NOT EXISTS Web_SubscibeLog (
 	IsToSend int NOT NULL DEFAULT 0,
 	KEY ix_subscibelog_user (US_ID, contentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- m09: interaction records of the TELLAREX form (DAO_TELLAREX_CONNWORK)
+CREATE TABLE IF NOT EXISTS TELLAREX_CONNWORK (
+	lhco_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	lhco_Name varchar(100) NOT NULL DEFAULT '',
+	lhco_Tel varchar(100) NOT NULL DEFAULT '',
+	lhco_Address varchar(500) NOT NULL DEFAULT '',
+	lhco_Email varchar(200) NOT NULL DEFAULT '',
+	lhco_Title varchar(500) NOT NULL DEFAULT '',
+	lhco_Content text NULL,
+	lhco_CreateTime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -11,7 +11,6 @@ using Beyondbit.CService.WebControls.SelectControl;
 using Common;
 using DataAccess;
 using DataCommon;
-using Globals;
 using Label = System.Web.UI.WebControls.Label;
 using TextBox = System.Web.UI.WebControls.TextBox;
 using System.Data.OleDb;

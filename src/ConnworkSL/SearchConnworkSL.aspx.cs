@@ -12,7 +12,6 @@ using Beyondbit.CService.WebControls.TimeControl;
 using Common;
 using DataAccess;
 using DataCommon.SearchModel;
-using Globals;
 
 #endregion
 

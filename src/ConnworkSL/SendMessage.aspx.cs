@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using Common;
 using DataAccess;
 using DataCommon;
-using Globals;
 
 #endregion
 

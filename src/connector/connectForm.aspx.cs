@@ -1,5 +1,4 @@
 using System;
-using Beyond.Web.UI;
 using DataAccess;
 using DataCommon;
 
