@@ -191,7 +191,7 @@ namespace Admin.ConnworkSL
 
                 int num = daoConnwork.Update(dtoConnwork);
 
-                num = SendMessage(id);
+                num += SendMessage(id);
 
                 if (num > 1)
                 {
