@@ -716,6 +716,22 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
+-- dal: the catalogue entries and models the pages name by fixed id or code
+-- (public service list = entry 1, planning list = entry 4, notice list = entry 5 with 68 under it, gazette chooser = entry 6; models 1 planning,
+-- 2 notice, 3 public service, 4 gazette, 23 government document; sub-models found by code with GetTMID)
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1'),
+	(101, 1, '规划附件', 'guihuafujian', 1, '1'), (102, 1, '规划链接', 'guihualianjie', 2, '1'), (103, 1, '规划图片', 'guihuatupian', 3, '1'),
+	(104, 1, '规划正文', 'guihuazhengwen', 4, '1'), (105, 1, '进展与完成', 'jinzhanyuwancheng', 5, '1'),
+	(111, 2, '附件', 'fujian', 1, '1'), (112, 2, '链接', 'lianjie', 2, '1'), (113, 2, '图片', 'tupian', 3, '1'), (114, 2, '正文', 'zhengwen', 4, '1'),
+	(121, 3, '服务附件', 'fuwufujian', 1, '1'), (122, 3, '实施情况', 'shishiqingkuang', 2, '1');
+
+INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
+	(1, 0, 3, '公众服务事项', 'gongzhongfuwu', 1, '1', '2000-01-01'), (4, 0, 1, '规划', 'guihualei', 4, '1', '2000-01-01'),
+	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 4, '政府公报', 'zhengfugongbao', 6, '1', '2000-01-01'),
+	(68, 5, 2, '受理预批', 'shouliyupi', 68, '1', '2000-01-01');
+
 -- M01: menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
 CREATE TABLE IF NOT EXISTS Web_Module (
 	ST_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -777,6 +793,129 @@ CREATE TABLE IF NOT EXISTS TB_INFOXML (
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
 
+-- M16: greening register of persons, on-line information requests, district mailbox letters, company directory with products
+CREATE TABLE IF NOT EXISTS LHJ_RJRY (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(100) NULL,
+	BronDate datetime NULL,
+	Sex varchar(10) NULL,
+	Tel varchar(100) NULL,
+	Email varchar(200) NULL,
+	Address varchar(200) NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS Web_NetSupply (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	type varchar(10) NULL,
+	user_Name varchar(100) NULL,
+	user_Company varchar(200) NULL,
+	user_CardName varchar(100) NULL,
+	user_CardID varchar(100) NULL,
+	user_Tel varchar(100) NULL,
+	user_PostCode varchar(20) NULL,
+	user_mail varchar(200) NULL,
+	user_Fax varchar(100) NULL,
+	user_Address varchar(500) NULL,
+	company_CompanyName varchar(200) NULL,
+	company_OrgCode varchar(100) NULL,
+	company_LicenseInfo varchar(200) NULL,
+	company_LegalRepresentative varchar(100) NULL,
+	company_Name varchar(100) NULL,
+	company_Tel varchar(100) NULL,
+	company_mail varchar(200) NULL,
+	company_fax varchar(100) NULL,
+	company_Address varchar(500) NULL,
+	ApplicationTime varchar(50) NULL,
+	ApplicationSigned varchar(100) NULL,
+	InfoDescription varchar(4000) NULL,
+	InfoName varchar(500) NULL,
+	InfoUses varchar(2000) NULL,
+	Obtain varchar(200) NULL,
+	Fee_waiver varchar(10) NOT NULL DEFAULT '0',
+	SupplyType varchar(100) NULL,
+	reciveInfoType varchar(100) NULL,
+	isLook varchar(10) NOT NULL DEFAULT '0',
+	CreateTime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS TB_QZZTC (
+	qt_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	wd_id varchar(10) NULL,
+	qt_name varchar(100) NULL,
+	qt_dept varchar(200) NULL,
+	qt_address varchar(500) NULL,
+	qt_phone varchar(100) NULL,
+	qt_email varchar(200) NULL,
+	qt_subject varchar(500) NULL,
+	qt_content text NULL,
+	qt_createtime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	qt_status varchar(10) NOT NULL DEFAULT '0',
+	KEY ix_qzztc_wd (wd_id, qt_createtime)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS companyInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	account varchar(100) NULL,
+	pwd varchar(100) NULL,
+	property varchar(100) NULL,
+	companyName varchar(200) NULL,
+	EnglishName varchar(200) NULL,
+	regTime datetime NULL,
+	regSheng varchar(50) NULL,
+	regAddress varchar(500) NULL,
+	regMoney varchar(100) NULL,
+	bossName varchar(100) NULL,
+	principal varchar(100) NULL,
+	employeeNum int NOT NULL DEFAULT 0,
+	tecNum int NOT NULL DEFAULT 0,
+	address varchar(500) NULL,
+	postcode varchar(20) NULL,
+	tel varchar(100) NULL,
+	fax varchar(100) NULL,
+	companyUrl varchar(500) NULL,
+	iso varchar(10) NULL,
+	gaoxin varchar(10) NULL,
+	other varchar(2000) NULL,
+	`desc` text NULL,
+	linkMan varchar(100) NULL,
+	linkTel varchar(100) NULL,
+	email varchar(200) NULL,
+	sequence int NOT NULL DEFAULT 0,
+	isOK varchar(10) NULL,
+	isMarket varchar(10) NULL,
+	product varchar(2000) NULL,
+	project varchar(2000) NULL,
+	brand varchar(500) NULL,
+	client varchar(2000) NULL,
+	IsOEM varchar(10) NULL,
+	FRCode varchar(100) NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0'
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS productInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	companyID int NOT NULL,
+	productName varchar(200) NULL,
+	model varchar(200) NULL,
+	type varchar(100) NULL,
+	typecode varchar(100) NULL,
+	`desc` text NULL,
+	Brand varchar(200) NULL,
+	Price varchar(100) NULL,
+	Address varchar(500) NULL,
+	isAudit varchar(10) NOT NULL DEFAULT '0',
+	isCheck varchar(10) NOT NULL DEFAULT '0',
+	Seq int NOT NULL DEFAULT 0,
+	KEY ix_product_company (companyID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M16: product types offered by CompanyInfoManager/productInfo.aspx (tb_Code rows of type CP)
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(1601, '电子产品', 'CP01', 'CP01', 0, 1, 'CP'),
+	(1602, '机械设备', 'CP02', 'CP02', 0, 2, 'CP'),
+	(1603, '纺织服装', 'CP03', 'CP03', 0, 3, 'CP'),
+	(1604, '食品饮料', 'CP04', 'CP04', 0, 4, 'CP'),
+	(1605, '其他', 'CP05', 'CP05', 0, 5, 'CP');
 -- M05: sorts of proceedings, common works, links, extensions and laws of proceedings
 CREATE TABLE IF NOT EXISTS TB_SORTWORK (
 	SW_ID INT AUTO_INCREMENT PRIMARY KEY,
@@ -817,6 +956,35 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDLAW (
 	PR_NAME VARCHAR(500),
 	CONTENTID DECIMAL(18,0) NOT NULL,
 	KEY IX_PROCEEDLAW_PR (PR_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M12: applications for disclosure of government information (filed on the public site; listed and read in infoopen/)
+CREATE TABLE IF NOT EXISTS PublicApply (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	IsPerson int NOT NULL DEFAULT 1,
+	ci_name varchar(100) NULL,
+	ci_unit varchar(200) NULL,
+	ci_card varchar(50) NULL,
+	ci_cardid varchar(50) NULL,
+	ci_address varchar(300) NULL,
+	ci_postalcode varchar(20) NULL,
+	ci_phone varchar(50) NULL,
+	ci_fax varchar(50) NULL,
+	ci_email varchar(100) NULL,
+	co_name varchar(200) NULL,
+	co_code varchar(50) NULL,
+	CO_ArtificialPerson varchar(100) NULL,
+	CO_LinkManName varchar(100) NULL,
+	CO_LinkPhone varchar(50) NULL,
+	CO_LinkAddr varchar(300) NULL,
+	CO_Fax varchar(50) NULL,
+	CO_Email varchar(100) NULL,
+	ContentDepict text NULL,
+	Purpose text NULL,
+	OfferMode varchar(200) NULL,
+	GetInfoMode varchar(200) NULL,
+	CreateTime datetime NOT NULL,
+	KEY ix_publicapply_time (CreateTime)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- m19: IP ranges of departments, job positions and résumés, members, short messages, subscriptions
@@ -976,3 +1144,106 @@ CREATE TABLE IF NOT EXISTS TELLAREX_CONNWORK (
 	lhco_Content text NULL,
 	lhco_CreateTime datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M14: questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
+CREATE TABLE IF NOT EXISTS TB_QUESTIONNAIRE (
+	QN_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	QN_NAME varchar(200) NOT NULL,
+	QN_CODE varchar(100) NULL,
+	QN_PUBFLAG varchar(10) NULL,
+	QN_STARTTIME datetime NULL,
+	QN_ENDTIME datetime NULL,
+	QN_IPPUBFLAC varchar(10) NULL,
+	QN_INFO text NULL,
+	QN_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTE (
+	VT_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_QNID int NOT NULL,
+	VT_CONTENT varchar(500) NOT NULL,
+	VT_SEQUENCE int NOT NULL DEFAULT 0,
+	KEY ix_vote_qn (VT_QNID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTELIST (
+	VT_LISTID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_ID int NOT NULL,
+	VT_LISTCONTENT varchar(500) NOT NULL,
+	VT_LISTSEQUENCE int NOT NULL DEFAULT 0,
+	KEY ix_votelist_vt (VT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_VOTEDETAIL (
+	VD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	VT_ID int NOT NULL,
+	VT_LISTID int NOT NULL,
+	VD_IP varchar(50) NULL,
+	VD_TIME datetime NULL,
+	VD_EPID varchar(50) NULL,
+	KEY ix_votedetail_list (VT_LISTID),
+	KEY ix_votedetail_vt (VT_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: comments posted on articles (InfoForum: Status 0 waiting, 1 approved).
+CREATE TABLE IF NOT EXISTS InfoForum (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	ContentID int NOT NULL,
+	Memo varchar(2000) NULL,
+	IP varchar(50) NULL,
+	`User` varchar(100) NULL,
+	Status int NOT NULL DEFAULT 0,
+	AddTime datetime NULL,
+	KEY ix_infoforum_content (ContentID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: suggestions sent in from the portal (ProjectSuggestion; isOpen 1 = not to be published).
+CREATE TABLE IF NOT EXISTS ProjectSuggestion (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	name varchar(200) NULL,
+	content text NULL,
+	currentStatus text NULL,
+	suggestion text NULL,
+	suggester varchar(100) NULL,
+	address varchar(200) NULL,
+	phone varchar(50) NULL,
+	email varchar(100) NULL,
+	isOpen int NOT NULL DEFAULT 0,
+	addTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: departments the public appraises (TB_APPRAISEDEPT) and the appraisals (TB_APPRAISE: AP_RESULT 1 satisfied, 2 fair, 3 dissatisfied).
+CREATE TABLE IF NOT EXISTS TB_APPRAISEDEPT (
+	AD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AD_NAME varchar(200) NOT NULL,
+	AD_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS TB_APPRAISE (
+	AP_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	AD_ID int NOT NULL,
+	AP_RESULT int NOT NULL DEFAULT 1,
+	AP_IDEA text NULL,
+	AP_TIME datetime NULL,
+	KEY ix_appraise_dept (AD_ID)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M14: on-line consultations (LHJ_CONNWORK).
+CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
+	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	Name varchar(100) NULL,
+	Tel varchar(50) NULL,
+	Address varchar(200) NULL,
+	Email varchar(100) NULL,
+	Title varchar(200) NULL,
+	Content text NULL,
+	AddTime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- m11: departments that publish government information (DAOWeb_DeptInfo, the department list of GovMsg/InfoSearch);
+-- seeded with the departments of the directory stand-in (stubs/org/orgs.xml), since the search page cannot start without them.
+CREATE TABLE IF NOT EXISTS TB_DEPTINFO (
+	DT_ID int NOT NULL PRIMARY KEY,
+	DT_NAME varchar(200) NOT NULL,
+	DT_SEQUENCE int NOT NULL DEFAULT 0
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+INSERT IGNORE INTO TB_DEPTINFO (DT_ID, DT_NAME, DT_SEQUENCE) VALUES
+	(125, '区纪委', 1), (126, '区委办公室', 2), (127, '区委宣传部', 3), (191, '区府办', 4), (130, '区发展和改革委员会', 5),
+	(131, '区教育局', 6), (132, '区民政局', 7), (140, '示例街道办事处', 8), (141, '示例镇人民政府', 9), (150, '区图书馆', 10);
+-- m11: the top models of catalogue entries that the seeded entries name (1 planning, 2 notice, 3 public service, 4 gazette,
+-- 23 government document); GovMsg/AddTitlModel offers only top models as parent: without one no model can be added.
+INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
+	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
+	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1');

@@ -11,14 +11,12 @@ using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
-using Lucene.Net.Search;
-using Lucene.Net.Util;
 using DataCommon;
 using DataAccess;
 
 namespace Admin.admin.IndexManager
 {
+	using Document = Lucene.Net.Documents.Document;
 	/// <summary>
 	/// 全文索引管理。
 	/// </summary>
