@@ -45,10 +45,10 @@ namespace DataAccess
 			return dto;
 		}
 
-		/// <summary>The messages of one type about one row (MA_PRIMARYID), oldest first.</summary>
+		/// <summary>The messages of one type about one row (MA_PRIMARYID), oldest first; title and content repeat MA_TITLE and MA_CONTENT (EditConnworkSL reads them).</summary>
 		public DataSet SelectByPrimaryId(string primaryId, string type)
 		{
-			return DBHelper.ExecuteDataSet("select * from TB_MESSAGE where MA_PRIMARYID = @id and MA_TYPE = @type order by MA_SENDTIME, MA_ID",
+			return DBHelper.ExecuteDataSet("select *, MA_TITLE as title, MA_CONTENT as content from TB_MESSAGE where MA_PRIMARYID = @id and MA_TYPE = @type order by MA_SENDTIME, MA_ID",
 				"@id", primaryId, "@type", type);
 		}
 

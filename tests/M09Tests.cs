@@ -102,6 +102,19 @@ namespace Tests
 		}
 
 		[Test]
+		public void LetterNotesCarryTitleAndContent()
+		{
+			// EditConnworkSL lists the type-3 messages of a letter and reads title, content, ma_id, ma_sendtime.
+			int id = Letter("m09t甲", "LDXX", "125", 0, "");
+			DBHelper.ExecuteNonQuery("insert into TB_MESSAGE (MA_TITLE, MA_CONTENT, MA_SENDTIME, MA_TYPE, MA_PRIMARYID, MA_TABLE, MA_ISNEW) values ('补充', '车位在东门', now(), '3', @id, 'TB_CONNWORK', '0')", "@id", id.ToString());
+			DataTable t = new DAOWeb_TB_MESSAGE().SelectByPrimaryId(id.ToString(), "3").Tables[0];
+			Assert.AreEqual(1, t.Rows.Count);
+			Assert.AreEqual("补充", t.Rows[0]["title"]);
+			Assert.AreEqual("车位在东门", t.Rows[0]["content"]);
+			Assert.IsFalse(t.Rows[0].IsNull("ma_id"));
+		}
+
+		[Test]
 		public void DeleteLetter()
 		{
 			int id = Letter("m09t甲", "LDXX", "125", 0, "");
