@@ -11,7 +11,6 @@ using Beyondbit.CService.WebControls.SelectControl;
 using Common;
 using DataAccess;
 using DataCommon;
-using Globals;
 using Label = System.Web.UI.WebControls.Label;
 using TextBox = System.Web.UI.WebControls.TextBox;
 using System.Data.OleDb;
@@ -192,7 +191,7 @@ namespace Admin.ConnworkSL
 
                 int num = daoConnwork.Update(dtoConnwork);
 
-                num = SendMessage(id);
+                num += SendMessage(id);
 
                 if (num > 1)
                 {
