@@ -52,7 +52,9 @@ namespace DirectoryStandIn
 		public static XmlDocument Load(string file)
 		{
 			XmlDocument doc = new XmlDocument();
-			string path = Path.Combine(DataPath, file);
+			string path = Path.Combine(Path.Combine(DataPath, "changed"), file);
+			if (!File.Exists(path))
+				path = Path.Combine(DataPath, file);
 			lock (_lock)
 			{
 				if (File.Exists(path))
@@ -65,7 +67,9 @@ namespace DirectoryStandIn
 		{
 			lock (_lock)
 			{
-				doc.Save(Path.Combine(DataPath, file));
+				// what the running service changes goes to changed/ (not tracked), over the shipped file
+				Directory.CreateDirectory(Path.Combine(DataPath, "changed"));
+				doc.Save(Path.Combine(Path.Combine(DataPath, "changed"), file));
 			}
 		}
 
