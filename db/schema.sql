@@ -1175,3 +1175,41 @@ CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
 	Content text NULL,
 	AddTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- M20: site maintenance: file-statistics snapshots, generated pages and their broken links, operation log.
+CREATE TABLE IF NOT EXISTS fileSata (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	impropriateDiskSpace varchar(50) NULL,
+	freeDiskSpace varchar(50) NULL,
+	htmlCount varchar(200) NULL,
+	htmlTypeCount text NULL,
+	createtime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS urlMain (
+	um_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	HtmlPath varchar(500) NOT NULL DEFAULT '',
+	title varchar(500) NULL,
+	state varchar(20) NOT NULL DEFAULT '待注册',
+	IsSuspend varchar(10) NOT NULL DEFAULT '0',
+	createtime datetime NULL,
+	KEY ix_urlmain_path (HtmlPath(191))
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS urllinks (
+	ul_id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	um_id int NOT NULL,
+	url varchar(1000) NOT NULL DEFAULT '',
+	errorInfo varchar(200) NULL,
+	checktime datetime NULL,
+	KEY ix_urllinks_um (um_id)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS logs (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	levnName varchar(50) NULL,
+	description varchar(2000) NULL,
+	isSucceed varchar(10) NULL,
+	orgDn varchar(100) NULL,
+	updatetime datetime NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

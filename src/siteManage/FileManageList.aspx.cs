@@ -69,7 +69,7 @@ namespace Admin.siteManage
 				{
 					// With no path given, the listing starts at the "V7" folder under the
 					// configured root, for example "D:\web\" becomes "D:\web\V7\".
-					_WebDirPath = _WebDirPath+"V7\\";
+					_WebDirPath = _WebDirPath+Path.DirectorySeparatorChar+"V7"+Path.DirectorySeparatorChar;
 					ReadFiles(_WebDirPath );
 					txtUrlpath.Text = _WebDirPath ;
 				}
@@ -199,7 +199,7 @@ namespace Admin.siteManage
 				{
 					// The file link is made by replacing the configured disk root with the site
 					// URL, so both settings must share the same prefix form.
-					e.Item.Cells[1].Text =  "<a "+(FilePath.Substring(FilePath.LastIndexOf(".")+1)=="del"?"style='color:red;'":"")+"  href="+FilePath.Replace(_WebDirPath_1,_webUrl)+" target=\"_blank\"><img src =\"../"+SkinPath+"/images/file.png\" border=0/>"+((TableRow)e.Item).Cells[1].Text+"</a>";
+					e.Item.Cells[1].Text =  "<a "+(FilePath.Substring(FilePath.LastIndexOf(".")+1)=="del"?"style='color:red;'":"")+"  href="+FilePath.Replace(Path.GetFullPath(_WebDirPath_1)+Path.DirectorySeparatorChar,_webUrl)+" target=\"_blank\"><img src =\"../"+SkinPath+"/images/file.png\" border=0/>"+((TableRow)e.Item).Cells[1].Text+"</a>";
 					((TableRow)e.Item).Cells[2].Text = "文件";
 					((TableRow)e.Item).Cells[5].Text = "<a href=\"fielContent.aspx?path="+FilePath+"&opp=1\">查看</a>";
 				}
@@ -299,7 +299,7 @@ namespace Admin.siteManage
 					// here and is logged as a failure.
 					System.IO.Directory.Move(path,path+".del");
 					Logs.writeLogs("挂起",DateTime.Now.ToString()+"对文件:"+path+" 挂起  成功","成功",(Session["orgDn"] != null) ? Session["orgDn"].ToString() : "1" );
-					_dao_urlMai.Update(path.Substring(path.LastIndexOf(@"\")+1),"1");
+					_dao_urlMai.Update(path.Substring(path.LastIndexOf(Path.DirectorySeparatorChar)+1),"1");
 					return true ;
 				}
 				else if (i==2)
@@ -311,7 +311,7 @@ namespace Admin.siteManage
 						return false;
 					System.IO.Directory.Move(path,resultPath);
 					Logs.writeLogs("还原",DateTime.Now.ToString()+"对文件:"+path+" 还原  成功","成功",(Session["orgDn"] != null) ? Session["orgDn"].ToString() : "1");
-					_dao_urlMai.Update(path.Substring(path.LastIndexOf(@"\")+1),"0");
+					_dao_urlMai.Update(path.Substring(path.LastIndexOf(Path.DirectorySeparatorChar)+1),"0");
 					return true ;
 				}
 			}
@@ -416,7 +416,7 @@ namespace Admin.siteManage
 					dr[0]=_path.Substring(_path.LastIndexOf(@"/")+1);
 					// htmlPath is stored relative to the site, with "/" separators; the name
 					// column takes the part after the last "/".
-					dr[1]=this._WebDirPath+ds.Tables[0].Rows[i]["htmlPath"].ToString();	
+					dr[1]=Path.GetFullPath(Path.Combine(this._WebDirPath,ds.Tables[0].Rows[i]["htmlPath"].ToString()));	
 					dr[2] =ds.Tables[0].Rows[i]["createtime"].ToString() ;
 					dr[3] = "2";
 					dr[4]="";

@@ -92,7 +92,7 @@ namespace Admin.siteManage
 		private void bntOK_Click(object sender, System.EventArgs e)
 		{
 			// Scans the same "V7" subfolder that FileManageList opens by default.
-			_WebDirPath=_WebDirPath+ "V7\\";
+			_WebDirPath=_WebDirPath+Path.DirectorySeparatorChar+"V7"+Path.DirectorySeparatorChar;
 			ReadFiles(_WebDirPath);
 			//文件和文件夹个数
 			string _HtmlCount =  i.ToString()+"个文件;   "+ j.ToString()+ "个文件夹";
@@ -113,7 +113,7 @@ namespace Admin.siteManage
 				string dirRoot = di.Root.ToString();
 				// The first two characters of the root, such as "C:", identify the drive; this
 				// assumes a drive-letter path.
-				fissCost =  Common.FileOperate.GetFreeDiskSpace(dirRoot.Substring(0,2));
+				fissCost =  Common.FileOperate.GetFreeDiskSpace(dirRoot.Substring(0,Math.Min(2,dirRoot.Length)));
 			}
 			// Bytes to whole MB, truncated: for example 5,500,000 bytes gives 5.
 			_dto_fileSata.impropriateDiskSpace = Convert.ToString(imp/1024/1024);

@@ -101,16 +101,16 @@ namespace Admin.siteManage
 			if(txtname.Text.Trim()!="")
 				strbuild.Append(" and levnName  like '%"+txtname.Text.Replace("'","''")+"%'");
 			if(txtmiaosu.Text.Trim()!="")
-				strbuild.Append(" and [description]  like '%"+txtmiaosu.Text.Replace("'","''")+"%'");
+				strbuild.Append(" and description  like '%"+txtmiaosu.Text.Replace("'","''")+"%'");
 
 			// "0" in the drop-down means no filter on success or failure.
 			if(this.DropDownList1.SelectedValue!="0")
-				strbuild.Append(" and [isSucceed] = '"+this.DropDownList1.SelectedValue.ToString().Replace("'","''")+"'");
+				strbuild.Append(" and isSucceed = '"+this.DropDownList1.SelectedValue.ToString().Replace("'","''")+"'");
 			
 			if(dpBegin.Text.Trim()!="")
-			strbuild.Append(" and [updatetime]  >= '"+dpBegin.Text.Replace("'","''")+"'");
+			strbuild.Append(" and updatetime  >= '"+dpBegin.Text.Replace("'","''")+"'");
 			if(dpEnd.Text.Trim()!="")
-			strbuild.Append(" and [updatetime]  <= '"+dpEnd.Text.Replace("'","''")+"'");
+			strbuild.Append(" and updatetime  <= '"+dpEnd.Text.Replace("'","''")+"'");
 
 			this.ViewState["where"] = strbuild.ToString();
 

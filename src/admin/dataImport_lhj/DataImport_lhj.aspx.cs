@@ -68,7 +68,7 @@ namespace Admin.admin.dataImport_lhj
 
 					StreamReader objReader;    
 					
-					objReader = new StreamReader(strPath,System.Text.Encoding.Default);   
+					objReader = new StreamReader(fileUploadFile.PostedFile.InputStream,System.Text.Encoding.Default);   
 
 					string DataLine=string.Empty; 
 
