@@ -1236,3 +1236,68 @@ INSERT IGNORE INTO TB_DEPTINFO (DT_ID, DT_NAME, DT_SEQUENCE) VALUES
 INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
 	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
 	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1');
+
+-- M18: visit counter (src/CounterInfo, SQL through SQLConn). Settings row read by every counter page.
+CREATE TABLE IF NOT EXISTS CounterInfo (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	programname varchar(100) NULL,
+	myNameEn varchar(50) NOT NULL,
+	onlythesite1 varchar(200) NOT NULL DEFAULT '',
+	onlythesite2 varchar(200) NOT NULL DEFAULT '',
+	adjtime int NOT NULL DEFAULT 0,
+	is_ipcheck tinyint(1) NOT NULL DEFAULT 1,
+	is_online tinyint(1) NOT NULL DEFAULT 1,
+	old_count int NOT NULL DEFAULT 0,
+	CookieExpires int NOT NULL DEFAULT 365,
+	FlashWidth int NOT NULL DEFAULT 88,
+	FlashHeight int NOT NULL DEFAULT 31,
+	whatcan int NOT NULL DEFAULT 4,
+	mPrecision int NOT NULL DEFAULT 2
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M18: the counter cannot count nor report without its settings row.
+INSERT IGNORE INTO CounterInfo (id, programname, myNameEn, onlythesite1, onlythesite2, adjtime, is_ipcheck, is_online, old_count, CookieExpires, FlashWidth, FlashHeight, whatcan, mPrecision)
+	VALUES (1, '网站访问统计', 'mhcounter', '', '', 0, 1, 1, 0, 365, 88, 31, 4, 2);
+-- M18: one row per counted visit; stat.aspx inserts without a column list, so id is invisible and the
+-- 17 visible columns are in the order of its values (vcome = the visitor's referrer, vpage = the page counted).
+CREATE TABLE IF NOT EXISTS CounterView (
+	id int NOT NULL AUTO_INCREMENT INVISIBLE PRIMARY KEY,
+	vyear int NOT NULL,
+	vmonth int NOT NULL,
+	vday int NOT NULL,
+	vhour int NOT NULL,
+	vtime datetime NOT NULL,
+	vweek int NOT NULL,
+	vip varchar(50) NOT NULL DEFAULT '',
+	vwhere varchar(100) NOT NULL DEFAULT '',
+	vwheref varchar(100) NOT NULL DEFAULT '',
+	vcome varchar(1000) NOT NULL DEFAULT '',
+	vpage varchar(1000) NOT NULL DEFAULT '',
+	vsoft varchar(50) NOT NULL DEFAULT '',
+	vOS varchar(50) NOT NULL DEFAULT '',
+	vwidth int NOT NULL DEFAULT 0,
+	vflag1 int NOT NULL DEFAULT 0,
+	vflag2 int NOT NULL DEFAULT 0,
+	vflag3 int NOT NULL DEFAULT 0,
+	KEY ix_counterview_vtime (vtime),
+	KEY ix_counterview_vip (vip)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M18: the running totals (one row, written by stat.aspx on the first visit; inserted without a column list).
+CREATE TABLE IF NOT EXISTS CountContent (
+	id int NOT NULL AUTO_INCREMENT INVISIBLE PRIMARY KEY,
+	today int NOT NULL DEFAULT 0,
+	yesterday int NOT NULL DEFAULT 0,
+	vdate date NOT NULL,
+	vtop int NOT NULL DEFAULT 0,
+	starttime datetime NOT NULL,
+	vhigh int NOT NULL DEFAULT 0,
+	vhightime date NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- M18: IP ranges (as numbers a.b.c.d = a*256^3+...) and their place: addj the place shown, addf the detail.
+CREATE TABLE IF NOT EXISTS ip (
+	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	onip bigint NOT NULL,
+	offip bigint NOT NULL,
+	addj varchar(100) NOT NULL DEFAULT '',
+	addf varchar(200) NOT NULL DEFAULT '',
+	KEY ix_ip_range (onip, offip)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -31,7 +31,7 @@ namespace Admin.CounterInfo
 		{
 			// 在此处放置用户代码以初始化页面
 			if (Request["Action"]==null || Request["Action"]=="tj_main")
-				_tdMain.Controls.Add(LoadControl("tj_main.ascx")); 
+				_tdMain.Controls.Add(LoadControl("tj_main1.ascx")); 
 			else if (Request["Action"]=="tj_all")
 				_tdMain.Controls.Add(LoadControl("tj_all.ascx")); 
 			else if (Request["Action"]=="tj_hour")

@@ -1,6 +1,9 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using SqlConnection = MySqlConnector.MySqlConnection;
+using SqlCommand = MySqlConnector.MySqlCommand;
+using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
+using SqlException = MySqlConnector.MySqlException;
 
 namespace Admin.CounterInfo
 {

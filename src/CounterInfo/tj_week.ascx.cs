@@ -61,7 +61,7 @@ namespace Admin.CounterInfo
             string[] my_wday = new string[] { "日", "一", "二", "三", "四", "五", "六", "" };
             ds = new DataSet();
             dv = new DataView();
-            ds = SQLConn.ExecuteSqlForDataSet("Select top 1 vtime as vfirst from CounterView order by vtime");
+            ds = SQLConn.ExecuteSqlForDataSet("Select vtime as vfirst from CounterView order by vtime limit 1");
             dv = ds.Tables[0].DefaultView;
             dv.Table.AcceptChanges();
             if (dv.Count > 0)

@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="stat.aspx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.stat" %>
