@@ -259,7 +259,12 @@ namespace Tests
 		[Test]
 		public void ServicePage_ListsOnlyPublicProceedingsOfTheCommonWork()
 		{
-			Assume.That(System.Configuration.ConfigurationManager.AppSettings["WebDirPath"] != null && System.Configuration.ConfigurationManager.AppSettings["ServicePath"] != null, "tests/App.config needs WebDirPath and ServicePath");
+			using (new TestSettings("WebDirPath", "web", "ServicePath", "/service"))
+				ServicePageJob();
+		}
+
+		private void ServicePageJob()
+		{
 			int cw = AddWork(tag + "婚育", "o1", 1, 1);
 			int shown = AddProc(tag + "结婚登记", 1, 1, cw);
 			int hidden = AddProc(tag + "内部事项", 1, 0, cw);
