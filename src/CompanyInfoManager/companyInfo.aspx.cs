@@ -323,7 +323,7 @@ namespace Admin.CompanyInfoManager
 				// The redirect reloads the page in update mode so the grid rebinds without the
 				// deleted rows.
 				if(result==1)
-					AlertMessage("删除成功！","companyInfo.aspx?id="+this.ID.ToString()+"&type=update",false);
+					AlertMessage("删除成功！","CompanyInfo.aspx?id="+this.ID.ToString()+"&type=update",false);
 				else
 					AlertMessage("删除失败！");
 			}

@@ -80,7 +80,7 @@ namespace Admin.CompanyInfoManager
 				if(Result==1)
 				
 
-					AlertMessage("删除成功！","companyList.aspx",false);
+					AlertMessage("删除成功！","CompanyList.aspx",false);
 				
 
 				else

@@ -131,7 +131,7 @@ namespace Admin.commonWorkManager
 				
 				int result = dao.UpdateCWork(dto);
 				if(result==1)
-					Response.Write( "<script language=javascript  for=window event=onload>GoToNextPage('修改成功！','cworklist.aspx');</script>");
+					Response.Write( "<script language=javascript  for=window event=onload>GoToNextPage('修改成功！','CworkList.aspx');</script>");
 				else AlertMessage("修改失败！");
 				
 			}

@@ -77,7 +77,7 @@ namespace Admin.commonWorkManager
 				int insertResult = tbCWork.insertCWork(dto);
 				
 				if(insertResult == 1)
-					this.RegisterStartupScript("gg","<script language=javascript>GoToNextPage('cworkadd.aspx','cworklist.aspx');</script>");
+					this.RegisterStartupScript("gg","<script language=javascript>GoToNextPage('CworkAdd.aspx','CworkList.aspx');</script>");
 
 				else
 					AlertMessage("添加失败！");

@@ -104,7 +104,7 @@ namespace Admin.commonWorkManager
 				}
 
 				if(resultValue == 1)
-					this.AlertMessage("常用办事删除成功！","cworklist.aspx",false);
+					this.AlertMessage("常用办事删除成功！","CworkList.aspx",false);
 				else
 					this.AlertMessage("常用办事删除失败！");
 
