@@ -167,7 +167,7 @@ namespace DataAccess
 			if (begin.HasValue)
 				where.Add("c.StartTIME >= @begin", "@begin", (object)begin.Value);
 			if (end.HasValue)
-				where.Add("c.EndTIME < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("c.StartTIME < @end", "@end", (object)end.Value.AddDays(1));
 			int n;
 			string placement = "select min(x.ID) from Web_ContentSubject x where x.ContentID = c.contentID";
 			if (categoryId != null && Int32.TryParse(categoryId.Trim(), out n))

@@ -55,7 +55,7 @@
 		<asp:Button id="BtnPastAudit" runat="server" Text="审核" /> <asp:Button id="BtnPastCheck" runat="server" Text="校对" />
 		<asp:Button id="BtnBackModify" runat="server" Text="退回" /> <asp:Button id="BtnCancelPublish" runat="server" Text="取消发布" /></td></tr>
 </table>
-<p><input type="submit" id="Submit1" runat="server" value="新增" />
+<p><input type="submit" id="Submit1" runat="server" value="新增" CausesValidation="false" onclick="return Page_ClientValidate();" />
 	<input type="button" value="返回" onclick="window.location='NoticeAcceptList.aspx?as_id=<%= Server.UrlEncode(Request.QueryString["as_id"]) %>&IsName=<%= Server.UrlEncode(Request.QueryString["IsName"]) %>'" /></p>
 </form>
 </body></html>

@@ -32,6 +32,6 @@ function clearConnectionProc() {
 	<tr><td>修改人</td><td><asp:TextBox id="txtUpdateName" runat="server" ReadOnly="True" /></td></tr>
 	<tr><td>修改时间</td><td><asp:TextBox id="txtUpdateTime" runat="server" ReadOnly="True" /></td></tr>
 </table>
-<p><input type="submit" id="Submit1" runat="server" value="新增" /> <input type="button" value="返回" onclick="window.location='ProcAcceptInfo.aspx?as_id=<%= Server.UrlEncode(Request.QueryString["AS_ID"]) %>'" /></p>
+<p><input type="submit" id="Submit1" runat="server" value="新增" CausesValidation="false" onclick="return Page_ClientValidate();" /> <input type="button" value="返回" onclick="window.location='ProcAcceptInfo.aspx?as_id=<%= Server.UrlEncode(Request.QueryString["AS_ID"]) %>'" /></p>
 </form>
 </body></html>

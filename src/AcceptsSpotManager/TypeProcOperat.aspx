@@ -10,6 +10,6 @@
 		<asp:RequiredFieldValidator id="rfvName" runat="server" ControlToValidate="txtAT_TypeName" Display="Dynamic" ErrorMessage="请填写类别名称" /></td></tr>
 	<tr><td>排序</td><td><asp:TextBox id="txtSEQUENCE" runat="server" Text="0" Width="60" /></td></tr>
 </table>
-<p><input type="submit" id="Submit1" runat="server" value="新增" /> <input type="button" value="返回" onclick="window.location='TypeProcList.aspx'" /></p>
+<p><input type="submit" id="Submit1" runat="server" value="新增" CausesValidation="false" onclick="return Page_ClientValidate();" /> <input type="button" value="返回" onclick="window.location='TypeProcList.aspx'" /></p>
 </form>
 </body></html>

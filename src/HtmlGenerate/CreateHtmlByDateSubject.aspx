@@ -35,7 +35,7 @@ function htmlJobText(label, v){
 }
 function htmlJobPoll(){
 	var d = htmlJob.GetDetailProcess().value, rv = htmlJob.ReviewProcess().value, n = htmlJob.NdexProcess().value;
-	var f = htmlJob.GetFinishState().value, alive = htmlJob.CheckThreadStatus().value == '1';
+	var alive = htmlJob.CheckThreadStatus().value == '1', f = htmlJob.GetFinishState().value;
 	document.getElementById('progress').innerHTML = '当前栏目：' + ((d || '').split(',')[0]) + '<br>' + htmlJobText('文章页', d) + '<br>' + htmlJobText('列表页', rv) + '<br>' + htmlJobText('首页', n);
 	if(f == 'Finish' || !alive){
 		htmlJob.ClearSource();

@@ -70,7 +70,7 @@ function IsUpdateHtml(){
 <tr><td colspan="2"><input type="hidden" id="txtZT"/><input type="hidden" id="hiddenZT"/><input type="hidden" id="txtWT"/></td></tr>
 <tr><td>内容主题</td><td><bbsel:SelectButton id="SBtnZT" runat="server" DialogUrl="../admin/InfoMrg/ZTList.aspx?type=zt"/></td></tr>
 <tr><td>文体</td><td><bbsel:SelectButton id="SBtnWT" runat="server" DialogUrl="../admin/InfoMrg/ZTList.aspx?type=wt"/></td></tr>
-<tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server"/></td></tr>
+<tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server" DialogUrl="../infoMap.aspx"/></td></tr>
 </table>
 </fieldset>
 <table id="publicInfo" runat="server" border="0" cellpadding="3" width="100%">

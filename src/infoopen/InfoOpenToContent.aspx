@@ -65,7 +65,7 @@ function IsUpdateHtml(){
 <tr><td width="110">索引号</td><td><asp:TextBox id="txtIndexNo" runat="server"/></td></tr>
 <tr><td>内容主题</td><td><asp:TextBox id="txtZT" runat="server"/><input type="hidden" id="hiddenZT" runat="server"/> <asp:Button id="btnZT" runat="server" Text="选择" CausesValidation="false"/></td></tr>
 <tr><td>文体</td><td><asp:TextBox id="txtWT" runat="server"/> <asp:Button id="btnWt" runat="server" Text="选择" CausesValidation="false"/></td></tr>
-<tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server"/></td></tr>
+<tr><td>所属机构</td><td><bbsel:SelectButton id="SBtnITB" runat="server" DialogUrl="../infoMap.aspx"/></td></tr>
 <tr><td>图片</td><td><asp:TextBox id="txtPhoto" runat="server" Columns="50"/></td></tr>
 </table>
 </fieldset>

@@ -34,7 +34,7 @@ function openHistory(id){ window.open('../../SubWebGenerateTemplateManager/Templ
 		</asp:DataList></td></tr>
 </table>
 <input type="hidden" id="PARENTID" runat="server">
-<input type="submit" id="btnsubmit" runat="server" value="新增">
+<input type="submit" id="btnsubmit" runat="server" value="新增" CausesValidation="false" onclick="return Page_ClientValidate();">
 <input type="button" value="返回" onclick="history.back()">
 </form>
 </body></html>

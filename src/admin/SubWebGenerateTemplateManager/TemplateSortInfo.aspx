@@ -14,7 +14,7 @@
 	<tr><td>公开</td><td><asp:CheckBox id="cbx_ispublic" runat="server" Text="前台编辑界面可用" Checked="True"></asp:CheckBox></td></tr>
 </table>
 <input type="hidden" id="PARENTID" runat="server">
-<input type="submit" id="btnsubmit" runat="server" value="新增">
+<input type="submit" id="btnsubmit" runat="server" value="新增" CausesValidation="false" onclick="return Page_ClientValidate();">
 <input type="button" value="返回" onclick="history.back()">
 </form>
 </body></html>
