@@ -7,7 +7,7 @@ function Check(){ return confirm('确定生成网站首页、各频道首页和�
 <form id="Form1" method="post" runat="server">
 <h3>生成网站首页及频道首页</h3>
 <p>从前台网站（WebUrl）取回首页和各频道首页另存为静态页面，并生成图片新闻 xml/img.xml。</p>
-<p><asp:Button id="btnStart" runat="server" Text="开始生成"/><asp:Button id="Button1" runat="server" Text="直接生成" Visible="false"/></p>
+<p><asp:Button id="btnStart" runat="server" Text="开始生成" OnClientClick="return Check();"/><asp:Button id="Button1" runat="server" Text="直接生成" Visible="false" OnClientClick="return Check();"/></p>
 <asp:Label id="Label1" runat="server"/>
 <input type="hidden" id="hidCreateStatus" runat="server" value="0"/>
 <script>

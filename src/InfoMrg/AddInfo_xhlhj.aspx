@@ -81,11 +81,11 @@ function IsUpdateHtml(){
 <tr><td>审核意见</td><td><asp:TextBox id="AuditContent" runat="server" TextMode="MultiLine" Rows="4" Columns="60"/></td></tr>
 </table>
 <p>
-<asp:Button id="BtnAdd" runat="server" Text="保存" Visible="false"/>
+<asp:Button id="BtnAdd" runat="server" Text="保存" Visible="false" OnClientClick="return SaveContent();"/>
 <asp:Button id="BtnAddToHtml" runat="server" Text="保存并发布" Visible="false"/>
 <asp:Button id="btnAddBrows" runat="server" Text="发布并浏览" Visible="false"/>
-<asp:Button id="btnSave" runat="server" Text="保存修改" Visible="false"/>
-<asp:Button id="BtnNextAdd" runat="server" Text="修改并发布" Visible="false"/>
+<asp:Button id="btnSave" runat="server" Text="保存修改" Visible="false" OnClientClick="return SaveContent();"/>
+<asp:Button id="BtnNextAdd" runat="server" Text="修改并发布" Visible="false" OnClientClick="return IsUpdateHtml();"/>
 <asp:Button id="BtnPastCheck" runat="server" Text="审批通过" Visible="false"/>
 <asp:Button id="BtnPastAudit" runat="server" Text="审核通过" Visible="false"/>
 <asp:Button id="BtnBackModify" runat="server" Text="退回修改" Visible="false"/>
