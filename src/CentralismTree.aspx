@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CentralismTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.CentralismTree" %>
+<%-- Page Admin.CentralismTree: 选择人员. --%>
 <html><head><meta charset="utf-8"><title>选择人员</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

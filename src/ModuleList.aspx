@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ModuleList.aspx.cs" AutoEventWireup="false" Inherits="Admin.ModuleList" %>
+<%-- Page Admin.ModuleList: 模块列表. --%>
 <html><head><meta charset="utf-8"><title>模块列表</title><script src="js/common.js"></script>
 <script>
 function del() { return confirm('确定删除选中的模块吗？（有下级模块的不删除）'); }

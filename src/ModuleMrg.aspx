@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ModuleMrg.aspx.cs" AutoEventWireup="false" Inherits="Admin.ModuleMrg" %>
+<%-- Page Admin.ModuleMrg: 模块管理. --%>
 <html><head><meta charset="utf-8"><title>模块管理</title><script src="js/common.js"></script></head>
 <body style="margin:0">
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ModuleSelect.aspx.cs" AutoEventWireup="false" Inherits="Admin.ModuleSelect" %>
+<%-- Page Admin.ModuleSelect: 选择模块. --%>
 <html><head><meta charset="utf-8"><title>选择模块</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

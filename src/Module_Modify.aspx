@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Module_Modify.aspx.cs" AutoEventWireup="false" Inherits="Admin.Module" %>
+<%-- Page Admin.Module: 模块维护. --%>
 <html><head><meta charset="utf-8"><title>模块维护</title><script src="js/common.js"></script>
 <script>
 function check() {

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PlatForm_Default.aspx.cs" AutoEventWireup="false" Inherits="Admin.PlatForm_Default" %>
+<%-- Page Admin.PlatForm_Default: 平台管理. --%>
 <html><head><meta charset="utf-8"><title>平台管理</title><script src="js/common.js"></script></head>
 <body style="margin:0">
 <form id="Form1" method="post" runat="server">

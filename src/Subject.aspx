@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Subject.aspx.cs" AutoEventWireup="false" Inherits="Admin.Subject" %>
+<%-- Page Admin.Subject: 栏目维护. --%>
 <html><head><meta charset="utf-8"><title>栏目维护</title><script src="js/common.js"></script>
 <script>
 function val(id) { var e = document.getElementById(id); return e ? e.value.replace(/^\s+|\s+$/g, '') : ''; }

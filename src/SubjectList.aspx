@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SubjectList.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubjectList" %>
+<%-- Page Admin.SubjectList: 栏目列表. --%>
 <html><head><meta charset="utf-8"><title>栏目列表</title><script src="js/common.js"></script>
 <script>
 function del() { return confirm('确定删除选中的栏目吗？'); }

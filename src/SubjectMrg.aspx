@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SubjectMrg.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubjectMrg" %>
+<%-- Page Admin.SubjectMrg: 栏目管理. --%>
 <html><head><meta charset="utf-8"><title>栏目管理</title><script src="js/common.js"></script></head>
 <body style="margin:0">
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SubjectNewsMap.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubjectNewsMap" %>
+<%-- Page Admin.SubjectNewsMap: 选择新闻栏目. --%>
 <html><head><meta charset="utf-8"><title>选择新闻栏目</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

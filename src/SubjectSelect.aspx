@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SubjectSelect.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubjectSelect" %>
+<%-- Page Admin.SubjectSelect: 选择栏目. --%>
 <html><head><meta charset="utf-8"><title>选择栏目</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SujectSubWebSiteMap.aspx.cs" AutoEventWireup="false" Inherits="Admin.SujectSubWebSiteMap" %>
+<%-- Page Admin.SujectSubWebSiteMap: 选择子站点栏目. --%>
 <html><head><meta charset="utf-8"><title>选择子站点栏目</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="index.aspx.cs" AutoEventWireup="false" Inherits="Admin.index" %>
+<%-- Page Admin.index: 网站管理系统 - 登录. --%>
 <html><head><meta charset="utf-8"><title>网站管理系统 - 登录</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="infoMap.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMap" %>
+<%-- Page Admin.InfoMap: 选择信息所属机构. --%>
 <html><head><meta charset="utf-8"><title>选择信息所属机构</title><script src="js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

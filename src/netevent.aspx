@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="netevent.aspx.cs" AutoEventWireup="false" Inherits="Admin.netevent" %>
+<%-- Page Admin.netevent: 网上事件. --%>
 <html><head><meta charset="utf-8"><title>网上事件</title><script src="js/common.js"></script></head>
 <body style="margin:0">
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AcceptsSpotAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.AcceptsSpotAdd" %>
+<%-- Page Admin.AcceptsSpotManager.AcceptsSpotAdd: 受理点. --%>
 <html><head><meta charset="utf-8"><title>受理点</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server" enctype="multipart/form-data">

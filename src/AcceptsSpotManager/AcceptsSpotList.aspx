@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AcceptsSpotList.aspx.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.AcceptsSpotList" %>
+<%-- Page Admin.AcceptsSpotManager.AcceptsSpotList: 受理点列表. --%>
 <html><head><meta charset="utf-8"><title>受理点列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="NoticeAcceptList.aspx.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.NoticeAcceptList" %>
+<%-- Page Admin.AcceptsSpotManager.NoticeAcceptList: 受理点公告与部门动态. --%>
 <html><head><meta charset="utf-8"><title>受理点公告与部门动态</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

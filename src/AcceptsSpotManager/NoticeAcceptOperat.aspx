@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="NoticeAcceptOperat.aspx.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.NoticeAcceptOperat" %>
+<%-- Page Admin.AcceptsSpotManager.NoticeAcceptOperat: 受理点公告与部门动态. --%>
 <html><head><meta charset="utf-8"><title>受理点公告与部门动态</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server" enctype="multipart/form-data">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProcAcceptInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.ProcAcceptInfo" %>
+<%-- Page Admin.AcceptsSpotManager.ProcAcceptInfo: 受理事项. --%>
 <html><head><meta charset="utf-8"><title>受理事项</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProcAcceptsAdd.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.ProcAcceptsAdd" %>
+<%-- Page Admin.AcceptsSpotManager.ProcAcceptsAdd: 受理事项. --%>
 <html><head><meta charset="utf-8"><title>受理事项</title><script src="../js/common.js"></script>
 <script>
 function selectConnectionProc() {

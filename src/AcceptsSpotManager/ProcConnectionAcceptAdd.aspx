@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProcConnectionAcceptAdd.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.ProcConnectionAcceptAdd" %>
+<%-- Page Admin.AcceptsSpotManager.ProcConnectionAcceptAdd: 选择关联事项. --%>
 <html><head><meta charset="utf-8"><title>选择关联事项</title><script src="../js/common.js"></script>
 <script>
 // Hands the chosen proceeding (id, name, address on the web site) back to ProcAcceptsAdd and closes.

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TypeProcOperat.cs" AutoEventWireup="false" Inherits="Admin.AcceptsSpotManager.TypeProcOperat" %>
+<%-- Page Admin.AcceptsSpotManager.TypeProcOperat: 受理事项类别. --%>
 <html><head><meta charset="utf-8"><title>受理事项类别</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

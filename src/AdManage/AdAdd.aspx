@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AdAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.AdAdd" %>
+<%-- Page Admin.AdManage.AdAdd: 添加广告. --%>
 <html><head><meta charset="utf-8"><title>添加广告</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

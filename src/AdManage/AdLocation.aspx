@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AdLocation.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.AdLocation" %>
+<%-- Page Admin.AdManage.AdLocation: 广告投放时间. --%>
 <html><head><meta charset="utf-8"><title>广告投放时间</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AdVindicate.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.AdVindicate" %>
+<%-- Page Admin.AdManage.AdVindicate: 公交线路维护. --%>
 <html><head><meta charset="utf-8"><title>公交线路维护</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

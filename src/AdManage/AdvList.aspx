@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AdvList.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.AdvList" %>
+<%-- Page Admin.AdManage.AdvList: 广告列表. --%>
 <html><head><meta charset="utf-8"><title>广告列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditAdvInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.EditAdvInfo" %>
+<%-- Page Admin.AdManage.EditAdvInfo: 修改广告. --%>
 <html><head><meta charset="utf-8"><title>修改广告</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditPostion.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.EditPostion" %>
+<%-- Page Admin.AdManage.EditPostion: 广告位置. --%>
 <html><head><meta charset="utf-8"><title>广告位置</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PositionList.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.PositionList" %>
+<%-- Page Admin.AdManage.PositionList: 广告位置列表. --%>
 <html><head><meta charset="utf-8"><title>广告位置列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PostionAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.AdManage.PostionAdd" %>
+<%-- Page Admin.AdManage.PostionAdd: 广告位置. --%>
 <html><head><meta charset="utf-8"><title>广告位置</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

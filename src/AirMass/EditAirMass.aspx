@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditAirMass.aspx.cs" AutoEventWireup="false" Inherits="Admin.AirMass.EditAirMass" %>
+<%-- Page Admin.AirMass.EditAirMass: 修改空气质量日报. --%>
 <html><head><meta charset="utf-8"><title>修改空气质量日报</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddApprovalProcess.aspx.cs" AutoEventWireup="false" Inherits="Admin.ApprovalProcess.AddApprovalProcess" %>
+<%-- Page Admin.ApprovalProcess.AddApprovalProcess: 添加审批进程. --%>
 <html><head><meta charset="utf-8"><title>添加审批进程</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

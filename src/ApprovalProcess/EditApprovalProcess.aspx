@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditApprovalProcess.aspx.cs" AutoEventWireup="false" Inherits="Admin.ApprovalProcess.EditApprovalProcess" %>
+<%-- Page Admin.ApprovalProcess.EditApprovalProcess: 修改审批进程. --%>
 <html><head><meta charset="utf-8"><title>修改审批进程</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="QueryApprovalProcess.aspx.cs" AutoEventWireup="false" Inherits="Admin.ApprovalProcess.QueryApprovalProcess" %>
+<%-- Page Admin.ApprovalProcess.QueryApprovalProcess: 查询审批进程. --%>
 <html><head><meta charset="utf-8"><title>查询审批进程</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="VindicateApprovalProcess.aspx.cs" AutoEventWireup="false" Inherits="Admin.ApprovalProcess.VindicateApprovalProcess" %>
+<%-- Page Admin.ApprovalProcess.VindicateApprovalProcess: 审批进程. --%>
 <html><head><meta charset="utf-8"><title>审批进程</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

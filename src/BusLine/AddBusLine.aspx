@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddBusLine.aspx.cs" AutoEventWireup="false" Inherits="Admin.BusLine.AddBusLine" %>
+<%-- Page Admin.BusLine.AddBusLine: 添加公交线路. --%>
 <html><head><meta charset="utf-8"><title>添加公交线路</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

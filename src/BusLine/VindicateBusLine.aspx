@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="VindicateBusLine.aspx.cs" AutoEventWireup="false" Inherits="Admin.BusLine.VindicateBusLine" %>
+<%-- Page Admin.BusLine.VindicateBusLine: 公交线路. --%>
 <html><head><meta charset="utf-8"><title>公交线路</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CheckList.aspx.cs" AutoEventWireup="false" Inherits="Admin.CheckMrg.CheckList" %>
+<%-- Page Admin.CheckMrg.CheckList: 信息审核. --%>
 <html><head><meta charset="utf-8"><title>信息审核</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ModifyList.aspx.cs" AutoEventWireup="false" Inherits="Admin.CheckMrg.ModifyList" %>
+<%-- Page Admin.CheckMrg.ModifyList: 退回修改信息. --%>
 <html><head><meta charset="utf-8"><title>退回修改信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="communiqueInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.Communique.communiqueInfo" EnableEventValidation="false" %>
+<%-- Page Admin.Communique.communiqueInfo: 添加公报文章. --%>
 <html><head><meta charset="utf-8"><title>添加公报文章</title><script src="../js/common.js"></script>
 <script>
 // After a column is chosen: load the models of that column into ddlmodel (WebUI.Common.AjaxMethod.ddlmodel).

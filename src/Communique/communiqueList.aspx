@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="communiqueList.aspx.cs" AutoEventWireup="false" Inherits="Admin.Communique.communiqueList" %>
+<%-- Page Admin.Communique.communiqueList: 公报文章列表. --%>
 <html><head><meta charset="utf-8"><title>公报文章列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="communiqueperiInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.Communique.communiqueperiInfo" %>
+<%-- Page Admin.Communique.communiqueperiInfo: 期刊. --%>
 <html><head><meta charset="utf-8"><title>期刊</title><script src="../js/common.js"></script>
 <script>
 // 1: the issue has no file yet, show the file input; 2: show the issue's file with a choice to replace it.

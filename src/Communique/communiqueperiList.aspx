@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="communiqueperiList.aspx.cs" AutoEventWireup="false" Inherits="Admin.Communique.communiqueperiList" %>
+<%-- Page Admin.Communique.communiqueperiList: 期刊列表. --%>
 <html><head><meta charset="utf-8"><title>期刊列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

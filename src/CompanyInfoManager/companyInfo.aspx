@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="companyInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.CompanyInfoManager.companyInfo" %>
+<%-- Page Admin.CompanyInfoManager.companyInfo: 企业信息. --%>
 <html><head><meta charset="utf-8"><title>企业信息</title><script src="../js/common.js"></script>
 <script>
 function CheckForm(){

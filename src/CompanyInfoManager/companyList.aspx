@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="companyList.aspx.cs" AutoEventWireup="false" Inherits="Admin.CompanyInfoManager.companyList" %>
+<%-- Page Admin.CompanyInfoManager.companyList: 企业列表. --%>
 <html><head><meta charset="utf-8"><title>企业列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

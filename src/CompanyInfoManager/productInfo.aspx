@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="productInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.CompanyInfoManager.productInfo" %>
+<%-- Page Admin.CompanyInfoManager.productInfo: 产品信息. --%>
 <html><head><meta charset="utf-8"><title>产品信息</title><script src="../js/common.js"></script>
 <script>
 function check(){

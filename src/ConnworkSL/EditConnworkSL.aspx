@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditConnworkSL.aspx.cs" AutoEventWireup="false" Inherits="Admin.ConnworkSL.EditConnworkSL" %>
+<%-- Page Admin.ConnworkSL.EditConnworkSL: 互动受理信件处理. --%>
 <html><head><meta charset="utf-8"><title>互动受理信件处理</title><script src="../js/common.js"></script>
 <script>
 // Shows the reply part of the form (n = 1) or hides it (n = 0).

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SearchConnworkSL.aspx.cs" AutoEventWireup="false" Inherits="Admin.ConnworkSL.SearchConnworkSL" %>
+<%-- Page Admin.ConnworkSL.SearchConnworkSL: 互动受理信件查询. --%>
 <html><head><meta charset="utf-8"><title>互动受理信件查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SendMessage.aspx.cs" AutoEventWireup="false" Inherits="Admin.ConnworkSL.SendMessage" %>
+<%-- Page Admin.ConnworkSL.SendMessage: 发送消息. --%>
 <html><head><meta charset="utf-8"><title>发送消息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

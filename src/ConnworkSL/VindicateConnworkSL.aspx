@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="VindicateConnworkSL.aspx.cs" AutoEventWireup="false" Inherits="Admin.ConnworkSL.VindicateConnworkSL" %>
+<%-- Page Admin.ConnworkSL.VindicateConnworkSL: 互动受理信息. --%>
 <html><head><meta charset="utf-8"><title>互动受理信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.ConnworkSL_TELLAREX.AddInfo" %>
+<%-- Page Admin.ConnworkSL_TELLAREX.AddInfo: 互动采集信息. --%>
 <html><head><meta charset="utf-8"><title>互动采集信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CountPage.aspx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.CountPage" %>
+<%-- Page Admin.CounterInfo.CountPage: 网站访问统计. --%>
 <%@ Register TagPrefix="ucm" TagName="counterMenu" Src="counterMenu.ascx" %>
 <html><head><meta charset="utf-8"><title>网站访问统计</title><script src="../js/common.js"></script></head>
 <body>

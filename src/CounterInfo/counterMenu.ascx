@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="counterMenu.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.counterMenu" %>
+<%-- User control Admin.CounterInfo.counterMenu: the menu of the visit statistics (links to each report). --%>
 <%-- 综合/日/来路 statistics have no report control in this module, so their links are not shown. --%>
 <table border="1" cellspacing="0" cellpadding="4" width="100%">
 	<tr><th>统计项目</th></tr>

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="help.aspx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.help" %>
+<%-- Page Admin.CounterInfo.help: 访问统计帮助. --%>
 <html><head><meta charset="utf-8"><title>访问统计帮助</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

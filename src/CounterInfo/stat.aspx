@@ -1,1 +1,2 @@
 <%@ Page language="c#" Codebehind="stat.aspx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.stat" %>
+<%-- Page Admin.CounterInfo.stat: the counter hit: records one visit of the public site and renders nothing. --%>

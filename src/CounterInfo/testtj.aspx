@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="testtj.aspx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.testtj" %>
+<%-- Page Admin.CounterInfo.testtj: 访问统计测试页. --%>
 <html><head><meta charset="utf-8"><title>访问统计测试页</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="tj_hour.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.tj_hour" %>
+<%-- User control Admin.CounterInfo.tj_hour: visits of the last 24 hours. --%>
 <p><b>最近24小时访问统计</b></p>
 <%= show_hour_data(0) %>
 <table border="0" cellspacing="0" cellpadding="0">

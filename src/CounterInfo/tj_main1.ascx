@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="tj_main1.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.tj_main1" %>
+<%-- User control Admin.CounterInfo.tj_main1: summary of the visit statistics. --%>
 <table border="1" cellspacing="0" cellpadding="4" width="460">
 	<tr><th colspan="2">统计概况</th></tr>
 	<tr><td width="160">总访问量</td><td><%= intvtotal + intold_count %></td></tr>

@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="tj_month.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.tj_month" %>
+<%-- User control Admin.CounterInfo.tj_month: visits of the last 12 months. --%>
 <p><b>最近12个月访问统计</b></p>
 <%= show_month_data(0) %>
 <table border="0" cellspacing="0" cellpadding="0">

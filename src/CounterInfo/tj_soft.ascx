@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="tj_soft.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.tj_soft" %>
+<%-- User control Admin.CounterInfo.tj_soft: visitor browsers. --%>
 <p><b>浏览器统计</b></p>
 <%= show_soft_data(0) %>
 <table border="0" cellspacing="0" cellpadding="0">

@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="tj_week.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.tj_week" %>
+<%-- User control Admin.CounterInfo.tj_week: visits of the last 7 days. --%>
 <p><b>最近7天访问统计</b></p>
 <%= show_week_data(0) %>
 <table border="0" cellspacing="0" cellpadding="0">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DocumentAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.Document.DocumentAdd" EnableEventValidation="false" %>
+<%-- Page Admin.Document.DocumentAdd: 添加政府文件. --%>
 <html><head><meta charset="utf-8"><title>添加政府文件</title><script src="../js/common.js"></script>
 <script>
 // After a column is chosen: load the models of that column into ddlmodel (WebUI.Common.AjaxMethod.ddlmodel).

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DocumentList.aspx.cs" AutoEventWireup="false" Inherits="Admin.Document.DocumentList" %>
+<%-- Page Admin.Document.DocumentList: 政府文件列表. --%>
 <html><head><meta charset="utf-8"><title>政府文件列表</title><script src="../js/common.js"></script>
 <script>
 function search(){ location = 'DocumentList.aspx?Search=' + encodeURIComponent(document.getElementById('txtSearch').value); }

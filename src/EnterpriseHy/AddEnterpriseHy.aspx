@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddEnterpriseHy.aspx.cs" AutoEventWireup="false" Inherits="Admin.EnterpriseHy.AddEnterpriseHy" %>
+<%-- Page Admin.EnterpriseHy.AddEnterpriseHy: 添加企业黄页. --%>
 <html><head><meta charset="utf-8"><title>添加企业黄页</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditEnterpriseHy.aspx.cs" AutoEventWireup="false" Inherits="Admin.EnterpriseHy.EditEnterpriseHy" %>
+<%-- Page Admin.EnterpriseHy.EditEnterpriseHy: 修改企业黄页. --%>
 <html><head><meta charset="utf-8"><title>修改企业黄页</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

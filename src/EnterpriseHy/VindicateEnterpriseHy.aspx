@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="VindicateEnterpriseHy.aspx.cs" AutoEventWireup="false" Inherits="Admin.EnterpriseHy.VindicateEnterpriseHy" %>
+<%-- Page Admin.EnterpriseHy.VindicateEnterpriseHy: 企业黄页. --%>
 <html><head><meta charset="utf-8"><title>企业黄页</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="FrontSubjectList.aspx.cs" AutoEventWireup="false" Inherits="Admin.FrontSubject.FrontSubjectList" %>
+<%-- Page Admin.FrontSubject.FrontSubjectList: 前台栏目列表. --%>
 <html><head><meta charset="utf-8"><title>前台栏目列表</title><script src="../js/common.js"></script>
 <script>
 function del() { return confirm('确定删除选中的栏目吗？'); }

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.AddInfo" %>
+<%-- Page Admin.GovMsg.AddInfo: 添加公开信息. --%>
 <html><head><meta charset="utf-8"><title>添加公开信息</title><script src="../js/common.js"></script>
 <script>
 // The save button calls add(); Enter in a one-line field does not send the form (only the save button does).

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddTitlModel.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.AddTitlModel" %>
+<%-- Page Admin.GovMsg.AddTitlModel: 添加目录模板. --%>
 <html><head><meta charset="utf-8"><title>添加目录模板</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddTitle.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.AddTitle" %>
+<%-- Page Admin.GovMsg.AddTitle: 添加信息公开目录. --%>
 <html><head><meta charset="utf-8"><title>添加信息公开目录</title><script src="../js/common.js"></script>
 <script>
 // The save button calls add(); Enter in a one-line field does not send the form (only the save button does).

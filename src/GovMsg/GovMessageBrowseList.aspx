@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="GovMessageBrowseList.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.GovMessageBrowseList" %>
+<%-- Page Admin.GovMsg.GovMessageBrowseList: 政府信息公开目录统计. --%>
 <html><head><meta charset="utf-8"><title>政府信息公开目录统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoSearch.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.InfoSearch" %>
+<%-- Page Admin.GovMsg.InfoSearch: 公开信息查询. --%>
 <html><head><meta charset="utf-8"><title>公开信息查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="NumList.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.NumList" %>
+<%-- Page Admin.GovMsg.NumList: 政府信息公开发布数. --%>
 <html><head><meta charset="utf-8"><title>政府信息公开发布数</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

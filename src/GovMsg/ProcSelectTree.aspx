@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProcSelectTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SelectProcTree" %>
+<%-- Page Admin.GovMsg.SelectProcTree: 选择公告栏目. --%>
 <html><head><meta charset="utf-8"><title>选择公告栏目</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SearchTitle.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SearchTitle" %>
+<%-- Page Admin.GovMsg.SearchTitle: 信息公开目录查询. --%>
 <html><head><meta charset="utf-8"><title>信息公开目录查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

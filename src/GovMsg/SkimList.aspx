@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SkimList.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SkimList" %>
+<%-- Page Admin.GovMsg.SkimList: 政府信息公开浏览数. --%>
 <html><head><meta charset="utf-8"><title>政府信息公开浏览数</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SkimSearch.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SkimSearch" %>
+<%-- Page Admin.GovMsg.SkimSearch: 政府信息公开统计查询. --%>
 <html><head><meta charset="utf-8"><title>政府信息公开统计查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

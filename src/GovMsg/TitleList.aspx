@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TitleList.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.titleList" %>
+<%-- Page Admin.GovMsg.titleList: 信息公开目录. --%>
 <html><head><meta charset="utf-8"><title>信息公开目录</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

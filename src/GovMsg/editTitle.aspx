@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="editTitle.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.EditTitle" %>
+<%-- Page Admin.GovMsg.EditTitle: 修改信息公开目录. --%>
 <html><head><meta charset="utf-8"><title>修改信息公开目录</title><script src="../js/common.js"></script>
 <script>
 // The save button calls add(); Enter in a one-line field does not send the form (only the save button does).

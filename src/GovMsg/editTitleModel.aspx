@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="editTitleModel.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.EditTitleModel" %>
+<%-- Page Admin.GovMsg.EditTitleModel: 修改目录模板. --%>
 <html><head><meta charset="utf-8"><title>修改目录模板</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="publishList.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.publishList" %>
+<%-- Page Admin.GovMsg.publishList: 公开信息发布列表. --%>
 <html><head><meta charset="utf-8"><title>公开信息发布列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

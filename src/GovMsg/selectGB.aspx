@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="selectGB.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.selectGB" %>
+<%-- Page Admin.GovMsg.selectGB: 选择政府公报栏目. --%>
 <html><head><meta charset="utf-8"><title>选择政府公报栏目</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

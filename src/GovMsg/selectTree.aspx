@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="selectTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SelectTree" %>
+<%-- Page Admin.GovMsg.SelectTree: 选择信息公开目录. --%>
 <html><head><meta charset="utf-8"><title>选择信息公开目录</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

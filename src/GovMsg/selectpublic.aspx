@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="selectpublic.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SelectPublicTree" %>
+<%-- Page Admin.GovMsg.SelectPublicTree: 选择公众服务事项. --%>
 <html><head><meta charset="utf-8"><title>选择公众服务事项</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="selecttitle.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.SelectGovFile" %>
+<%-- Page Admin.GovMsg.SelectGovFile: 选择政府文件栏目. --%>
 <html><head><meta charset="utf-8"><title>选择政府文件栏目</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

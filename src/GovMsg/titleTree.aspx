@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="titleTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.titleTree" %>
+<%-- Page Admin.GovMsg.titleTree: 选择上级目录. --%>
 <html><head><meta charset="utf-8"><title>选择上级目录</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

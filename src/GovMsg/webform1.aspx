@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="webform1.aspx.cs" AutoEventWireup="false" Inherits="Admin.GovMsg.WebForm1" %>
+<%-- Page Admin.GovMsg.WebForm1: 附件上传. --%>
 <html><head><meta charset="utf-8"><title>附件上传</title><script src="../js/common.js"></script>
 <script>
 // The button calls ddd() before sending: it tells when no file was chosen.

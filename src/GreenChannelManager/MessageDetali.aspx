@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MessageDetali.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.MessageDetali" %>
+<%-- Page Admin.GreenChannelManager.MessageDetali: 消息. --%>
 <html><head><meta charset="utf-8"><title>消息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

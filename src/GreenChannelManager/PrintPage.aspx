@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PrintPage.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.PrintPage" %>
+<%-- Page Admin.GreenChannelManager.PrintPage: 绿色通道申请回执. --%>
 <html><head><meta charset="utf-8"><title>绿色通道申请回执</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="backReson.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.backReson" %>
+<%-- Page Admin.GreenChannelManager.backReson: 退件原因. --%>
 <html><head><meta charset="utf-8"><title>退件原因</title><script src="../js/common.js"></script>
 <script>
 function checkReason() {

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="greenchannelInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.greenchannelInfo" %>
+<%-- Page Admin.GreenChannelManager.greenchannelInfo: 绿色通道申请处理. --%>
 <html><head><meta charset="utf-8"><title>绿色通道申请处理</title><script src="../js/common.js"></script>
 <script>
 function btnSubmit() {

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="greenchannelList.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.greenchannelList" %>
+<%-- Page Admin.GreenChannelManager.greenchannelList: 绿色通道申请. --%>
 <html><head><meta charset="utf-8"><title>绿色通道申请</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

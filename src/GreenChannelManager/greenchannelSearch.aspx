@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="greenchannelSearch.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.greenchannelSearch" %>
+<%-- Page Admin.GreenChannelManager.greenchannelSearch: 绿色通道申请查询. --%>
 <html><head><meta charset="utf-8"><title>绿色通道申请查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

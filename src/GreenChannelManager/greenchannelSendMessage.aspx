@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="greenchannelSendMessage.aspx.cs" AutoEventWireup="false" Inherits="Admin.GreenChannelManager.greenchannelSendMessage" %>
+<%-- Page Admin.GreenChannelManager.greenchannelSendMessage: 发送消息. --%>
 <html><head><meta charset="utf-8"><title>发送消息</title><script src="../js/common.js"></script>
 <script>
 function checkMessage() {

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="HouseList.aspx.cs" AutoEventWireup="false" Inherits="Admin.HouseExchange.HouseList" %>
+<%-- Page Admin.HouseExchange.HouseList: 房屋交易信息. --%>
 <html><head><meta charset="utf-8"><title>房屋交易信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="addHouseInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.HouseExchange.addHouseInfo" %>
+<%-- Page Admin.HouseExchange.addHouseInfo: 添加房屋交易信息. --%>
 <html><head><meta charset="utf-8"><title>添加房屋交易信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateEgovHtmlByDateSubject.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateHtmlEgovByDataSubject" %>
+<%-- Page Admin.HtmlGenerate.CreateHtmlEgovByDataSubject: 按日期和栏目生成政务公开静态页面. --%>
 <html><head><meta charset="utf-8"><title>按日期和栏目生成政务公开静态页面</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateHtml.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateHtml" %>
+<%-- Page Admin.HtmlGenerate.CreateHtml: 全部生成. --%>
 <html><head><meta charset="utf-8"><title>全部生成</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

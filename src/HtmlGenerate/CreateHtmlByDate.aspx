@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateHtmlByDate.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateHtmlByDate" %>
+<%-- Page Admin.HtmlGenerate.CreateHtmlByDate: 按日期生成静态页面. --%>
 <html><head><meta charset="utf-8"><title>按日期生成静态页面</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateHtmlByDateSubject.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateHtmlByDateSubject" %>
+<%-- Page Admin.HtmlGenerate.CreateHtmlByDateSubject: 按日期和栏目生成静态页面. --%>
 <html><head><meta charset="utf-8"><title>按日期和栏目生成静态页面</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

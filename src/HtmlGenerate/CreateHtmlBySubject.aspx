@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateHtmlBySubject.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateHtmlBySubject" %>
+<%-- Page Admin.HtmlGenerate.CreateHtmlBySubject: 按栏目生成静态页面. --%>
 <html><head><meta charset="utf-8"><title>按栏目生成静态页面</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateWebSubject.aspx.cs" AutoEventWireup="false" Inherits="Admin.HtmlGenerate.CreateWebSubject" %>
+<%-- Page Admin.HtmlGenerate.CreateWebSubject: 生成网站首页及频道首页. --%>
 <html><head><meta charset="utf-8"><title>生成网站首页及频道首页</title><script src="../js/common.js"></script>
 <script>
 function Check(){ return confirm('确定生成网站首页、各频道首页和图片新闻XML吗？'); }

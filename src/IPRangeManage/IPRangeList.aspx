@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="IPRangeList.aspx.cs" AutoEventWireup="false" Inherits="Admin.IPRangeManage.IPRangeList" %>
+<%-- Page Admin.IPRangeManage.IPRangeList: IP段管理. --%>
 <html><head><meta charset="utf-8"><title>IP段管理</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

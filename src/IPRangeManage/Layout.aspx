@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Layout.aspx.cs" AutoEventWireup="false" Inherits="Admin.IPRangeManage.LayoutInfo" %>
+<%-- Page Admin.IPRangeManage.LayoutInfo: IP段信息. --%>
 <html><head><meta charset="utf-8"><title>IP段信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ForumManage.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoForum.ForumManage" %>
+<%-- Page Admin.InfoForum.ForumManage: 评论管理. --%>
 <html><head><meta charset="utf-8"><title>评论管理</title><script src="../js/common.js"></script>
 <script>function Auditing(){ return confirm('确定要审核通过所选的评论吗？'); }</script></head>
 <body>

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoForumQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoForum.QueryInfoForum" %>
+<%-- Page Admin.InfoForum.QueryInfoForum: 评论查询. --%>
 <html><head><meta charset="utf-8"><title>评论查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoView.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoForum.InfoForum" %>
+<%-- Page Admin.InfoForum.InfoForum: 评论详情. --%>
 <html><head><meta charset="utf-8"><title>评论详情</title><script src="../js/common.js"></script>
 <script>function Auditing(){ return confirm('确定要审核通过这条评论吗？'); }</script></head>
 <body>

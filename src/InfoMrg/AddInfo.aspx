@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddInfo_infoopen.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.AddInfo_infoopen" %>
+<%-- Page Admin.InfoMrg.AddInfo_infoopen: 信息发布. --%>
 <html><head><meta charset="utf-8"><title>信息发布</title><script src="../js/common.js"></script>
 <script>
 function SaveContent(){

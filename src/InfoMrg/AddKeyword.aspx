@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddKeyword.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.AddKeyword" %>
+<%-- Page Admin.InfoMrg.AddKeyword: 新增关键字. --%>
 <html><head><meta charset="utf-8"><title>新增关键字</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

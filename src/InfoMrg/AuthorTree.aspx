@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AuthorTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.AuthorTree" %>
+<%-- Page Admin.InfoMrg.AuthorTree: 选择作者. --%>
 <html><head><meta charset="utf-8"><title>选择作者</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditKeyword.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.EditKeyword" %>
+<%-- Page Admin.InfoMrg.EditKeyword: 修改关键字. --%>
 <html><head><meta charset="utf-8"><title>修改关键字</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

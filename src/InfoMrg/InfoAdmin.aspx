@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoAdmin.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.InfoAdmin" %>
+<%-- Page Admin.InfoMrg.InfoAdmin: 信息管理. --%>
 <html><head><meta charset="utf-8"><title>信息管理</title><script src="../js/common.js"></script></head>
 <body style="margin:0">
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoList.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.InfoList" %>
+<%-- Page Admin.InfoMrg.InfoList: 信息列表. --%>
 <html><head><meta charset="utf-8"><title>信息列表</title><script src="../js/common.js"></script>
 </head>
 <body>

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoList_xhlhj_ld.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.InfoList_xhlhj_ld" %>
+<%-- Page Admin.InfoMrg.InfoList_xhlhj_ld: 信息列表. --%>
 <html><head><meta charset="utf-8"><title>信息列表</title><script src="../js/common.js"></script>
 <script>
 function addInfo(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoSearchCondition.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.InfoSearchCondition" %>
+<%-- Page Admin.InfoMrg.InfoSearchCondition: 信息查询. --%>
 <html><head><meta charset="utf-8"><title>信息查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoSearchResult.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.InfoSearchResult" %>
+<%-- Page Admin.InfoMrg.InfoSearchResult: 查询结果. --%>
 <html><head><meta charset="utf-8"><title>查询结果</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

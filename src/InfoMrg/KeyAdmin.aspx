@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="KeyAdmin.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.KeyAdmin" %>
+<%-- Page Admin.InfoMrg.KeyAdmin: 关键字管理. --%>
 <html><head><meta charset="utf-8"><title>关键字管理</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SelectKey.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoMrg.SelectKey" %>
+<%-- Page Admin.InfoMrg.SelectKey: 选择关键字. --%>
 <html><head><meta charset="utf-8"><title>选择关键字</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="FeeStatDetail.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.FeeStatDetail" %>
+<%-- Page Admin.InfoStatic.FeeStatDetail: 稿费明细. --%>
 <html><head><meta charset="utf-8"><title>稿费明细</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="FeeStatList.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.FeeStatList" %>
+<%-- Page Admin.InfoStatic.FeeStatList: 稿费统计. --%>
 <html><head><meta charset="utf-8"><title>稿费统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="FeeStatQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.FeeStatQuery" %>
+<%-- Page Admin.InfoStatic.FeeStatQuery: 收费统计. --%>
 <html><head><meta charset="utf-8"><title>收费统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PublishInfoStat.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.PublishinfoStat" %>
+<%-- Page Admin.InfoStatic.PublishinfoStat: 信息报送积分统计. --%>
 <html><head><meta charset="utf-8"><title>信息报送积分统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

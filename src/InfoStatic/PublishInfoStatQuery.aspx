@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PublishInfoStatQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.PublishInfoStatQuery" %>
+<%-- Page Admin.InfoStatic.PublishInfoStatQuery: 发布统计. --%>
 <html><head><meta charset="utf-8"><title>发布统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

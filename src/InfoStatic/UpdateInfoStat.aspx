@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="UpdateInfoStat.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.UpdateInfoStat" %>
+<%-- Page Admin.InfoStatic.UpdateInfoStat: 信息更新情况统计. --%>
 <html><head><meta charset="utf-8"><title>信息更新情况统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

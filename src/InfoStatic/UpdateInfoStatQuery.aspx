@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="UpdateInfoStatQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoStatic.UpdateInfoStatQuery" %>
+<%-- Page Admin.InfoStatic.UpdateInfoStatQuery: 更新统计. --%>
 <html><head><meta charset="utf-8"><title>更新统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="LinkInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.Linkxml.LinkInfo" %>
+<%-- Page Admin.Linkxml.LinkInfo: 按日期段生成链接XML. --%>
 <html><head><meta charset="utf-8"><title>按日期段生成链接XML</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

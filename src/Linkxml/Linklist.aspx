@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Linklist.aspx.cs" AutoEventWireup="false" Inherits="Admin.Linkxml.Linklist" %>
+<%-- Page Admin.Linkxml.Linklist: 链接XML生成记录. --%>
 <html><head><meta charset="utf-8"><title>链接XML生成记录</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

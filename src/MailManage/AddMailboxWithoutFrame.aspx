@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddMailboxWithoutFrame.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailManage.AddMailboxWithoutFrame" %>
+<%-- Page Admin.MailManage.AddMailboxWithoutFrame: 新增邮箱. --%>
 <html><head><meta charset="utf-8"><title>新增邮箱</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CategoryList.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailManage.CategoryList" %>
+<%-- Page Admin.MailManage.CategoryList: 分类列表. --%>
 <html><head><meta charset="utf-8"><title>分类列表</title><script src="../js/common.js"></script>
 <script>
 function del(){ return confirm('确定删除选中的分类吗？'); }

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditMailbox.cs" AutoEventWireup="false" Inherits="Admin.MailManage.EditMailbox" %>
+<%-- Page Admin.MailManage.EditMailbox: 编辑邮箱. --%>
 <html><head><meta charset="utf-8"><title>编辑邮箱</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailMaintain.cs" AutoEventWireup="false" Inherits="Admin.MailManage.MailMaintain" %>
+<%-- Page Admin.MailManage.MailMaintain: 邮箱维护. --%>
 <html><head><meta charset="utf-8"><title>邮箱维护</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

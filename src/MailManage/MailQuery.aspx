@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailManage.MailQuery" %>
+<%-- Page Admin.MailManage.MailQuery: 邮件查询结果. --%>
 <html><head><meta charset="utf-8"><title>邮件查询结果</title><script src="../js/common.js"></script>
 <script>
 function del(){ return confirm('确定删除选中的邮件吗？'); }

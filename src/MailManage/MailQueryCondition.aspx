@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailQueryCondition.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailManage.MailQueryCondition" %>
+<%-- Page Admin.MailManage.MailQueryCondition: 邮件查询. --%>
 <html><head><meta charset="utf-8"><title>邮件查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailboxCategoryTree.cs" AutoEventWireup="false" Inherits="Admin.MailManage.MailboxCategoryTree" %>
+<%-- Page Admin.MailManage.MailboxCategoryTree: 邮箱分类. --%>
 <html><head><meta charset="utf-8"><title>邮箱分类</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

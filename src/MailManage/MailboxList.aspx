@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailboxList.cs" AutoEventWireup="false" Inherits="Admin.MailManage.MailboxList" %>
+<%-- Page Admin.MailManage.MailboxList: 邮箱列表. --%>
 <html><head><meta charset="utf-8"><title>邮箱列表</title><script src="../js/common.js"></script>
 <script>
 function del(){ return confirm('确定删除选中的邮箱吗？'); }

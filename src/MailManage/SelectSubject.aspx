@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SelectSubject.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailManage.SelectSubject" %>
+<%-- Page Admin.MailManage.SelectSubject: 选择邮箱分类. --%>
 <html><head><meta charset="utf-8"><title>选择邮箱分类</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

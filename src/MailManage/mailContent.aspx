@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="mailContent.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailManage.mailContent" %>
+<%-- Page Admin.MailManage.mailContent: 邮件内容. --%>
 <html><head><meta charset="utf-8"><title>邮件内容</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

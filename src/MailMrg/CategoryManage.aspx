@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CategoryManage.aspx.cs" AutoEventWireup="false" Inherits="Admin.MailMrg.CategoryManage" %>
+<%-- Page Admin.MailMrg.CategoryManage: 邮件分类管理. --%>
 <html><head><meta charset="utf-8"><title>邮件分类管理</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoList.cs" AutoEventWireup="false" Inherits="Admin.NetSupply.InfoList" %>
+<%-- Page Admin.NetSupply.InfoList: 网上依申请公开. --%>
 <html><head><meta charset="utf-8"><title>网上依申请公开</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoListManage.cs" AutoEventWireup="false" Inherits="Admin.NetSupply.InfoListManage" %>
+<%-- Page Admin.NetSupply.InfoListManage: 依申请公开申请表. --%>
 <html><head><meta charset="utf-8"><title>依申请公开申请表</title><script src="../js/common.js"></script>
 <script>
 function showType(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PicInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.PictureManager.PicInfo" %>
+<%-- Page Admin.PictureManager.PicInfo: 图片信息. --%>
 <html><head><meta charset="utf-8"><title>图片信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PicList.aspx.cs" AutoEventWireup="false" Inherits="Admin.PictureManager.PicList" %>
+<%-- Page Admin.PictureManager.PicList: 图片列表. --%>
 <html><head><meta charset="utf-8"><title>图片列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AllDeptCentralismTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.AllDeptCentralismTree" %>
+<%-- Page Admin.ProceedingManager.AllDeptCentralismTree: 选择部门. --%>
 <html><head><meta charset="utf-8"><title>选择部门</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProcPrint.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.ProcPrint" %>
+<%-- Page Admin.ProceedingManager.ProcPrint: 打印办事事项. --%>
 <html><head><meta charset="utf-8"><title>打印办事事项</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProceedLawInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.ProceedLawInfo" %>
+<%-- Page Admin.ProceedingManager.ProceedLawInfo: 事项的法律法规. --%>
 <html><head><meta charset="utf-8"><title>事项的法律法规</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="proceedingLawAdd.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.ProceedingLawAdd" %>
+<%-- Page Admin.ProceedingManager.ProceedingLawAdd: 添加事项的法律法规. --%>
 <html><head><meta charset="utf-8"><title>添加事项的法律法规</title><script src="../js/common.js"></script>
 <script>
 // selectedContent carries each chosen article id followed by ';' (as the common work lists do).

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="proceedingList.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.proceedingList" %>
+<%-- Page Admin.ProceedingManager.proceedingList: 办事事项. --%>
 <html><head><meta charset="utf-8"><title>办事事项</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

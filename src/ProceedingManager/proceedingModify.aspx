@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="proceedingModify.aspx.cs" AutoEventWireup="false" Inherits="Admin.ProceedingManager.proceedingModify" %>
+<%-- Page Admin.ProceedingManager.proceedingModify: 修改办事事项. --%>
 <html><head><meta charset="utf-8"><title>修改办事事项</title><script src="../js/common.js"></script>
 <script>
 function pickAdd(src){var sel=document.getElementById('LbxSel');for(var i=0;i<src.options.length;i++){var o=src.options[i];if(!o.selected)continue;var dup=false;for(var j=0;j<sel.options.length;j++)if(sel.options[j].value==o.value)dup=true;if(!dup)sel.options.add(new Option(o.text,o.value));o.selected=false;}}

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="publicServiceEdit.aspx.cs" AutoEventWireup="false" Inherits="Admin.PublicService.publicServiceEdit" %>
+<%-- Page Admin.PublicService.publicServiceEdit: 公众服务编辑. --%>
 <html><head><meta charset="utf-8"><title>公众服务编辑</title><script src="../js/common.js"></script>
 <script>
 function add(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="QzztcList.aspx.cs" AutoEventWireup="false" Inherits="Admin.Qzztc.QzztcList" %>
+<%-- Page Admin.Qzztc.QzztcList: 区政直通车. --%>
 <html><head><meta charset="utf-8"><title>区政直通车</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SelectList.aspx.cs" AutoEventWireup="false" Inherits="Admin.Qzztc.SelectList" %>
+<%-- Page Admin.Qzztc.SelectList: 区政直通车查询. --%>
 <html><head><meta charset="utf-8"><title>区政直通车查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="lookQzztc.aspx.cs" AutoEventWireup="false" Inherits="Admin.Qzztc.lookQzztc" %>
+<%-- Page Admin.Qzztc.lookQzztc: 区政直通车信件. --%>
 <html><head><meta charset="utf-8"><title>区政直通车信件</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddServiceInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.ServiceInfo.AddServiceInfo" %>
+<%-- Page Admin.ServiceInfo.AddServiceInfo: 添加便民信息. --%>
 <html><head><meta charset="utf-8"><title>添加便民信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditServiceInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.ServiceInfo.EditServiceInfo" %>
+<%-- Page Admin.ServiceInfo.EditServiceInfo: 修改便民信息. --%>
 <html><head><meta charset="utf-8"><title>修改便民信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

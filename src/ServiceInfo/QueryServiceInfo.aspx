@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="QueryServiceInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.ServiceInfo.QueryServiceInfo" %>
+<%-- Page Admin.ServiceInfo.QueryServiceInfo: 查询便民信息. --%>
 <html><head><meta charset="utf-8"><title>查询便民信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

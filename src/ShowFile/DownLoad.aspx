@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DownLoad.aspx.cs" AutoEventWireup="false" Inherits="Admin.ShowFile.DownLoad" %>
+<%-- Page Admin.ShowFile.DownLoad: 下载. --%>
 <html><head><meta charset="utf-8"><title>下载</title><script src="../js/common.js"></script></head>
 <body>
 <p>没有找到该文件。</p>

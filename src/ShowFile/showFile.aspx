@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="showFile.aspx.cs" AutoEventWireup="false" Inherits="Admin.ShowFile.showFile" %>
+<%-- Page Admin.ShowFile.showFile: 查看附件. --%>
 <html><head><meta charset="utf-8"><title>查看附件</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddSiteInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.Site.AddSiteInfo" %>
+<%-- Page Admin.Site.AddSiteInfo: 添加站点. --%>
 <html><head><meta charset="utf-8"><title>添加站点</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

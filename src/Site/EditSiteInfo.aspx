@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditSiteInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.Site.EditSiteInfo" %>
+<%-- Page Admin.Site.EditSiteInfo: 修改站点. --%>
 <html><head><meta charset="utf-8"><title>修改站点</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

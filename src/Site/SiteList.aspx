@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SiteList.aspx.cs" AutoEventWireup="false" Inherits="Admin.Site.SiteList" %>
+<%-- Page Admin.Site.SiteList: 站点列表. --%>
 <html><head><meta charset="utf-8"><title>站点列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

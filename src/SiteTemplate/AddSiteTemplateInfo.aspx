@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddSiteTemplateInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.SiteTemplate.AddSiteTemplateInfo" %>
+<%-- Page Admin.SiteTemplate.AddSiteTemplateInfo: 添加站点模板. --%>
 <html><head><meta charset="utf-8"><title>添加站点模板</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

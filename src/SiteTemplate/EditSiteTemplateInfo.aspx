@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditSiteTemplateInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.SiteTemplate.EditSiteTemplateInfo" %>
+<%-- Page Admin.SiteTemplate.EditSiteTemplateInfo: 修改站点模板. --%>
 <html><head><meta charset="utf-8"><title>修改站点模板</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

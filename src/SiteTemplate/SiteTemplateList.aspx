@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SiteTemplateList.aspx.cs" AutoEventWireup="false" Inherits="Admin.SiteTemplate.SiteTemplateList" %>
+<%-- Page Admin.SiteTemplate.SiteTemplateList: 站点模板列表. --%>
 <html><head><meta charset="utf-8"><title>站点模板列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

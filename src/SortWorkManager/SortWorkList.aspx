@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SortWorkList.aspx.cs" AutoEventWireup="false" Inherits="Admin.SortWorkManager.SortWorkList" %>
+<%-- Page Admin.SortWorkManager.SortWorkList: 事项分类. --%>
 <html><head><meta charset="utf-8"><title>事项分类</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

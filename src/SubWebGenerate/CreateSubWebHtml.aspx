@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateSubWebHtml.cs" AutoEventWireup="false" Inherits="Admin.SubWebGenerate.CreateSubWebHtml" %>
+<%-- Page Admin.SubWebGenerate.CreateSubWebHtml: 子站点静态页生成. --%>
 <html><head><meta charset="utf-8"><title>子站点静态页生成</title><script src="../js/common.js"></script>
 <script>
 function CheckSubwebsite(){

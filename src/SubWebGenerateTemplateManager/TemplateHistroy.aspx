@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TemplateHistroy.cs" AutoEventWireup="false" Inherits="Admin.SubWebGenerateTemplateManager.TemplateHistroy" %>
+<%-- Page Admin.SubWebGenerateTemplateManager.TemplateHistroy: 模板历史版本. --%>
 <html><head><meta charset="utf-8"><title>模板历史版本</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

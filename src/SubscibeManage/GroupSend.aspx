@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="GroupSend.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubscibeManage.GroupSend" %>
+<%-- Page Admin.SubscibeManage.GroupSend: 信息群发. --%>
 <html><head><meta charset="utf-8"><title>信息群发</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Information.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubscibeManage.Information" %>
+<%-- Page Admin.SubscibeManage.Information: 定制情况. --%>
 <html><head><meta charset="utf-8"><title>定制情况</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

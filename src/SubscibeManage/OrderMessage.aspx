@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="OrderMessage.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubscibeManage.OrderMessage" %>
+<%-- Page Admin.SubscibeManage.OrderMessage: 订阅用户. --%>
 <html><head><meta charset="utf-8"><title>订阅用户</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

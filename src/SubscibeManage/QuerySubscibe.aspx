@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="QuerySubscibe.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubscibeManage.QuerySubscibe" %>
+<%-- Page Admin.SubscibeManage.QuerySubscibe: 订阅查询. --%>
 <html><head><meta charset="utf-8"><title>订阅查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SubscibeMessage.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubscibeManage.SubscibeMessage" %>
+<%-- Page Admin.SubscibeManage.SubscibeMessage: 订阅栏目. --%>
 <html><head><meta charset="utf-8"><title>订阅栏目</title><script src="../js/common.js"></script>
 <script>
 function del(){ return confirm('确定取消所选栏目的订阅吗？'); }

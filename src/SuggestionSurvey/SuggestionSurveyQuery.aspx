@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SuggestionSurveyQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.SuggestionSurvey.SuggestionSurveyQuery" %>
+<%-- Page Admin.SuggestionSurvey.SuggestionSurveyQuery: 意见查询. --%>
 <html><head><meta charset="utf-8"><title>意见查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="suggestionsurveydetail.aspx.cs" AutoEventWireup="false" Inherits="Admin.SuggestionSurvey.SuggestionSurveyDetail" %>
+<%-- Page Admin.SuggestionSurvey.SuggestionSurveyDetail: 意见详情. --%>
 <html><head><meta charset="utf-8"><title>意见详情</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

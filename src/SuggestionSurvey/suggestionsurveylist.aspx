@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="suggestionsurveylist.aspx.cs" AutoEventWireup="false" Inherits="Admin.SuggestionSurvey.SuggestionSurveyList" %>
+<%-- Page Admin.SuggestionSurvey.SuggestionSurveyList: 意见征集. --%>
 <html><head><meta charset="utf-8"><title>意见征集</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

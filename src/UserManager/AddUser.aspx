@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddUser.aspx.cs" AutoEventWireup="false" Inherits="Admin.UserManager.AddUser" %>
+<%-- Page Admin.UserManager.AddUser: 新增用户. --%>
 <html><head><meta charset="utf-8"><title>新增用户</title><script src="../js/common.js"></script>
 <script>
 // 企业用户才填企业机构代码、法人姓名和法人身份证

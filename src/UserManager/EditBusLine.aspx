@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditBusLine.aspx.cs" AutoEventWireup="false" Inherits="Admin.UserManager.EditBusLine" %>
+<%-- Page Admin.UserManager.EditBusLine: 修改公交线路. --%>
 <html><head><meta charset="utf-8"><title>修改公交线路</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditUser.aspx.cs" AutoEventWireup="false" Inherits="Admin.UserManager.EditUser" %>
+<%-- Page Admin.UserManager.EditUser: 修改用户. --%>
 <html><head><meta charset="utf-8"><title>修改用户</title><script src="../js/common.js"></script>
 <script>
 // 企业用户才填企业机构代码、法人姓名和法人身份证

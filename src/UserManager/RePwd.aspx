@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="RePwd.aspx.cs" AutoEventWireup="false" Inherits="Admin.UserManager.RePwd" %>
+<%-- Page Admin.UserManager.RePwd: 修改密码. --%>
 <html><head><meta charset="utf-8"><title>修改密码</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="VindicateUser.aspx.cs" AutoEventWireup="false" Inherits="Admin.UserManager.VindicateUser" %>
+<%-- Page Admin.UserManager.VindicateUser: 注册用户. --%>
 <html><head><meta charset="utf-8"><title>注册用户</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddCategory.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.AddCategory" %>
+<%-- Page Admin.VindicateAffair.AddCategory: 新增分类. --%>
 <html><head><meta charset="utf-8"><title>新增分类</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

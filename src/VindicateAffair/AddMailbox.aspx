@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddMailbox.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.AddMailbox" %>
+<%-- Page Admin.VindicateAffair.AddMailbox: 新增信箱. --%>
 <html><head><meta charset="utf-8"><title>新增信箱</title><script src="../js/common.js"></script>
 <script>
 function check(){

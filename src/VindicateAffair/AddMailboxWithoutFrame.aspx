@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddMailboxWithoutFrame.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.AddMailboxWithoutFrame" %>
+<%-- Page Admin.VindicateAffair.AddMailboxWithoutFrame: 新增信箱. --%>
 <html><head><meta charset="utf-8"><title>新增信箱</title><script src="../js/common.js"></script>
 <script>
 function check(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditCategory.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.EditCategory" %>
+<%-- Page Admin.VindicateAffair.EditCategory: 编辑分类. --%>
 <html><head><meta charset="utf-8"><title>编辑分类</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

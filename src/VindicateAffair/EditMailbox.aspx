@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="EditMailbox.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.EditMailbox" %>
+<%-- Page Admin.VindicateAffair.EditMailbox: 编辑信箱. --%>
 <html><head><meta charset="utf-8"><title>编辑信箱</title><script src="../js/common.js"></script>
 <script>
 function check(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailMaintain.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.MailMaintain" %>
+<%-- Page Admin.VindicateAffair.MailMaintain: 信箱维护. --%>
 <html><head><meta charset="utf-8"><title>信箱维护</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

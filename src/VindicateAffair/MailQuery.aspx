@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.MailQuery" %>
+<%-- Page Admin.VindicateAffair.MailQuery: 信件查询结果. --%>
 <html><head><meta charset="utf-8"><title>信件查询结果</title><script src="../js/common.js"></script>
 <script>
 function del(){ return confirm('确定删除选中的信件吗？'); }

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailQueryCondition.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.MailQueryCondition" %>
+<%-- Page Admin.VindicateAffair.MailQueryCondition: 信件查询. --%>
 <html><head><meta charset="utf-8"><title>信件查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

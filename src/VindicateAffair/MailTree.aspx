@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailTree.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.MailTree" %>
+<%-- Page Admin.VindicateAffair.MailTree: 信箱分类. --%>
 <html><head><meta charset="utf-8"><title>信箱分类</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

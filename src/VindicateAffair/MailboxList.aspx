@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="MailboxList.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.MailboxList" %>
+<%-- Page Admin.VindicateAffair.MailboxList: 信箱列表. --%>
 <html><head><meta charset="utf-8"><title>信箱列表</title><script src="../js/common.js"></script>
 <script>
 function del(){ return confirm('确定删除选中的信箱吗？'); }

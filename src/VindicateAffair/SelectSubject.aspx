@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SelectSubject.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.SelectSubject" %>
+<%-- Page Admin.VindicateAffair.SelectSubject: 选择部门. --%>
 <html><head><meta charset="utf-8"><title>选择部门</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="mailContent.aspx.cs" AutoEventWireup="false" Inherits="Admin.VindicateAffair.mailContent" %>
+<%-- Page Admin.VindicateAffair.mailContent: 信件内容. --%>
 <html><head><meta charset="utf-8"><title>信件内容</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.VirescenceEaa.AddInfo" %>
+<%-- Page Admin.VirescenceEaa.AddInfo: 绿化行政审批. --%>
 <html><head><meta charset="utf-8"><title>绿化行政审批</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

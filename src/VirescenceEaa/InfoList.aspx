@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoList.aspx.cs" AutoEventWireup="false" Inherits="Admin.VirescenceEaa.InfoList" %>
+<%-- Page Admin.VirescenceEaa.InfoList: 绿化行政审批列表. --%>
 <html><head><meta charset="utf-8"><title>绿化行政审批列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

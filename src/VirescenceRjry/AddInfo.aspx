@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.VirescenceRjry.AddInfo" %>
+<%-- Page Admin.VirescenceRjry.AddInfo: 绿化认建认养人员. --%>
 <html><head><meta charset="utf-8"><title>绿化认建认养人员</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

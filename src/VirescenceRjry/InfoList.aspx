@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoList.aspx.cs" AutoEventWireup="false" Inherits="Admin.VirescenceRjry.InfoList" %>
+<%-- Page Admin.VirescenceRjry.InfoList: 绿化认建认养人员列表. --%>
 <html><head><meta charset="utf-8"><title>绿化认建认养人员列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

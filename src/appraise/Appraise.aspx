@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Appraise.aspx.cs" AutoEventWireup="false" Inherits="Admin.appraise.Appraise" %>
+<%-- Page Admin.appraise.Appraise: 评议结果. --%>
 <html><head><meta charset="utf-8"><title>评议结果</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

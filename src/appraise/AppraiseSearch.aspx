@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AppraiseSearch.aspx.cs" AutoEventWireup="false" Inherits="Admin.appraise.AppraiseSearch" %>
+<%-- Page Admin.appraise.AppraiseSearch: 行风评议. --%>
 <html><head><meta charset="utf-8"><title>行风评议</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Content.aspx.cs" AutoEventWireup="false" Inherits="Admin.appraise.Content" %>
+<%-- Page Admin.appraise.Content: 评议意见. --%>
 <html><head><meta charset="utf-8"><title>评议意见</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

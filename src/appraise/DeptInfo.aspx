@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DeptInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.appraise.DeptInfo" %>
+<%-- Page Admin.appraise.DeptInfo: 评议单位. --%>
 <html><head><meta charset="utf-8"><title>评议单位</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

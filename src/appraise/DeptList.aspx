@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DeptList.aspx.cs" AutoEventWireup="false" Inherits="Admin.appraise.DeptList" %>
+<%-- Page Admin.appraise.DeptList: 评议单位列表. --%>
 <html><head><meta charset="utf-8"><title>评议单位列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

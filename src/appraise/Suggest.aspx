@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Suggest.aspx.cs" AutoEventWireup="false" Inherits="Admin.appraise.Suggest" %>
+<%-- Page Admin.appraise.Suggest: 评议意见列表. --%>
 <html><head><meta charset="utf-8"><title>评议意见列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="WebForm1.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.WebForm1" %>
+<%-- Page Admin.commentManger.WebForm1: 日期控件测试. --%>
 <html><head><meta charset="utf-8"><title>日期控件测试</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

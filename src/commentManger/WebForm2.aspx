@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="WebForm2.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.WebForm2" %>
+<%-- Page Admin.commentManger.WebForm2: 选项输入测试. --%>
 <html><head><meta charset="utf-8"><title>选项输入测试</title><script src="../js/common.js"></script>
 <script>
 // Hidden1 lists the names of the boxes added here after three leading entries and ends with a comma (Button5 reads entries 3 .. n-2).

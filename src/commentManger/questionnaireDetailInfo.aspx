@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireDetailInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.questionnaireDetailInfo" %>
+<%-- Page Admin.commentManger.questionnaireDetailInfo: 问卷问题信息. --%>
 <html><head><meta charset="utf-8"><title>问卷问题信息</title><script src="../js/common.js"></script>
 <script>
 // TextBox1 lists the names of the option boxes added here after three leading entries and ends with a comma (the page reads entries 3 .. n-2).

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireDetailList.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.questionnaireDetailList" %>
+<%-- Page Admin.commentManger.questionnaireDetailList: 问卷问题列表. --%>
 <html><head><meta charset="utf-8"><title>问卷问题列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

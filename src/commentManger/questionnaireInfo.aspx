@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.questionnaireInfo" %>
+<%-- Page Admin.commentManger.questionnaireInfo: 问卷信息. --%>
 <html><head><meta charset="utf-8"><title>问卷信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

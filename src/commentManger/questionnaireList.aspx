@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireList.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.questionnaireList" %>
+<%-- Page Admin.commentManger.questionnaireList: 问卷列表. --%>
 <html><head><meta charset="utf-8"><title>问卷列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

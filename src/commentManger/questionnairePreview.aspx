@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnairePreview.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.questionnairePreview" %>
+<%-- Page Admin.commentManger.questionnairePreview: 问卷预览. --%>
 <html><head><meta charset="utf-8"><title>问卷预览</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

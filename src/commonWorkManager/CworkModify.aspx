@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CworkModify.aspx.cs" AutoEventWireup="false" Inherits="Admin.commonWorkManager.CworkModify" %>
+<%-- Page Admin.commonWorkManager.CworkModify: 修改常用办事. --%>
 <html><head><meta charset="utf-8"><title>修改常用办事</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

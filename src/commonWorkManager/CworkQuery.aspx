@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CworkQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.commonWorkManager.CworkQuery" %>
+<%-- Page Admin.commonWorkManager.CworkQuery: 查询常用办事. --%>
 <html><head><meta charset="utf-8"><title>查询常用办事</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

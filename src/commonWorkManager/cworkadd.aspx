@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="cworkadd.aspx.cs" AutoEventWireup="false" Inherits="Admin.commonWorkManager.CworkAdd" %>
+<%-- Page Admin.commonWorkManager.CworkAdd: 添加常用办事. --%>
 <html><head><meta charset="utf-8"><title>添加常用办事</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="connectForm.aspx.cs" AutoEventWireup="false" Inherits="Admin.connector.connectForm" EnableViewState="false" %>
+<%-- Page Admin.connector.connectForm: 运行管理工作联系表. --%>
 <html><head><meta charset="<%= Response.ContentEncoding.WebName %>"><title>运行管理工作联系表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="connectFormDoc.aspx.cs" AutoEventWireup="false" Inherits="Admin.connector.connectFormDoc" EnableViewState="false" %>
+<%-- Page Admin.connector.connectFormDoc: 运行管理工作联系表. --%>
 <html><head><meta charset="<%= Response.ContentEncoding.WebName %>"><title>运行管理工作联系表</title></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="connectorInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.connector.connectorInfo" %>
+<%-- Page Admin.connector.connectorInfo: 联系人. --%>
 <html><head><meta charset="utf-8"><title>联系人</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="connectorList.aspx.cs" AutoEventWireup="false" Inherits="Admin.connector.connectorList" %>
+<%-- Page Admin.connector.connectorList: 联系人列表. --%>
 <html><head><meta charset="utf-8"><title>联系人列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

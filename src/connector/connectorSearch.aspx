@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="connectorSearch.aspx.cs" AutoEventWireup="false" Inherits="Admin.connector.connectorSearch" %>
+<%-- Page Admin.connector.connectorSearch: 联系人查询. --%>
 <html><head><meta charset="utf-8"><title>联系人查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="reportList.aspx.cs" AutoEventWireup="false" Inherits="Admin.connector.reportList" %>
+<%-- Page Admin.connector.reportList: 工作联系表. --%>
 <html><head><meta charset="utf-8"><title>工作联系表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="AddInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.infoopen.AddInfo" %>
+<%-- Page Admin.infoopen.AddInfo: 信息公开数据字典. --%>
 <html><head><meta charset="utf-8"><title>信息公开数据字典</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

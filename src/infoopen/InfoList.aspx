@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoList.aspx.cs" AutoEventWireup="false" Inherits="Admin.infoopen.InfoList" %>
+<%-- Page Admin.infoopen.InfoList: 公开信息列表. --%>
 <html><head><meta charset="utf-8"><title>公开信息列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

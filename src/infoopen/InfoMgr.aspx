@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoMgr.aspx.cs" AutoEventWireup="false" Inherits="Admin.infoopen.infoMgr" %>
+<%-- Page Admin.infoopen.infoMgr: 公开信息管理. --%>
 <html><head><meta charset="utf-8"><title>公开信息管理</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="InfoOpenToContent.aspx.cs" AutoEventWireup="false" Inherits="Admin.infoopen.InfoOpenToContent" %>
+<%-- Page Admin.infoopen.InfoOpenToContent: 公开信息转为信息发布. --%>
 <html><head><meta charset="utf-8"><title>公开信息转为信息发布</title><script src="../js/common.js"></script>
 <script>
 function SaveContent(){

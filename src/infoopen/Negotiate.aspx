@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Negotiate.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoOpen.PublicApplyDetail" %>
+<%-- Page Admin.InfoOpen.PublicApplyDetail: 申请详细信息. --%>
 <html><head><meta charset="utf-8"><title>申请详细信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PublicApplyList.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoOpen.PublicApplyList" %>
+<%-- Page Admin.InfoOpen.PublicApplyList: 依申请公开. --%>
 <html><head><meta charset="utf-8"><title>依申请公开</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PublicApplyQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.InfoOpen.PublicApplyQuery" %>
+<%-- Page Admin.InfoOpen.PublicApplyQuery: 申请查询. --%>
 <html><head><meta charset="utf-8"><title>申请查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

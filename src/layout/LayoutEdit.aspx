@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="LayoutEdit.aspx.cs" AutoEventWireup="false" Inherits="Admin.layout.LayoutEdit" %>
+<%-- Page Admin.layout.LayoutEdit: 修改规划. --%>
 <html><head><meta charset="utf-8"><title>修改规划</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

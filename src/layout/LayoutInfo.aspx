@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="LayoutInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.layout.LayoutInfo" %>
+<%-- Page Admin.layout.LayoutInfo: 新增规划. --%>
 <html><head><meta charset="utf-8"><title>新增规划</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

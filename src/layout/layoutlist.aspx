@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="layoutlist.aspx.cs" AutoEventWireup="false" Inherits="Admin.layout.layoutlist" %>
+<%-- Page Admin.layout.layoutlist: 规划列表. --%>
 <html><head><meta charset="utf-8"><title>规划列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="SearchForm" method="get" action="layoutlist.aspx" style="margin:0">名称 <input type="text" name="Search"> <input type="submit" value="查询"></form>

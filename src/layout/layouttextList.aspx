@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="layouttextList.aspx.cs" AutoEventWireup="false" Inherits="Admin.layout.layouttextList" %>
+<%-- Page Admin.layout.layouttextList: 规划正文列表. --%>
 <html><head><meta charset="utf-8"><title>规划正文列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

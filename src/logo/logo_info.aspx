@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="logo_info.aspx.cs" AutoEventWireup="false" Inherits="Admin.logo.logo_info" %>
+<%-- Page Admin.logo.logo_info: Logo信息. --%>
 <html><head><meta charset="utf-8"><title>Logo信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

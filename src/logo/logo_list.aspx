@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="logo_list.aspx.cs" AutoEventWireup="false" Inherits="Admin.logo.logo_list" %>
+<%-- Page Admin.logo.logo_list: Logo列表. --%>
 <html><head><meta charset="utf-8"><title>Logo列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="logo_mgr.aspx.cs" AutoEventWireup="false" Inherits="Admin.logo.logo_mgr" %>
+<%-- Page Admin.logo.logo_mgr: 标志管理. --%>
 <html><head><meta charset="utf-8"><title>标志管理</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

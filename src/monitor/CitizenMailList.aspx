@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CitizenMailList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.CitizenMailList" %>
+<%-- Page Admin.monitor.CitizenMailList: 市民来信统计. --%>
 <html><head><meta charset="utf-8"><title>市民来信统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ClickList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.ClickList" %>
+<%-- Page Admin.monitor.ClickList: 网站日访问量监控. --%>
 <html><head><meta charset="utf-8"><title>网站日访问量监控</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DataStat.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.DataStat" %>
+<%-- Page Admin.monitor.DataStat: 数据统计. --%>
 <html><head><meta charset="utf-8"><title>数据统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

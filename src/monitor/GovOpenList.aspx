@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="GovOpenList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.GovOpenList" %>
+<%-- Page Admin.monitor.GovOpenList: 政务公开维护监控. --%>
 <html><head><meta charset="utf-8"><title>政务公开维护监控</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="NewsList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.NewsList" %>
+<%-- Page Admin.monitor.NewsList: 新闻中心维护监控. --%>
 <html><head><meta charset="utf-8"><title>新闻中心维护监控</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

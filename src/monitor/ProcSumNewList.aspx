@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProcSumNewList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.ProcSunNewList" %>
+<%-- Page Admin.monitor.ProcSunNewList: 办事事项维护统计. --%>
 <html><head><meta charset="utf-8"><title>办事事项维护统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

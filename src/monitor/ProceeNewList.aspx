@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProceeNewList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.ProceeNewList" %>
+<%-- Page Admin.monitor.ProceeNewList: 绿色通道办理统计. --%>
 <html><head><meta charset="utf-8"><title>绿色通道办理统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

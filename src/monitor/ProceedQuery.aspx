@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProceedQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.ProceedQuery" %>
+<%-- Page Admin.monitor.ProceedQuery: 网上办事维护. --%>
 <html><head><meta charset="utf-8"><title>网上办事维护</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

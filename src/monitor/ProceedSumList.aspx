@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProceedSumList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.ProceedSumList" %>
+<%-- Page Admin.monitor.ProceedSumList: 网上办事维护. --%>
 <html><head><meta charset="utf-8"><title>网上办事维护</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProceedingList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.ProceedingList" %>
+<%-- Page Admin.monitor.ProceedingList: 网上办事监控. --%>
 <html><head><meta charset="utf-8"><title>网上办事监控</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TimeQuery.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.TimeQuery" %>
+<%-- Page Admin.monitor.TimeQuery: 时间查询. --%>
 <html><head><meta charset="utf-8"><title>时间查询</title><script src="../js/common.js"></script>
 <script>
 // Called once after the first load: puts the cursor in the first field of the query (the department for the proceedings query).

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="WeekList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.WeekList" %>
+<%-- Page Admin.monitor.WeekList: 每周之最统计. --%>
 <html><head><meta charset="utf-8"><title>每周之最统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ZfOpenList.cs" AutoEventWireup="false" Inherits="Admin.monitor.ZfOpenList" %>
+<%-- Page Admin.monitor.ZfOpenList: 政府公开维护统计. --%>
 <html><head><meta charset="utf-8"><title>政府公开维护统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="uRegisterList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.uRegisterList" %>
+<%-- Page Admin.monitor.uRegisterList: 用户注册监控. --%>
 <html><head><meta charset="utf-8"><title>用户注册监控</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="webLoginList.aspx.cs" AutoEventWireup="false" Inherits="Admin.monitor.webLoginList" %>
+<%-- Page Admin.monitor.webLoginList: 前台用户登录监控. --%>
 <html><head><meta charset="utf-8"><title>前台用户登录监控</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

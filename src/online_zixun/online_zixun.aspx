@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="online_zixun.aspx.cs" AutoEventWireup="false" Inherits="Admin.online_zixun.online_zixun" %>
+<%-- Page Admin.online_zixun.online_zixun: 在线咨询. --%>
 <html><head><meta charset="utf-8"><title>在线咨询</title><script src="../js/common.js"></script>
 <script>
 function check(){

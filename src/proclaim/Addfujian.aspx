@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Addfujian.aspx.cs" AutoEventWireup="false" Inherits="Admin.proclaim.Addfujian" %>
+<%-- Page Admin.proclaim.Addfujian: 添加附件. --%>
 <html><head><meta charset="utf-8"><title>添加附件</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

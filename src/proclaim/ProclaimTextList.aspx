@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ProclaimTextList.aspx.cs" AutoEventWireup="false" Inherits="Admin.proclaim.ProclaimTextList" %>
+<%-- Page Admin.proclaim.ProclaimTextList: 正文列表. --%>
 <html><head><meta charset="utf-8"><title>正文列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="editfujian.aspx.cs" AutoEventWireup="false" Inherits="Admin.proclaim.editfujian" %>
+<%-- Page Admin.proclaim.editfujian: 修改附件. --%>
 <html><head><meta charset="utf-8"><title>修改附件</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="proclaimInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.proclaim.proclaimInfo" %>
+<%-- Page Admin.proclaim.proclaimInfo: 添加公告. --%>
 <html><head><meta charset="utf-8"><title>添加公告</title><script src="../js/common.js"></script>
 <script>
 // After the parent entry is chosen: the "其他类" entries take a free extended value (TextBox1) instead of the choice list.

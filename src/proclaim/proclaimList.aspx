@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="proclaimList.aspx.cs" AutoEventWireup="false" Inherits="Admin.proclaim.ProclaimList" %>
+<%-- Page Admin.proclaim.ProclaimList: 公告列表. --%>
 <html><head><meta charset="utf-8"><title>公告列表</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

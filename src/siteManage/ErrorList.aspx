@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ErrorList.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.ErrorList" %>
+<%-- Page Admin.siteManage.ErrorList: 错误链接. --%>
 <html><head><meta charset="utf-8"><title>错误链接</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="FileManageList.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.FileManageList" %>
+<%-- Page Admin.siteManage.FileManageList: 文件管理. --%>
 <html><head><meta charset="utf-8"><title>文件管理</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

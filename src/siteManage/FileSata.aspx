@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="FileSata.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.FileSata" %>
+<%-- Page Admin.siteManage.FileSata: 文件统计. --%>
 <html><head><meta charset="utf-8"><title>文件统计</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

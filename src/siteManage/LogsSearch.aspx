@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="LogsSearch.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.LogsSearch" %>
+<%-- Page Admin.siteManage.LogsSearch: 日志查询. --%>
 <html><head><meta charset="utf-8"><title>日志查询</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="UrlError.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.UrlError" %>
+<%-- Page Admin.siteManage.UrlError: URL错误. --%>
 <html><head><meta charset="utf-8"><title>URL错误</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

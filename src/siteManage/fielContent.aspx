@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="fielContent.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.fielContent" %>
+<%-- Page Admin.siteManage.fielContent: 文件内容. --%>
 <html><head><meta charset="utf-8"><title>文件内容</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="view_ref_of_url.aspx.cs" AutoEventWireup="false" Inherits="Admin.siteManage.view_ref_of_url" %>
+<%-- Page Admin.siteManage.view_ref_of_url: 引用页面. --%>
 <html><head><meta charset="utf-8"><title>引用页面</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

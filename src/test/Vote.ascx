@@ -1,4 +1,5 @@
 <%@ Control language="c#" Codebehind="Vote.ascx.cs" AutoEventWireup="false" Inherits="Admin.test.Vote" %>
+<%-- User control Admin.test.Vote: a questionnaire with its questions and options to vote on. --%>
 <div>
 <b><%= Server.HtmlEncode(QNNAME) %></b>
 <asp:DataGrid id="grdQuestion" runat="server" AutoGenerateColumns="false" ShowHeader="false" BorderWidth="0" CellPadding="2">

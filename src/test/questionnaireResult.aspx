@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireResult.aspx.cs" AutoEventWireup="false" Inherits="Admin.test.questionnaireResult" %>
+<%-- Page Admin.test.questionnaireResult: 问卷结果. --%>
 <html><head><meta charset="utf-8"><title>问卷结果</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

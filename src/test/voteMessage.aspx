@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="voteMessage.aspx.cs" AutoEventWireup="false" Inherits="Admin.test.voteMessage" %>
+<%-- Page Admin.test.voteMessage: 投票成功. --%>
 <html><head><meta charset="utf-8"><title>投票成功</title></head>
 <body>
 <p>投票成功，感谢您的参与！</p>

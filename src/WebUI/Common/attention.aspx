@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="attention.aspx.cs" AutoEventWireup="false" Inherits="WebUI.Common.attention" %>
+<%-- Page WebUI.Common.attention: 图片新闻. --%>
 <html><head><meta charset="utf-8"><title>图片新闻</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="product_list.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.CompanyInfoManager.productList" %>
+<%-- Page Admin.admin.CompanyInfoManager.productList: 产品列表. --%>
 <html><head><meta charset="utf-8"><title>产品列表</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="CreateHtmlByService.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.HtmlGenerate.CreateHtmlByService" %>
+<%-- Page Admin.admin.HtmlGenerate.CreateHtmlByService: 生成网上办事首页. --%>
 <html><head><meta charset="utf-8"><title>生成网上办事首页</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ZTList.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.InfoMrg.ZTList" %>
+<%-- Page Admin.admin.InfoMrg.ZTList: 选择. --%>
 <html><head><meta charset="utf-8"><title>选择</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

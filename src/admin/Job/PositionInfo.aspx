@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PositionInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.Job.PositionInfo" %>
+<%-- Page Admin.admin.Job.PositionInfo: 岗位详情. --%>
 <html><head><meta charset="utf-8"><title>岗位详情</title><script src="../../js/common.js"></script>
 <script>
 function CheckForm(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="PositionList.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.Job.PositionList" %>
+<%-- Page Admin.admin.Job.PositionList: 招聘岗位列表. --%>
 <html><head><meta charset="utf-8"><title>招聘岗位列表</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ResumeDetail.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.Job.ResumeDetail" %>
+<%-- Page Admin.admin.Job.ResumeDetail: 个人简历详情. --%>
 <html><head><meta charset="utf-8"><title>个人简历详情</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

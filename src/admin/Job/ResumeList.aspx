@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="ResumeList.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.Job.ResumeList" %>
+<%-- Page Admin.admin.Job.ResumeList: 个人简历列表. --%>
 <html><head><meta charset="utf-8"><title>个人简历列表</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

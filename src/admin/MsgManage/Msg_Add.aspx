@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Msg_Add.cs" AutoEventWireup="false" Inherits="Admin.admin.MsgManage.Msg_Add" %>
+<%-- Page Admin.admin.MsgManage.Msg_Add: 新增短信. --%>
 <html><head><meta charset="utf-8"><title>新增短信</title><script src="../../js/common.js"></script>
 <script>
 // 定时发送时才显示发送时间

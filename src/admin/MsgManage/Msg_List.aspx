@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Msg_List.cs" AutoEventWireup="false" Inherits="Admin.admin.MsgManage.Msg_List" %>
+<%-- Page Admin.admin.MsgManage.Msg_List: 短信列表. --%>
 <html><head><meta charset="utf-8"><title>短信列表</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

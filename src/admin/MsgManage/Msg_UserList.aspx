@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Msg_UserList.cs" AutoEventWireup="false" Inherits="Admin.admin.MsgManage.Msg_UserList" %>
+<%-- Page Admin.admin.MsgManage.Msg_UserList: 短信订阅用户. --%>
 <html><head><meta charset="utf-8"><title>短信订阅用户</title><script src="../../js/common.js"></script>
 <script>
 function tickAll(box){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TemplateAndTenplateSortTree.cs" AutoEventWireup="false" Inherits="Admin.admin.SubWebGenerateTemplateManager.TemplateAndTenplateSortTree" %>
+<%-- Page Admin.admin.SubWebGenerateTemplateManager.TemplateAndTenplateSortTree: 选择模板. --%>
 <html><head><meta charset="utf-8"><title>选择模板</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

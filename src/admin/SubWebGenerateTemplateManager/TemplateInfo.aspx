@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="../../SubWebGenerateTemplateManager/TemplateInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.SubWebGenerateTemplateManager.TemplateInfo" %>
+<%-- Page Admin.SubWebGenerateTemplateManager.TemplateInfo: 模板信息. --%>
 <html><head><meta charset="utf-8"><title>模板信息</title><script src="../../js/common.js"></script>
 <script>
 function openHistory(id){ window.open('../../SubWebGenerateTemplateManager/TemplateHistroy.aspx?tb_id='+id,'templatehistory','width=900,height=650,resizable=yes,scrollbars=yes'); }

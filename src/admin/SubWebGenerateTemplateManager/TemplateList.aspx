@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TemplateList.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubWebGenerateTemplateManager.TemplateList" %>
+<%-- Page Admin.admin.SubWebGenerateTemplateManager.TemplateList: 模板列表. --%>
 <html><head><meta charset="utf-8"><title>模板列表</title><script src="../../js/common.js"></script>
 <script>
 function addTemplate(){

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TemplateSortList.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubWebGenerateTemplateManager.TemplateSortList" %>
+<%-- Page Admin.admin.SubWebGenerateTemplateManager.TemplateSortList: 模板分类列表. --%>
 <html><head><meta charset="utf-8"><title>模板分类列表</title><script src="../../js/common.js"></script>
 <script>
 function addSort(){

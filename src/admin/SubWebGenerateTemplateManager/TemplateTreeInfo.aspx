@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="TemplateTreeInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubWebGenerateTemplateManager.TemplateTreeInfo" %>
+<%-- Page Admin.admin.SubWebGenerateTemplateManager.TemplateTreeInfo: 模板分类. --%>
 <html><head><meta charset="utf-8"><title>模板分类</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

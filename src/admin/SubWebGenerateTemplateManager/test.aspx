@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="test.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubWebGenerateTemplateManager.Test" %>
+<%-- Page Admin.admin.SubWebGenerateTemplateManager.Test: 模板分类选择测试. --%>
 <html><head><meta charset="utf-8"><title>模板分类选择测试</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="SubjectEgovMap.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.SubjectMrg.SubjectEgovMap" %>
+<%-- Page Admin.admin.SubjectMrg.SubjectEgovMap: 选择政务公开栏目. --%>
 <html><head><meta charset="utf-8"><title>选择政务公开栏目</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

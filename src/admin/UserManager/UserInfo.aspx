@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="UserInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.UserManager.UserInfo" %>
+<%-- Page Admin.admin.UserManager.UserInfo: 个人用户信息. --%>
 <html><head><meta charset="utf-8"><title>个人用户信息</title><script src="../../js/common.js"></script>
 <script>
 function CheckForm(){

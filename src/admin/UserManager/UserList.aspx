@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="UserList.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.UserManager.UserList" %>
+<%-- Page Admin.admin.UserManager.UserList: 个人用户列表. --%>
 <html><head><meta charset="utf-8"><title>个人用户列表</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

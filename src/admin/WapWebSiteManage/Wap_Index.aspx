@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Wap_Index.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.WapWebSiteManage.Wap_Index" %>
+<%-- Page Admin.admin.WapWebSiteManage.Wap_Index: WAP网站生成. --%>
 <html><head><meta charset="utf-8"><title>WAP网站生成</title><script src="../../js/common.js"></script>
 <script>
 function check_chkall(){

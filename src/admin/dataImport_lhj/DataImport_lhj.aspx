@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="DataImport_lhj.aspx.cs" AutoEventWireup="false" Inherits="Admin.admin.dataImport_lhj.DataImport_lhj" %>
+<%-- Page Admin.admin.dataImport_lhj.DataImport_lhj: 数据导入. --%>
 <html><head><meta charset="utf-8"><title>数据导入</title><script src="../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server" enctype="multipart/form-data">

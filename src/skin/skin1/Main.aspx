@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Main.aspx.cs" AutoEventWireup="false" Inherits="Admin.skin.skin1.main" %>
+<%-- Page Admin.skin.skin1.main: 首页. --%>
 <html><head><meta charset="utf-8"><title>首页</title><script src="../../js/common.js"></script>
 <style>body{font-size:14px} h3{margin:12px 0 6px 0;font-size:15px} .box{border:1px solid #aac;padding:6px;margin-bottom:10px}</style>
 <script>

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="left.aspx.cs" AutoEventWireup="false" Inherits="Admin.skin.skin1.left" %>
+<%-- Page Admin.skin.skin1.left: 菜单. --%>
 <html><head><meta charset="utf-8"><title>菜单</title><base target="Main"><script src="../../js/common.js"></script>
 <style>body{margin:4px;font-size:13px} td.f13h{font-weight:bold;background:#dde6f0;cursor:pointer} a{text-decoration:none}</style>
 <script>

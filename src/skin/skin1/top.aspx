@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="top.aspx.cs" AutoEventWireup="false" Inherits="Admin.skin.skin1.top" %>
+<%-- Page Admin.skin.skin1.top: 菜单. --%>
 <html><head><meta charset="utf-8"><title>菜单</title><script src="../../js/common.js"></script>
 <style>body{margin:0;font-size:14px} #bar a{margin-right:10px} .cur{font-weight:bold}</style>
 <script>

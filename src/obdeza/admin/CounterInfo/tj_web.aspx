@@ -1,1 +1,2 @@
 <%@ Page language="c#" Codebehind="tj_web.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.CounterInfo.tj_web" %>
+<%-- Page obdeza.admin.CounterInfo.tj_web: records one click on a portal link (web_name) and renders nothing. --%>

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Search.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.GovMsg.Search" %>
+<%-- Page obdeza.admin.GovMsg.Search: 政府信息公开查询. --%>
 <html><head><meta charset="utf-8"><title>政府信息公开查询</title><script src="../../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="excelList.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.GovMsg.ExcelList" %>
+<%-- Page obdeza.admin.GovMsg.ExcelList: 导出Excel. --%>
 <html><head><meta charset="utf-8"><title>导出Excel</title><script src="../../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

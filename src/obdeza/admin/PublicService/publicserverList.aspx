@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="publicserverList.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.PublicService.publicServiceAdd" %>
+<%-- Page obdeza.admin.PublicService.publicServiceAdd: 公众服务. --%>
 <html><head><meta charset="utf-8"><title>公众服务</title><script src="../../../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">

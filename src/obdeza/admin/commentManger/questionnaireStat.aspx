@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireStat.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.commentManger.questionnaireStat" %>
+<%-- Page obdeza.admin.commentManger.questionnaireStat: 问卷选项统计. --%>
 <html><head><meta charset="utf-8"><title>问卷选项统计</title><script src="../../../js/common.js"></script></head>
 <body>
 <h3>问卷选项统计</h3>

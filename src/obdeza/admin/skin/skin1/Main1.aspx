@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="Main1.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.skin.skin1.main1" %>
+<%-- Page obdeza.admin.skin.skin1.main1: 首页. --%>
 <html><head><meta charset="utf-8"><title>首页</title></head>
 <body>
 <form id="Form1" method="post" runat="server">

@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="mian_mishuke.aspx.cs" AutoEventWireup="false" Inherits="obdeza.admin.skin.skin1.mian_mishuke" %>
+<%-- Page obdeza.admin.skin.skin1.mian_mishuke: 我的权限. --%>
 <html><head><meta charset="utf-8"><title>我的权限</title></head>
 <body>
 <form id="Form1" method="post" runat="server">
