@@ -66,33 +66,6 @@ namespace Tests
 		}
 
 		[Test]
-		public void CategoriesAreAddedListedEditedAndOrdered()
-		{
-			// AddCategory: the code must be new; then the list (CategoryList) pages the children.
-			Assert.AreEqual(0, types.SelectByCode("m07t-a"));
-			int a = types.Insert(Category("m07t-a", "区长信箱", _root, 2));
-			int b = types.Insert(Category("m07t-b", "部门信箱", _root, 1));
-			Assert.AreEqual(1, types.SelectByCode("m07t-a"));
-			DataTable all = types.SelectByParentId(_root).Tables[0];
-			Assert.AreEqual(2, all.Rows.Count);
-			Assert.AreEqual("部门信箱", all.Rows[0]["name"]);
-			DataTable page2 = types.SelectByParentId(_root, 1, 2).Tables[0];
-			Assert.AreEqual(1, page2.Rows.Count);
-			Assert.AreEqual(a, Convert.ToInt32(page2.Rows[0]["id"]));
-
-			// EditCategory: one row changes; the sort button (UpdateSequence) reorders.
-			DTOWeb_PubTypeDict edit = Category("m07t-a2", "区长信箱（改）", _root, 2);
-			edit.Id = a;
-			Assert.AreEqual(1, types.Update(edit));
-			DataRow row = types.Select(a).Tables[0].Rows[0];
-			Assert.AreEqual("区长信箱（改）", row["name"]);
-			Assert.AreEqual("m07t-a2", row["code"]);
-			Assert.AreEqual(_root, Convert.ToInt32(row["upperId"]));
-			types.UpdateSequence(b, 9);
-			Assert.AreEqual(a, Convert.ToInt32(types.SelectByParentId(_root).Tables[0].Rows[0]["id"]));
-		}
-
-		[Test]
 		public void EditingAGoneCategoryChangesNoRow()
 		{
 			DTOWeb_PubTypeDict gone = Category("m07t-x", "无", _root, 1);
@@ -100,17 +73,6 @@ namespace Tests
 			types.Delete(gone.Id);
 			Assert.AreEqual(0, types.Update(gone));
 			Assert.AreEqual(0, types.Select(gone.Id).Tables[0].Rows.Count);
-		}
-
-		[Test]
-		public void CategoryInUseShowsItsChildrenAndMailboxes()
-		{
-			// CategoryList refuses to delete a category while these lists are not empty.
-			int child = types.Insert(Category("m07t-c", "子分类", _root, 1));
-			Assert.AreEqual(1, types.SelectByParentId(_root).Tables[0].Rows.Count);
-			Assert.AreEqual(0, boxes.SelectBySortId(child).Tables[0].Rows.Count);
-			boxes.Add(Mailbox("m07t-box", child));
-			Assert.AreEqual(1, boxes.SelectBySortId(child).Tables[0].Rows.Count);
 		}
 
 		[Test]

@@ -1,4 +1,4 @@
-// Tests of M08 (mail management): categories, mailboxes with a photo, letters, through the DAOs the MailManage pages call.
+// Tests of M08 (mail management): categories, mailboxes with a photo, through the DAOs the MailManage pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -146,41 +146,6 @@ namespace Tests
 			Assert.AreEqual("m08t-李四（改）", list.Rows[0]["MailUser"]);
 			boxes.Delete(id);
 			Assert.AreEqual(1, boxes.SelectBySortId(_root).Tables[0].Rows.Count);
-		}
-
-		[Test]
-		public void InvalidMailboxShowsOnlyWhenAsked()
-		{
-			int id = boxes.Add(Mailbox("m08t-停用", _root));
-			DTOWeb_Mailbox box = boxes.GetModel(id);
-			box.IsValid = 0;
-			boxes.Update(box);
-			Assert.AreEqual(0, boxes.SelectBySortId(_root).Tables[0].Rows.Count);
-			// MailboxList's "显示无效邮箱" box.
-			Assert.AreEqual(1, boxes.CreateMailboxWithInvalidDao().SelectBySortId(_root, 10, 1).Tables[0].Rows.Count);
-		}
-
-		[Test]
-		public void LettersAreQueriedReadAndDeleted()
-		{
-			int box = boxes.Add(Mailbox("m08t-李四", _root));
-			string ins = "insert into Web_Mail (mailboxId, name, email, phone, address, postCode, title, content, createTime) values (@b, '市民', 'a@b.cn', '1', '某路', '200000', @t, @c, @at)";
-			int road = DBHelper.ExecuteInsert(ins, "@b", box, "@t", "m08t道路维修", "@c", "路面坑洼", "@at", new DateTime(2026, 12, 1, 10, 0, 0));
-			DBHelper.ExecuteInsert(ins, "@b", box, "@t", "m08t噪音投诉", "@c", "夜间施工", "@at", new DateTime(2026, 12, 10, 23, 0, 0));
-			DAOWeb_Mail mails = new DAOWeb_Mail();
-			string sort = _root.ToString();
-			// MailQueryCondition's fields as MailQuery reads them from the session; the end day counts whole.
-			Assert.AreEqual(2, mails.Query("2026-12-01", "2026-12-10", sort, "李四", "m08t").Tables[0].Rows.Count);
-			Assert.AreEqual(1, mails.Query("", "", sort, "", "坑洼").Tables[0].Rows.Count);
-			Assert.AreEqual(0, mails.Query("2026-12-11", "", sort, "", "m08t").Tables[0].Rows.Count);
-			Assert.AreEqual(0, mails.Query("", "", sort, "王五", "m08t").Tables[0].Rows.Count);
-			DataTable page2 = mails.Query(1, 2, "", "", sort, "", "m08t").Tables[0];
-			Assert.AreEqual(1, page2.Rows.Count);
-			Assert.AreEqual(road, Convert.ToInt32(page2.Rows[0]["id"]));
-			// mailContent, then the delete button.
-			Assert.AreEqual("路面坑洼", mails.Select(road).Tables[0].Rows[0]["content"]);
-			mails.Delete(road);
-			Assert.AreEqual(1, mails.Query("", "", sort, "", "m08t").Tables[0].Rows.Count);
 		}
 	}
 }

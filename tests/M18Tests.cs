@@ -60,8 +60,8 @@ namespace Tests
 		// A visit on the given day, written as stat.aspx writes it.
 		static void Visit(DateTime t, string ip, string soft, string os, int width)
 		{
-			SQLConn.ExecuteSql("insert into CounterView values('" + t.Year + "','" + t.Month + "','" + t.Day + "','" + t.Hour + "',N'" + t.ToString() + "','" + (int)t.DayOfWeek
-				+ "',N'" + ip + "',N'未知',N'',N'',N'http://127.0.0.1/web/index.htm',N'" + soft + "',N'" + os + "','" + width + "',0,0,0)");
+			DBHelper.ExecuteNonQuery("insert into CounterView values(@y, @m, @d, @h, @t, @w, @ip, '未知', '', '', 'http://127.0.0.1/web/index.htm', @soft, @os, @width, 0, 0, 0)",
+				"@y", t.Year, "@m", t.Month, "@d", t.Day, "@h", t.Hour, "@t", t, "@w", (int)t.DayOfWeek, "@ip", ip, "@soft", soft, "@os", os, "@width", width);
 		}
 
 		static DataView Settings()
@@ -139,7 +139,7 @@ namespace Tests
 				string agent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)";
 				string js = Stat("style=text&screenwidth=1366&referer=http://www.example.org/from/", ip, agent, "http://127.0.0.1:8080/web/index.htm", null);
 
-				DataTable rows = SQLConn.ExecuteSqlForDataSet("select * from CounterView where vip='" + ip + "'").Tables[0];
+				DataTable rows = DBHelper.ExecuteDataTable("select * from CounterView where vip=@ip", "@ip", ip);
 				Assert.AreEqual(1, rows.Rows.Count);
 				DataRow v = rows.Rows[0];
 				Assert.AreEqual(place, v["vwhere"]);
@@ -160,12 +160,12 @@ namespace Tests
 				if (Settings()[0]["is_online"].ToString() == "True" && Settings()[0]["is_ipcheck"].ToString() == "True")
 				{
 					Stat("style=text", ip, agent, "http://127.0.0.1:8080/web/index.htm", Settings()[0]["myNameEn"] + "echo=lao=True");
-					Assert.AreEqual(1, SQLConn.ExecuteSqlForDataSet("select * from CounterView where vip='" + ip + "'").Tables[0].Rows.Count);
+					Assert.AreEqual(1, DBHelper.ExecuteDataTable("select * from CounterView where vip=@ip", "@ip", ip).Rows.Count);
 				}
 			}
 			finally
 			{
-				SQLConn.ExecuteSql("delete from CounterView where vip='" + ip + "'");
+				DBHelper.ExecuteNonQuery("delete from CounterView where vip=@ip", "@ip", ip);
 				DBHelper.ExecuteNonQuery("delete from ip where addj = @j", "@j", place);
 				if (before.Rows.Count == 0)
 					SQLConn.ExecuteSql("delete from CountContent");
@@ -199,7 +199,7 @@ namespace Tests
 			}
 			finally
 			{
-				SQLConn.ExecuteSql("delete from CounterView where vsoft='" + soft + "'");
+				DBHelper.ExecuteNonQuery("delete from CounterView where vsoft=@soft", "@soft", soft);
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace Tests
 			}
 			finally
 			{
-				SQLConn.ExecuteSql("delete from CounterView where vsoft='" + soft + "'");
+				DBHelper.ExecuteNonQuery("delete from CounterView where vsoft=@soft", "@soft", soft);
 			}
 		}
 
@@ -256,7 +256,7 @@ namespace Tests
 			}
 			finally
 			{
-				SQLConn.ExecuteSql("delete from CounterView where vsoft='" + soft + "'");
+				DBHelper.ExecuteNonQuery("delete from CounterView where vsoft=@soft", "@soft", soft);
 			}
 		}
 
