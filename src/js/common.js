@@ -1,3 +1,4 @@
+// Shared client script of the admin pages: functions the code-behind emits calls to, one block per module.
 // M06 (GreenChannelManager): opens a small window (message, send-back reason, send message).
 function winopen(url){ window.open(url, '_blank', 'width=640,height=480,resizable=yes,scrollbars=yes'); }
 // M05: shared navigation after saving and delete confirmation of list pages.
