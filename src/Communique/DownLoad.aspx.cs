@@ -47,7 +47,7 @@ namespace Admin.Communique
 				string filename=dr["IC_FILENAME"].ToString();
 				string str1=filename.Substring(filename.Length-3,3);
 				byte[] content=(byte[])dr["IC_ATTACH"];
-				Page.Response.AddHeader("Content-Disposition: ", isdownload+";filename="+System.Web.HttpUtility.UrlEncode(filename));
+				Page.Response.AddHeader("Content-Disposition", isdownload+";filename="+System.Web.HttpUtility.UrlEncode(filename));
 				Page.Response.ContentType=str1;
 				Page.Response.BinaryWrite(content);
 				Response.End();

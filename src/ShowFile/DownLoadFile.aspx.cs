@@ -45,7 +45,7 @@ namespace Admin.ShowFile
 				string filename=filedr["IA_FILENAME"].ToString();		//取文件名
 				string contentType=filename.Substring(filename.Length-3,3); //取出文件名的后三位名作为ContentType
 				byte[] fileContent=(byte[])filedr["IA_CONTENT"];			
-				this.Page.Response.AddHeader("Content-Disposition: ",isDownLoad+";filename="+System.Web.HttpUtility.UrlEncode(filename));
+				this.Page.Response.AddHeader("Content-Disposition",isDownLoad+";filename="+System.Web.HttpUtility.UrlEncode(filename));
 				this.Page.Response.ContentType=contentType;
 				this.Page.Response.BinaryWrite(fileContent);
 				Response.End();

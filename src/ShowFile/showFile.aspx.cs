@@ -75,7 +75,7 @@ namespace Admin.ShowFile
 					try
 					{
 						byte[] binary = (byte[])dr["BINARY"];
-						this.Page.Response.AddHeader("Content-Disposition: ",isDownLoad+";filename="+HttpUtility.UrlEncode(fileName));
+						this.Page.Response.AddHeader("Content-Disposition",isDownLoad+";filename="+HttpUtility.UrlEncode(fileName));
 			
 						this.Page.Response.ContentType = contentType;
 						this.Page.Response.BinaryWrite(binary);
@@ -97,7 +97,7 @@ namespace Admin.ShowFile
 							byte[] binary = new byte[len];
 							fs.Read(binary,0,len);
 							fs.Close();
-							this.Page.Response.AddHeader("Content-Disposition: ",isDownLoad+";filename="+HttpUtility.UrlEncode(fileName));
+							this.Page.Response.AddHeader("Content-Disposition",isDownLoad+";filename="+HttpUtility.UrlEncode(fileName));
 							this.Page.Response.ContentType = contentType;
 							this.Page.Response.BinaryWrite(binary);
 						}
