@@ -7,6 +7,6 @@
 <tr><td>时间</td><td><asp:TextBox id="StartDateTiem" runat="server" Columns="12"/> 至 <asp:TextBox id="EndDateTime" runat="server" Columns="12"/> (yyyy-MM-dd) <asp:RegularExpressionValidator id="Regularexpressionvalidator4" runat="server" ControlToValidate="StartDateTiem" ValidationExpression="^\d{4}-\d{1,2}-\d{1,2}$" ErrorMessage="开始日期格式为yyyy-MM-dd" Display="Dynamic"/> <asp:RegularExpressionValidator id="Regularexpressionvalidator1" runat="server" ControlToValidate="EndDateTime" ValidationExpression="^\d{4}-\d{1,2}-\d{1,2}$" ErrorMessage="结束日期格式为yyyy-MM-dd" Display="Dynamic"/></td></tr>
 
 </table>
-<p><input type="button" id="Query" runat="server" value="统计"/></p>
+<p><input type="submit" id="Query" runat="server" value="统计"/></p>
 </form>
 </body></html>

@@ -19,7 +19,7 @@
 		<asp:ListItem Value="1" Selected="True">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:RadioButtonList></td></tr>
 	<tr><td>问卷说明</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="5" Columns="60"/></td></tr>
 </table>
-<input type="button" id="Save" runat="server" value="保存"/>
+<input type="submit" id="Save" runat="server" value="保存"/>
 <asp:Button id="DeleteBtn" runat="server" Text="删除"/>
 <input type="button" value="返回" onclick="location='questionnaireList.aspx'"/>
 <asp:Label id="Messages" runat="server" EnableViewState="false"/>
