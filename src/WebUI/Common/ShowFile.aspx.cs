@@ -70,7 +70,7 @@ namespace WebUI.Common
 				{
 					byte[] img=(byte[])dr["BINARY"];
 
-					this.Page.Response.AddHeader("Content-Disposition: ",DisType+";filename="+System.Web.HttpUtility.UrlEncode(strFileName));
+					this.Page.Response.AddHeader("Content-Disposition",DisType+";filename="+System.Web.HttpUtility.UrlEncode(strFileName));
                    
 					this.Page.Response.ContentType = strContentType;						
 					this.Page.Response.BinaryWrite(img);						
