@@ -23,6 +23,9 @@ namespace Stubs.Web
 			culture.DateTimeFormat.ShortDatePattern = "yyyy-M-d";
 			culture.DateTimeFormat.DateSeparator = "-";
 			Thread.CurrentThread.CurrentCulture = culture;
+			// web.config asks for utf-8 responses, but Mono names the charset in Content-Type only when Response.Charset is set;
+			// without it a page that ends before its <meta charset> (ParentPage.TimeOut's alert) shows garbled Chinese.
+			((HttpApplication)sender).Response.Charset = "utf-8";
 		}
 	}
 }
