@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="questionnaireInfo.aspx.cs" AutoEventWireup="false" Inherits="Admin.commentManger.questionnaireInfo" %>
+<%-- Page Admin.commentManger.questionnaireInfo: 问卷信息. --%>
 <html><head><meta charset="utf-8"><title>问卷信息</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">
@@ -19,7 +20,7 @@
 		<asp:ListItem Value="1" Selected="True">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:RadioButtonList></td></tr>
 	<tr><td>问卷说明</td><td><asp:TextBox id="txtContent" runat="server" TextMode="MultiLine" Rows="5" Columns="60"/></td></tr>
 </table>
-<input type="button" id="Save" runat="server" value="保存"/>
+<input type="submit" id="Save" runat="server" value="保存"/>
 <asp:Button id="DeleteBtn" runat="server" Text="删除"/>
 <input type="button" value="返回" onclick="location='questionnaireList.aspx'"/>
 <asp:Label id="Messages" runat="server" EnableViewState="false"/>
