@@ -20,11 +20,7 @@ namespace DataAccess
 				search.RecordCount = Convert.ToInt32(DBHelper.ExecuteScalar("select count(*) from Web_Content" + where, p.ToArray()));
 			string sql = "select * from Web_Content" + where + " order by SEQUENCE desc, contentID desc";
 			if (search.IsPagination)
-			{
-				sql += " limit @offset, @size";
-				p.Add("@offset"); p.Add(Math.Max(search.CurrentPage - 1, 0) * search.PageSize);
-				p.Add("@size"); p.Add(search.PageSize);
-			}
+				sql = DalPage.Limit(sql, p, search.CurrentPage, search.PageSize);
 			return DBHelper.ExecuteDataSet(sql, p.ToArray());
 		}
 	}

@@ -77,11 +77,7 @@ namespace DataAccess
 				search.RecordCount = Convert.ToInt32(DBHelper.ExecuteScalar("select count(*) from TB_ACCEPTPROC p" + where, p.ToArray()));
 			string sql = "select p.*, t.AT_TypeName from TB_ACCEPTPROC p left join TB_ACCEPTPROCTYPE t on t.AT_ID=p.AP_Type" + where + " order by p.AP_ID desc";
 			if (search.IsPagination)
-			{
-				sql += " limit @offset, @size";
-				p.Add("@offset"); p.Add(Math.Max(search.CurrentPage - 1, 0) * search.PageSize);
-				p.Add("@size"); p.Add(search.PageSize);
-			}
+				sql = DalPage.Limit(sql, p, search.CurrentPage, search.PageSize);
 			return DBHelper.ExecuteDataSet(sql, p.ToArray());
 		}
 

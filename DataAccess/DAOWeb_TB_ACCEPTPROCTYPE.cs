@@ -70,11 +70,7 @@ namespace DataAccess
 				search.RecordCount = Convert.ToInt32(DBHelper.ExecuteScalar("select count(*) from TB_ACCEPTPROCTYPE" + where, p.ToArray()));
 			string sql = "select * from TB_ACCEPTPROCTYPE" + where + " order by AT_SEQUENCE, AT_ID desc";
 			if (search.IsPagination)
-			{
-				sql += " limit @offset, @size";
-				p.Add("@offset"); p.Add(Math.Max(search.CurrentPage - 1, 0) * search.PageSize);
-				p.Add("@size"); p.Add(search.PageSize);
-			}
+				sql = DalPage.Limit(sql, p, search.CurrentPage, search.PageSize);
 			return DBHelper.ExecuteDataSet(sql, p.ToArray());
 		}
 

@@ -93,15 +93,7 @@ namespace DataAccess
 				search.RecordCount = Convert.ToInt32(DBHelper.ExecuteScalar("select count(*) from TB_TemplateSort" + where, args.ToArray()));
 			string sql = "select " + Columns + " from TB_TemplateSort" + where + " order by SEQUENCE, TemplateSortId";
 			if (search.IsPagination)
-			{
-				int size = search.PageSize > 0 ? search.PageSize : 10;
-				int page = search.CurrentPage > 0 ? search.CurrentPage : 1;
-				sql += " limit @offset, @size";
-				args.Add("@offset");
-				args.Add((page - 1) * size);
-				args.Add("@size");
-				args.Add(size);
-			}
+				sql = DalPage.Limit(sql, args, search.CurrentPage, search.PageSize > 0 ? search.PageSize : 10);
 			return DBHelper.ExecuteDataSet(sql, args.ToArray());
 		}
 

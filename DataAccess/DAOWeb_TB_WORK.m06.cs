@@ -100,11 +100,7 @@ namespace DataAccess
 			string sql = "select w.WO_ID, w.PR_ID, w.WO_PROJECTNAME, w.WO_APPLYPEOPLE, w.WO_APPLYTIME, w.WO_STATUS, w.WO_ISSEE, w.WO_ISFINISH, "
 				+ "w.WO_FINISHTIME, p.PR_NAME, p.DT_NAME" + GreenFrom + where + " order by w.WO_APPLYTIME desc, w.WO_ID desc";
 			if (search.IsPagination)
-			{
-				sql += " limit @offset, @size";
-				p.Add("@offset"); p.Add(Math.Max(search.CurrentPage - 1, 0) * search.PageSize);
-				p.Add("@size"); p.Add(search.PageSize);
-			}
+				sql = DalPage.Limit(sql, p, search.CurrentPage, search.PageSize);
 			return DBHelper.ExecuteDataSet(sql, p.ToArray());
 		}
 

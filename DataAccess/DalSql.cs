@@ -67,6 +67,16 @@ namespace DataAccess
 			return DBHelper.ExecuteDataSet(select + " " + fromWhere + " " + orderBy + " limit @offset, @size", all.ToArray());
 		}
 
+		/// <summary>Adds " limit @offset, @size" to sql for page pageIndex (from 1) of pageSize rows, with its two arguments.</summary>
+		public static string Limit(string sql, ArrayList args, int pageIndex, int pageSize)
+		{
+			args.Add("@offset");
+			args.Add(Math.Max(pageIndex - 1, 0) * pageSize);
+			args.Add("@size");
+			args.Add(pageSize);
+			return sql + " limit @offset, @size";
+		}
+
 		public static DateTime? Date(string text)
 		{
 			DateTime d;
