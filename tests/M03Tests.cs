@@ -5,7 +5,6 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using Common.HtmlCreateSerivice;
@@ -22,21 +21,8 @@ namespace Tests
 	public class M03Tests
 	{
 		private string _dir;
-		private object _configSystem;
-
-		/// <summary>Once System.Web has run (HttpUtility in another test), Mono reads appSettings through the web configuration, which
-		/// does not see tests/App.config; each test here reads it through a fresh client configuration, with the folders of its jobs added.</summary>
-		private static FieldInfo ConfigSystemField
-		{
-			get { return typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static); }
-		}
-
-		/// <summary>A setting of the run (tests/App.config holds only the connection string).</summary>
-		private static void Setting(Configuration config, string key, string value)
-		{
-			config.AppSettings.Settings.Remove(key);
-			config.AppSettings.Settings.Add(key, value);
-		}
+		/// <summary>The folders of this fixture's jobs, read through a fresh client configuration (see TestSettings).</summary>
+		private TestSettings _settings;
 
 		private string Folder(string key)
 		{
@@ -49,18 +35,7 @@ namespace Tests
 			_dir = Path.Combine(Path.GetTempPath(), "m03tests-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(_dir);
 			StaticPage.WebDir = _dir;
-			Type client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
-			if (ConfigSystemField != null && client != null)
-			{
-				_configSystem = ConfigSystemField.GetValue(null);
-				object fresh = Activator.CreateInstance(client, true);
-				ConfigSystemField.SetValue(null, fresh);
-				((System.Configuration.Internal.IInternalConfigSystem)fresh).GetSection("appSettings");
-				Configuration config = (Configuration)client.GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fresh);
-				Setting(config, "LogPath", _dir + "/logs/");
-				Setting(config, "DirectoryPath", _dir + "/xml/");
-				Setting(config, "DirectoryPathFromQuery", _dir + "/xml/query/");
-			}
+			_settings = new TestSettings("LogPath", _dir + "/logs/", "DirectoryPath", _dir + "/xml/", "DirectoryPathFromQuery", _dir + "/xml/query/");
 			Clean();
 			DBHelper.ExecuteNonQuery("insert into TB_SUBJECT (ID, NAME, CODE, URL) values (93001, '测试栏目甲', 't93001', 'list.aspx')");
 		}
@@ -71,8 +46,7 @@ namespace Tests
 			Clean();
 			StaticPage.WebDir = null;
 			Directory.Delete(_dir, true);
-			if (_configSystem != null)
-				ConfigSystemField.SetValue(null, _configSystem);
+			_settings.Dispose();
 		}
 
 		private static void Clean()

@@ -3,7 +3,6 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using DataAccess;
 using DataBase;
 using DataCommon;
@@ -219,32 +218,15 @@ namespace Tests
 			Assert.AreEqual("区民政局", depts.Select("DT_ID = 132")[0]["DT_NAME"]);
 		}
 
-		static FieldInfo ConfigSystemField
-		{
-			get { return typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static); }
-		}
-
 		[Test]
 		public void FullTextIndex_CreateUpdateDeleteAndRebuild()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "m11index-" + Guid.NewGuid().ToString("N"));
-			Type client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
-			Assume.That(ConfigSystemField != null && client != null, "needs Mono's client configuration to set the index folder");
 			// System.Web, once it runs (the log's folder is mapped through it), moves Mono to the web configuration: let it run first.
 			Assert.IsNotNull(Common.HtmlGenerate.StaticPage.MapDir("x"));
-			object saved = ConfigSystemField.GetValue(null);
-			object fresh = Activator.CreateInstance(client, true);
-			ConfigSystemField.SetValue(null, fresh);
+			TestSettings settings = new TestSettings("ContentIndexDir", dir, "IndexLogPath", dir + ".log", "ISALL", "true");
 			try
 			{
-				((System.Configuration.Internal.IInternalConfigSystem)fresh).GetSection("appSettings");
-				Configuration config = (Configuration)client.GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fresh);
-				config.AppSettings.Settings.Remove("ContentIndexDir");
-				config.AppSettings.Settings.Add("ContentIndexDir", dir);
-				config.AppSettings.Settings.Remove("IndexLogPath");
-				config.AppSettings.Settings.Add("IndexLogPath", dir + ".log");
-				config.AppSettings.Settings.Remove("ISALL");
-				config.AppSettings.Settings.Add("ISALL", "true");
 
 				Admin.admin.IndexManager.IndexManager index = new Admin.admin.IndexManager.IndexManager();
 				Assert.AreEqual(0, index.deleteIndexById("1"), "nothing to delete before the index exists");
@@ -271,7 +253,7 @@ namespace Tests
 			}
 			finally
 			{
-				ConfigSystemField.SetValue(null, saved);
+				settings.Dispose();
 				if (Directory.Exists(dir)) Directory.Delete(dir, true);
 				if (File.Exists(dir + ".log")) File.Delete(dir + ".log");
 			}
