@@ -28,32 +28,32 @@ namespace Common
 			return DBHelper.ExecuteDataSet(sql + " limit @offset, @size", all);
 		}
 
-		private const string AuditedWhere = "where c.PublishDeptID = @dept and c.AuthorId = @user and cs.Audit_Status = @status";
+		private const string AuditedWhere = "where cs.SubjectID in (select SubjectID from TB_SUBJECTACCESS where AuditType = 0 and Auditer = @user) and cs.Audit_Status = @status";
 
-		/// <summary>Articles of the department whose chosen reviewer (AuthorId) is the user, in audit state status.</summary>
+		/// <summary>Articles in the sections where the user is a department reviewer (TB_SUBJECTACCESS AuditType 0), in audit state status.</summary>
 		public DataSet GetContentTheAudited(int PublishDeptID, int UserID, int Status)
 		{
 			return DBHelper.ExecuteDataSet(ListSelect + AuditedWhere + ListOrder,
-				"@dept", PublishDeptID, "@user", UserID.ToString(), "@status", Status);
+				"@user", UserID.ToString(), "@status", Status);
 		}
 
 		public DataSet GetContentTheAudited(int PublishDeptID, int UserID, int Status, int pageSize, int pageIndex)
 		{
 			return Page(ListSelect + AuditedWhere + ListOrder, pageSize, pageIndex,
-				"@dept", PublishDeptID, "@user", UserID.ToString(), "@status", Status);
+				"@user", UserID.ToString(), "@status", Status);
 		}
 
-		private const string CheckedWhere = "where cs.Audit_Status = 1 and cs.Check_Status = @status";
+		private const string CheckedWhere = "where cs.SubjectID in (select SubjectID from TB_SUBJECTACCESS where AuditType = 1 and Auditer = @user) and cs.Audit_Status = 1 and cs.Check_Status = @status";
 
-		/// <summary>Articles the departments passed, in approval state status, for the site administrator.</summary>
+		/// <summary>Articles the departments passed in the sections where the user is an approver (TB_SUBJECTACCESS AuditType 1), in approval state status.</summary>
 		public DataSet GetContentTheChecked(int UserID, int Status)
 		{
-			return DBHelper.ExecuteDataSet(ListSelect + CheckedWhere + ListOrder, "@status", Status);
+			return DBHelper.ExecuteDataSet(ListSelect + CheckedWhere + ListOrder, "@user", UserID.ToString(), "@status", Status);
 		}
 
 		public DataSet GetContentTheChecked(int UserID, int Status, int pageSize, int pageIndex)
 		{
-			return Page(ListSelect + CheckedWhere + ListOrder, pageSize, pageIndex, "@status", Status);
+			return Page(ListSelect + CheckedWhere + ListOrder, pageSize, pageIndex, "@user", UserID.ToString(), "@status", Status);
 		}
 
 		private const string BackedWhere = "where c.PublishDeptID = @dept and c.PublishUserID = @user and cs.Audit_Status = @status";

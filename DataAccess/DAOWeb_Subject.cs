@@ -195,14 +195,14 @@ namespace DataAccess
 		}
 
 		/// <summary>"1" when the section lies in the public-information tree (its code or an ancestor's code
-		/// starts with appSettings PublicInfoFlag), else "0".</summary>
+		/// is longer than appSettings PublicInfoFlag and starts with it), else "0".</summary>
 		public string GetInfoBySubjectID(int id)
 		{
 			string flag = ConfigurationManager.AppSettings["PublicInfoFlag"];
 			if (flag == null || flag == "")
 				return "0";
 			foreach (DataRow r in Ancestors(id, true))
-				if (r["CODE"].ToString().StartsWith(flag))
+				if (r["CODE"].ToString().Length > flag.Length && r["CODE"].ToString().StartsWith(flag))
 					return "1";
 			return "0";
 		}

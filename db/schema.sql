@@ -672,6 +672,12 @@ CREATE TABLE IF NOT EXISTS tb_Code (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES (1, '发文机关', 'fwjgbm', 'fwjgbm', 0, 0, '');
+-- The issuing bodies that the 所属机构 picker (infoMap.aspx) lists: departments of the directory stand-in.
+INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
+	(11, '区府办', 'fwjgbm191', 'fwjgbm191', 1, 1, ''),
+	(12, '区纪委', 'fwjgbm125', 'fwjgbm125', 1, 2, ''),
+	(13, '区教育局', 'fwjgbm131', 'fwjgbm131', 1, 3, ''),
+	(14, '区民政局', 'fwjgbm132', 'fwjgbm132', 1, 4, '');
 
 CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	VE_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -83,6 +83,7 @@ namespace Tests
 			foreach (DataRow r in DBHelper.ExecuteDataTable("select ContentID from Web_ContentSubject where SubjectID in (@a, @b)", "@a", s1, "@b", s2).Rows)
 				new Busi_Content().DeleteContent(Convert.ToInt32(r["ContentID"]));
 			DBHelper.ExecuteNonQuery("delete from TB_SUBJECT where ID in (@a, @b)", "@a", s1, "@b", s2);
+			DBHelper.ExecuteNonQuery("delete from TB_SUBJECTACCESS where SubjectID in (@a, @b)", "@a", s1, "@b", s2);
 		}
 
 		// What CreateContent on AddInfo_infoopen fills from the form.
@@ -230,24 +231,28 @@ namespace Tests
 		{
 			DTOWeb_Content c = Item("m02 审核");
 			Assert.AreEqual(1, new Busi_Content().InsertContent(c, s1.ToString(), null));
+			// Section s1: reviewer 7 (AuditType 0), approver 8 (AuditType 1), as Subject.aspx saves them.
+			DBHelper.ExecuteNonQuery("insert into TB_SUBJECTACCESS (SubjectID, AuditType, Auditer) values (@s, 0, '7'), (@s, 1, '8')", "@s", s1);
 			Busi_ContentSubject bcs = new Busi_ContentSubject();
 			DTOWeb_ContentSubject dto = new DTOWeb_ContentSubject();
 			dto.ContentID = c.contentID;
 			dto.SubjectID = s1;
 
-			// CheckList, department view: pending for reviewer 1 of department 1.
-			Assert.IsTrue(Has(bcs.GetContentTheAudited(1, 1, 0), c.contentID));
+			// CheckList, department view: pending for the section's reviewer, not for its author (1).
+			Assert.IsTrue(Has(bcs.GetContentTheAudited(1, 7, 0), c.contentID));
+			Assert.IsFalse(Has(bcs.GetContentTheAudited(1, 1, 0), c.contentID));
 			dto.Audit_Status = 1;
 			dto.AuditContent = "同意";
 			Assert.AreEqual(1, bcs.UpdateAuditStatus(dto, "办公室"));
 			Assert.AreEqual("同意", bcs.GetAuditContent(c.contentID, s1));
-			Assert.IsTrue(Has(bcs.GetContentTheAudited(1, 1, 1), c.contentID));
+			Assert.IsTrue(Has(bcs.GetContentTheAudited(1, 7, 1), c.contentID));
 
-			// Administrator view: approve, then cancel the publishing.
-			Assert.IsTrue(Has(bcs.GetContentTheChecked(1, 0), c.contentID));
+			// 信息核批: the section's approver only; approve, then cancel the publishing.
+			Assert.IsTrue(Has(bcs.GetContentTheChecked(8, 0), c.contentID));
+			Assert.IsFalse(Has(bcs.GetContentTheChecked(7, 0), c.contentID));
 			dto.Check_Status = 1;
 			Assert.AreEqual(1, bcs.UpdateCheckStatus(dto, "办公室"));
-			Assert.IsTrue(Has(bcs.GetContentTheChecked(1, 1), c.contentID));
+			Assert.IsTrue(Has(bcs.GetContentTheChecked(8, 1), c.contentID));
 			dto.Check_Status = 2;
 			Assert.AreEqual(1, bcs.UpdateCancelPublish(dto));
 
@@ -259,6 +264,25 @@ namespace Tests
 			// A placement that does not exist reports failure.
 			dto.SubjectID = s2;
 			Assert.AreEqual(0, bcs.UpdateBackStatus(dto));
+		}
+
+		[Test]
+		public void M02_InfoOpen_OnlySectionsCodedUnderTheFlag()
+		{
+			// The root's code "1" equals PublicInfoFlag "1": a section under it is no disclosure section by that alone.
+			int open = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('m02公开目录', '1m02', @p)", "@p", s2);
+			try
+			{
+				using (new TestSettings("PublicInfoFlag", "1"))
+				{
+					Assert.AreEqual("0", new DAOWeb_Subject().GetInfoBySubjectID(s1));
+					Assert.AreEqual("1", new DAOWeb_Subject().GetInfoBySubjectID(open));
+				}
+			}
+			finally
+			{
+				DBHelper.ExecuteNonQuery("delete from TB_SUBJECT where ID=@id", "@id", open);
+			}
 		}
 
 		static bool Has(DataSet ds, int contentID)

@@ -184,7 +184,7 @@ namespace Admin.CheckMrg
 				EditButton = (System.Web.UI.HtmlControls.HtmlImage)e.Item.FindControl("EditButton");
 				EditButton.Src = "../" + this.SkinPath + "/images/icon3.gif";
 				EditButton.Attributes["style"] = "cursor:hand";
-				EditButton.Attributes["onclick"] = "javascript:window.location='../InfoMrg/AddInfo.aspx?ContentID=" + ContentID + "&Subject_ID=" + SubjectID + "&type=6&retPath=" + Request.RawUrl.Replace("\\", "%5C").Replace("'", "%27") + "'";
+				EditButton.Attributes["onclick"] = "javascript:window.location='../InfoMrg/AddInfo.aspx?ContentID=" + ContentID + "&Subject_ID=" + SubjectID + "&Code=XXSH_Manage&type=6&retPath=" + Request.RawUrl.Replace("\\", "%5C").Replace("'", "%27") + "'";
 			}
 		}
 

@@ -443,6 +443,7 @@ namespace Admin.InfoMrg
                     this.txtIndexNo.Text = Content.IndexNo;
                     this.txtFileName.Text = Content.FileName;
                     this.SBtnWT.SelectedText = Content.Style;
+                    this.SBtnWT.SelectedValue = Content.Style;
                     this.SBtnZT.SelectedValue = Content.ContentMotif;
                     this.SBtnZT.SelectedText = new DAOWeb_tb_Code().GetNameByListCode(Content.ContentMotif);
                     this.SBtnITB.SelectedValue = Content.ITB;
@@ -976,7 +977,7 @@ namespace Admin.InfoMrg
 			if(iResult!=1)
 				ExeJavaScript("<script language=javascript>showMessage('审批操作失败！');</script>");					
 			else
-				ExeJavaScript("<script language=javascript>showMessage('审批通过！');location.href='../CheckMrg/CheckList.aspx?show_type=2';</script>");					
+				ExeJavaScript("<script language=javascript>showMessage('审批通过！');location.href='../CheckMrg/CheckList.aspx?Code="+UrlParam(Request.QueryString["Code"])+"';</script>");					
 		}
 		#endregion
 

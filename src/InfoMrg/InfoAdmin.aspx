@@ -5,8 +5,8 @@
 <form id="Form1" method="post" runat="server">
 <uc:head id="Head1" runat="server"/>
 <table width="100%" height="90%" cellpadding="0" cellspacing="0"><tr>
-<td width="220" valign="top"><iframe name="left" src="KindTree.aspx<%= Request.QueryString["root"] == null ? "" : "?root=" + Server.UrlEncode(Request.QueryString["root"]) %>" width="220" height="600" frameborder="0"></iframe></td>
-<td valign="top"><iframe name="right" src="InfoList.aspx" width="100%" height="600" frameborder="0"></iframe></td>
+<td width="220" valign="top"><iframe name="left" src="KindTree.aspx?list=<%= Server.UrlEncode(Request.QueryString["list"] ?? "InfoList.aspx") %><%= Request.QueryString["root"] == null ? "" : "&root=" + Server.UrlEncode(Request.QueryString["root"]) %>" width="220" height="600" frameborder="0"></iframe></td>
+<td valign="top"><iframe name="right" src="<%= Server.HtmlEncode(Request.QueryString["list"] ?? "InfoList.aspx") %>" width="100%" height="600" frameborder="0"></iframe></td>
 </tr></table>
 </form>
 </body></html>

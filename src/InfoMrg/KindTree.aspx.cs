@@ -16,6 +16,11 @@ namespace Admin.InfoMrg
 		{
 			get{return Skin;}
 		}
+		// The list page the nodes open in the right frame (InfoAdmin.aspx?list=...): InfoList.aspx unless named.
+		private string ListPage
+		{
+			get{return Request.QueryString["list"] == null ? "InfoList.aspx" : Request.QueryString["list"];}
+		}
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
@@ -27,7 +32,7 @@ namespace Admin.InfoMrg
 
                 TreeNode rootNode = new TreeNode(code, name);
                 rootNode.ImageUrl = "../tree/showDir.gif";
-                rootNode.NavigateUrl = "InfoList.aspx?Subject_ID=" + code + "&Subject_Name=" + ConfigurationSettings.AppSettings["SubjectName"].ToString();
+                rootNode.NavigateUrl = ListPage + "?Subject_ID=" + code + "&Subject_Name=" + ConfigurationSettings.AppSettings["SubjectName"].ToString();
                 rootNode.Target = "right";
                 rootNode.HasChildNodes = true;
                 rootNode.Expand = true;
@@ -54,7 +59,7 @@ namespace Admin.InfoMrg
             {
                 TreeNode childNode = new TreeNode(((XmlNode)xnodelist.Item(i).Attributes["code"]).Value.ToString(), ((XmlNode)xnodelist.Item(i).Attributes["name"]).Value.ToString());
                 childNode.ImageUrl = "../tree/mulu.gif";
-                childNode.NavigateUrl = "InfoList.aspx?Subject_ID=" + ((XmlNode)xnodelist.Item(i).Attributes["code"]).Value.ToString() + "&Subject_Name=" + (Server.UrlEncode(((XmlNode)xnodelist.Item(i).Attributes["name"]).Value.ToString()));
+                childNode.NavigateUrl = ListPage + "?Subject_ID=" + ((XmlNode)xnodelist.Item(i).Attributes["code"]).Value.ToString() + "&Subject_Name=" + (Server.UrlEncode(((XmlNode)xnodelist.Item(i).Attributes["name"]).Value.ToString()));
                 childNode.Expand = false;
                 childNode.HasChildNodes = true;
                 childNode.Target = "right";
