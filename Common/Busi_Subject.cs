@@ -58,10 +58,7 @@ namespace Common
 		{
 			if (dao.GetContentCountBySubjectID(subjectId) > 0)
 				return 3;
-			int result = dao.DeleteSubject(subjectId);
-			if (result == 1)
-				dao.DeleteSubjectAccessTran(subjectId).Execute();
-			return result;
+			return dao.DeleteSubject(subjectId);
 		}
 
 		private void AddAccess(ISQLTransactionExecutive tran, int subjectId, string auditMan, string auditNames, string checkMan, string checkNames)

@@ -38,10 +38,11 @@ namespace DataAccess
 		}
 
 		/// <summary>Returns the number of rows matched (1 on success).</summary>
+		/// <summary>Saves a module's fields; its order stays (the list's 排序 sets it).</summary>
 		public int UpdateModule(DTOWeb_Module dto)
 		{
-			return DBHelper.ExecuteNonQuery("update Web_Module set ST_PARENTID=@parent, ST_NAME=@name, ST_SEQUENCE=@seq, ST_IMAGE=@image, ST_URL=@url, ST_FASTHELP=@help, ST_CODE=@code, ST_DESC=@desc where ST_ID=@id",
-				"@parent", dto.ST_PARENTID, "@name", dto.ST_NAME, "@seq", dto.ST_SEQUENCE, "@image", dto.ST_IMAGE, "@url", dto.ST_URL,
+			return DBHelper.ExecuteNonQuery("update Web_Module set ST_PARENTID=@parent, ST_NAME=@name, ST_IMAGE=@image, ST_URL=@url, ST_FASTHELP=@help, ST_CODE=@code, ST_DESC=@desc where ST_ID=@id",
+				"@parent", dto.ST_PARENTID, "@name", dto.ST_NAME, "@image", dto.ST_IMAGE, "@url", dto.ST_URL,
 				"@help", dto.ST_FASTHELP, "@code", dto.ST_CODE, "@desc", dto.ST_DESC, "@id", dto.ST_ID);
 		}
 

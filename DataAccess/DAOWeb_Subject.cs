@@ -223,13 +223,16 @@ namespace DataAccess
 			return tran.Execute() ? 1 : 0;
 		}
 
-		/// <summary>Deletes a section: 1 deleted, 2 it has sub-sections, 0 nothing deleted.</summary>
+		/// <summary>Deletes a section and its reviewers: 1 deleted, 2 it has sub-sections, 0 nothing deleted.</summary>
 		public int DeleteSubject(int id)
 		{
 			object children = DBHelper.ExecuteScalar("select count(*) from TB_SUBJECT where PARENTID=@id", "@id", id);
 			if (Convert.ToInt32(children) > 0)
 				return 2;
-			return DBHelper.ExecuteNonQuery("delete from TB_SUBJECT where ID=@id", "@id", id) == 1 ? 1 : 0;
+			int result = DBHelper.ExecuteNonQuery("delete from TB_SUBJECT where ID=@id", "@id", id) == 1 ? 1 : 0;
+			if (result == 1)
+				DeleteSubjectAccessTran(id).Execute();
+			return result;
 		}
 
 		/// <summary>The section's row and its ancestors' rows, nearest first (the section itself first when withSelf).</summary>

@@ -58,13 +58,15 @@ namespace Tests
 			Assert.AreEqual(1, dao.GetModuleBySTID(Root, 1, 2).Tables[0].Rows.Count);
 
 			DTOWeb_Module b = new DTOWeb_Module(all.Rows[1]);
-			b.ST_NAME = "m01test B2";
-			b.ST_URL = "InfoMrg/InfoList.aspx";
-			Assert.AreEqual(1, dao.UpdateModule(b));
 			DTOWeb_Module order = new DTOWeb_Module();
 			order.ST_ID = b.ST_ID;
 			order.ST_SEQUENCE = -1;
 			dao.UpdateModuleSequence(order);
+			// Module_Modify sends order 0 with every edit; the order set by 排序 stays.
+			b.ST_NAME = "m01test B2";
+			b.ST_URL = "InfoMrg/InfoList.aspx";
+			b.ST_SEQUENCE = 0;
+			Assert.AreEqual(1, dao.UpdateModule(b));
 			DTOWeb_Module first = new DTOWeb_Module(dao.GetModuleBySTID(Root).Tables[0].Rows[0]);
 			Assert.AreEqual("m01test B2", first.ST_NAME);
 			Assert.AreEqual("InfoMrg/InfoList.aspx", first.ST_URL);
@@ -101,6 +103,15 @@ namespace Tests
 
 			Assert.AreEqual(1, busi.UpdateSubject(s));
 			Assert.AreEqual(0, busi.GetSubjectAccess(s.id).Tables[0].Rows.Count);
+		}
+
+		[Test]
+		public void DeleteFromTheEditPageRemovesTheReviewers()
+		{
+			Assert.AreEqual(1, new Busi_Subject().InsertSubject(NewSubject("m01 del"), "u1", "u2", "张三", "李四"));
+			int id = new DTOWeb_Subject(new DAOWeb_Subject().GetSubjectByCode(Root).Tables[0].Rows[0]).id;
+			Assert.AreEqual(1, new DAOWeb_Subject().DeleteSubject(id));
+			Assert.AreEqual(0, new Busi_Subject().GetSubjectAccess(id).Tables[0].Rows.Count);
 		}
 
 		[Test]

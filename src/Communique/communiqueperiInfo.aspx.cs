@@ -118,7 +118,7 @@ namespace Admin.Communique
 			else
 			{
 				labfilename.Text=dtocommunuique.IC_FILENAME.ToString();
-				labfilename.NavigateUrl="/website2007"+dtocommunuique.IC_NAME;
+				labfilename.NavigateUrl=System.Configuration.ConfigurationSettings.AppSettings["WebDirPathX"].TrimEnd('/')+dtocommunuique.IC_NAME;
 				Response.Write("<script language=javascript  for=window event=onload>fnSelectTiKind(2);</script>");				
 			}
 		}

@@ -109,7 +109,7 @@ namespace Admin.ConnworkSL
             String DeptName = "";
             try
             {
-                DeptName = GetDeptName(dtoConnwork.CW_ID.ToString());
+                DeptName = GetDeptName(dtoConnwork.CP_ID);
             }
             catch
             {

@@ -33,7 +33,7 @@ function add(){ if(document.getElementById('ddlmodel').options.length > 0) model
 	<tr><td>所属栏目</td><td><bbsel:SelectButton id="SelectTiele" runat="server" DialogUrl="../GovMsg/selecttitle.aspx" Readonly="True" Width="250px"></bbsel:SelectButton>
 		<asp:DropDownList id="ddlmodel" runat="server" onchange="modelChanged()"></asp:DropDownList>
 		<asp:TextBox id="txtselect" runat="server" style="display:none"></asp:TextBox></td></tr>
-	<tr><td>发布部门</td><td><bbsel:SelectButton id="SelectDept" runat="server" DialogUrl="../CentralismTree.aspx" Readonly="True" Width="250px"></bbsel:SelectButton>
+	<tr><td>发布部门</td><td><bbsel:SelectButton id="SelectDept" runat="server" DialogUrl="../ProceedingManager/AllDeptCentralismTree.aspx" Readonly="True" Width="250px"></bbsel:SelectButton>
 		<asp:TextBox id="txtDeptId" runat="server" Width="200px" Visible="False"></asp:TextBox></td></tr>
 	<tr><td>关键字</td><td><asp:TextBox id="txtkey" runat="server" Width="300px"></asp:TextBox>
 		<asp:RadioButtonList id="rblKey" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="1" Selected="True">与</asp:ListItem><asp:ListItem Value="2">或</asp:ListItem></asp:RadioButtonList></td></tr>

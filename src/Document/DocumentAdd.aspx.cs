@@ -173,6 +173,7 @@ namespace Admin.Document
 				if(SelectDept.SelectedText==""||SelectDept.SelectedText==null)
 				{
 					Response.Write("<script language=javascript>alert('请选择部门')</script>");								
+					return 0;
 				}
 				else
 				{

@@ -274,8 +274,11 @@ namespace Admin.ProceedingManager
                     ddl_SortWork.SelectedValue = dsProcInfo.Tables[0].Rows[0]["SW_ID"].ToString();
                     SelectButton1.SelectedValue = dsProcInfo.Tables[0].Rows[0]["DT_ID"].ToString();
                     SelectButton1.SelectedText = dsProcInfo.Tables[0].Rows[0]["DT_NAME"].ToString();
-					Selectbutton2.SelectedValue=dsProcInfo.Tables[0].Rows[0]["DT_ID"].ToString();
-					Selectbutton2.SelectedText=dsProcInfo.Tables[0].Rows[0]["DT_NAME"].ToString();
+					Selectbutton2.SelectedValue=dsProcInfo.Tables[0].Rows[0]["DT_IDEXT"].ToString();
+					obdeza.orgService.OrgService orgService=new obdeza.orgService.OrgService();
+					orgService.Url=System.Configuration.ConfigurationSettings.AppSettings["OrgServiceUrl"].ToString();
+					System.Xml.XmlNode deptExt=orgService.getOrgInfo(Selectbutton2.SelectedValue).FirstChild;
+					Selectbutton2.SelectedText=deptExt==null?"":deptExt.Attributes["name"].Value;
 					if(dsProcInfo.Tables[0].Rows[0]["PR_LANGUAGE"].ToString()==""||dsProcInfo.Tables[0].Rows[0]["PR_LANGUAGE"].ToString()=="0")
 						(rtbChina).Checked=true;
 					else

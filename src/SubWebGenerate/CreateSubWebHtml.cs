@@ -120,16 +120,12 @@ namespace Admin.SubWebGenerate
 				#endregion
 			
 				#region   栏目下内容生成
-				// The portal index is built once per site after its sections. It reuses the last
-				// section loaded, with the site's directory and index template. A site whose
-				// subtree has only row 0 leaves this as null, or as a section from the previous
-				// site.
+				// The portal index is built once per site after its sections, from the site's own
+				// section (its directory and index template).
 				StaticModel staticModelindex=new StaticModel();
 				staticModelindex.Type="portalIndex";
-				dtoSubsubject.DirectoryName=dtoSuperSubject.DirectoryName;
-				dtoSubsubject.IndexTemplate=dtoSuperSubject.IndexTemplate;
 				staticModelindex.IsAllCreat=cbx_all.Checked;
-				staticHtml.StartStaticHtml(staticModelindex,dtoSubsubject);
+				staticHtml.StartStaticHtml(staticModelindex,dtoSuperSubject);
 				#endregion
 			}
 		}
@@ -201,10 +197,8 @@ namespace Admin.SubWebGenerate
 			StaticModel staticModelindex=new StaticModel();
 			staticModelindex.Type="portalIndex";
 			dtoSuperSubject=daoSubject.GetSubjectModel(int.Parse(daoSubject.GetIDbyID(dtoSubsubject.id)));
-			dtoSubsubject.DirectoryName=dtoSuperSubject.DirectoryName;
-			dtoSubsubject.IndexTemplate=dtoSuperSubject.IndexTemplate;
 			staticModelindex.IsAllCreat=cbx_subject.Checked;
-			staticHtml.StartStaticHtml(staticModelindex,dtoSubsubject);
+			staticHtml.StartStaticHtml(staticModelindex,dtoSuperSubject);
 			#endregion
 		}
 

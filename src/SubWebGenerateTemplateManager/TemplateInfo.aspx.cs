@@ -57,6 +57,7 @@ namespace Admin.SubWebGenerateTemplateManager
 					{
 						case "1":
 							type="新增";
+							if(IsPostBack) break; //分类只在首次载入时取自地址，回发后保留用户所选
 							if(Request.QueryString["TemplateSortId"]!=null&&Request.QueryString["TemplateSortName"]!="")
 							{
 								txt_TemplateSortId.SelectedValue=Request.QueryString["TemplateSortId"].ToString();

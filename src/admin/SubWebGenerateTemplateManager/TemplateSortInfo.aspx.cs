@@ -47,6 +47,7 @@ namespace Admin.admin.SubWebGenerateTemplateManager
                     {
                         case "1": //新增
                             type = "新增";
+                            if (this.IsPostBack) break; //上级分类只在首次载入时取自地址，回发后保留用户所选
                             if (Request.QueryString["parentId"] != null && Request.QueryString["ParentName"] != "")
                             {
                                 txt_UpperId.SelectedValue = Request.QueryString["parentId"].ToString();

@@ -48,7 +48,7 @@ namespace Admin.admin.SubWebGenerateTemplateManager
                     PARENT_ID = ds.Tables[0].Rows[0]["TemplateSortId"].ToString();
             }
 
-            TreeNode rootNode = new TreeNode(ROOT_ID, ROOT_NAME);
+            TreeNode rootNode = new TreeNode(PARENT_ID, ROOT_NAME);
             rootNode.ImageUrl = "../tree/showDir.gif";
             rootNode.Target = "right";
             rootNode.HasChildNodes = true;

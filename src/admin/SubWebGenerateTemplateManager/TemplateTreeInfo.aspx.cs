@@ -50,7 +50,7 @@ namespace Admin.admin.SubWebGenerateTemplateManager
                     PARENT_ID = ds.Tables[0].Rows[0]["TemplateSortId"].ToString();
             }
 
-            TreeNode rootNode = new TreeNode(ROOT_ID, ROOT_NAME);
+            TreeNode rootNode = new TreeNode(PARENT_ID, ROOT_NAME);
             rootNode.ImageUrl = "../tree/showDir.gif";
             rootNode.NavigateUrl = "TemplateList.aspx?TemplateSortId=" + PARENT_ID + "&TemplateSortIdName=" + ROOT_NAME;
             rootNode.Target = "right";

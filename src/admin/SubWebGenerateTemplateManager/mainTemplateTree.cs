@@ -45,7 +45,7 @@ namespace Admin.admin.SubWebGenerateTemplateManager
 			}
 		
 			//初始化树根节点
-			TreeNode nodeRoot = new TreeNode(ROOT_ID,ROOT_NAME);
+			TreeNode nodeRoot = new TreeNode(PARENT_ID,ROOT_NAME);
 			nodeRoot.ImageUrl = "../tree/showDir.gif";
 			nodeRoot.NavigateUrl = "TemplateSortList.aspx?parentId=" + PARENT_ID+"&parentName="+ROOT_NAME;
 			nodeRoot.Target = "right";
