@@ -94,7 +94,8 @@ case "${1:-}" in
 		trap db_stop EXIT
 		dotnet build Admin.slnx -v q
 		xsp_patch
-		mkdir -p src/web/V7 src/web/images src/wap/bszn/bszn_info/bszn_content src/wap/qzzc src/wap/zfgb/zfgb_info/info src/wap/jgjs/jgjs_info/info src/wap/xhb/xhb_info/info
+		mkdir -p src/web/V7 src/web/images src/web/xml src/wap/bszn/bszn_info/bszn_content src/wap/qzzc src/wap/zfgb/zfgb_info/info src/wap/jgjs/jgjs_info/info src/wap/xhb/xhb_info/info
+		cp -r stubs/web stubs/directory src/
 		cd src
 		MONO_PATH=$RUN/xsp mono "$RUN/xsp/xsp4.exe" --port 8080 --address 127.0.0.1 --root . --nonstop
 		;;

@@ -9,7 +9,7 @@ namespace Admin
 {
 	/// <summary>
 	/// Account and password form. A right pair fills the session keys the pages read (result, ldapStr,
-	/// UserRight, orgDn, DeptName, username, _username, UserName), notes the sign-in in the log and opens
+	/// UserRight, orgDn, DeptName, username, _username, UserName, _PassWord), notes the sign-in in the log and opens
 	/// skin/skin1/default.aspx; a wrong pair stays here with a message.
 	/// </summary>
 	public class index : System.Web.UI.Page
@@ -40,6 +40,7 @@ namespace Admin
 			values["username"] = user.Attributes["realName"].Value;
 			values["_username"] = user.Attributes["uid"].Value;
 			values["UserName"] = user.Attributes["realName"].Value;
+			values["_PassWord"] = password;
 			return values;
 		}
 
