@@ -261,6 +261,32 @@ namespace Tests
 		}
 
 		[Test]
+		public void M18_Come_CountsTheVisitsOfEachReferringSiteAndPage()
+		{
+			Fresh(M18_Come_CountsTheVisitsOfEachReferringSiteAndPageBody);
+		}
+
+		static void M18_Come_CountsTheVisitsOfEachReferringSiteAndPageBody()
+		{
+			Start();
+			string soft = Tag();
+			foreach (string come in new string[] { "http://" + soft + ".example/a", "http://" + soft + ".example/a", "http://" + soft + ".example/b/c" })
+				DBHelper.ExecuteNonQuery("insert into CounterView values(2001, 3, 4, 10, '2001-03-04 10:30:00', 0, '192.0.2.3', '未知', '', @come, '', @soft, 'Other', 800, 0, 0, 0)", "@come", come, "@soft", soft);
+			try
+			{
+				// A site is the referrer up to its third "/".
+				StringAssert.Contains("'http://" + soft + ".example，访问3次", new tj_come().show_come_data(0));
+				string pages = new tj_come().show_come_data(1);
+				StringAssert.Contains("'http://" + soft + ".example/a，访问2次", pages);
+				StringAssert.Contains("'http://" + soft + ".example/b/c，访问1次", pages);
+			}
+			finally
+			{
+				DBHelper.ExecuteNonQuery("delete from CounterView where vsoft=@soft", "@soft", soft);
+			}
+		}
+
+		[Test]
 		public void M18_SQLConn_PassesOnTheDatabaseError()
 		{
 			Fresh(M18_SQLConn_PassesOnTheDatabaseErrorBody);

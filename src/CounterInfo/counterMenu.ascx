@@ -1,15 +1,14 @@
 <%@ Control language="c#" Codebehind="counterMenu.ascx.cs" AutoEventWireup="false" Inherits="Admin.CounterInfo.counterMenu" %>
 <%-- User control Admin.CounterInfo.counterMenu: the menu of the visit statistics (links to each report). --%>
-<%-- 综合/日/来路 statistics have no report control in this module, so their links are not shown. --%>
 <table border="1" cellspacing="0" cellpadding="4" width="100%">
 	<tr><th>统计项目</th></tr>
 	<tr><td><asp:LinkButton id="lkb_tjmain" runat="server" Text="统计概况"/></td></tr>
-	<tr style="display:none"><td><asp:LinkButton id="lkb_tjall" runat="server" Text="综合统计" Visible="false"/></td></tr>
+	<tr><td><asp:LinkButton id="lkb_tjall" runat="server" Text="综合统计"/></td></tr>
 	<tr><td><asp:LinkButton id="lkb_tjhour" runat="server" Text="24小时统计"/></td></tr>
-	<tr style="display:none"><td><asp:LinkButton id="lkb_tjday" runat="server" Text="日统计" Visible="false"/></td></tr>
+	<tr><td><asp:LinkButton id="lkb_tjday" runat="server" Text="日统计"/></td></tr>
 	<tr><td><asp:LinkButton id="lkb_tjweek" runat="server" Text="周统计"/></td></tr>
 	<tr><td><asp:LinkButton id="lkb_tjmonth" runat="server" Text="月统计"/></td></tr>
-	<tr style="display:none"><td><asp:LinkButton id="lkb_tjcome1" runat="server" Text="来路统计" Visible="false"/></td></tr>
+	<tr><td><asp:LinkButton id="lkb_tjcome1" runat="server" Text="来路统计"/></td></tr>
 	<tr><td><asp:LinkButton id="lkb_tjpage" runat="server" Text="被访页面"/></td></tr>
 	<tr><td><asp:LinkButton id="lkb_tjip" runat="server" Text="访问者IP"/></td></tr>
 	<tr><td><asp:LinkButton id="lkb_tjsoft" runat="server" Text="客户端软件"/></td></tr>

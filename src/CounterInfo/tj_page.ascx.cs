@@ -82,7 +82,7 @@ namespace Admin.CounterInfo {
         /// Absolute URLs with a scheme other than http or https become "#"; relative and unparsable
         /// values are returned unchanged.
         /// </summary>
-        private static string PageHref(string url) {
+        internal static string PageHref(string url) {
             Uri uri;
             if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps) return "#";
             return url;

@@ -86,7 +86,7 @@ namespace Admin.CounterInfo
 		/// Encodes the text for HTML and also turns single quotes into &amp;#39;, because the
 		/// attributes are quoted with single quotes.
 		/// </summary>
-		private static string HtmlText(string s)
+		internal static string HtmlText(string s)
 		{
 			return HttpUtility.HtmlEncode(s).Replace("'","&#39;");
 		}
