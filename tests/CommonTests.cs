@@ -144,6 +144,8 @@ namespace Tests
 			files.Add(file);
 			Assert.AreEqual(1, busi.InsertContent(content, "98001,98002,98001", files));
 			int id = content.contentID;
+			DBHelper.ExecuteNonQuery("delete from TB_SUBJECTACCESS where SubjectID = 98001");
+			DBHelper.ExecuteNonQuery("insert into TB_SUBJECTACCESS (SubjectID, AuditType, Auditer) values (98001, 0, '902'), (98001, 1, '903')");
 			try
 			{
 				Assert.AreEqual(2L, Convert.ToInt64(DBHelper.ExecuteScalar("select count(*) from Web_ContentSubject where ContentID = @id and Audit_Status = 0 and Check_Status = 0", "@id", id)));
@@ -175,10 +177,11 @@ namespace Tests
 				Assert.AreEqual("同意", review.GetAuditContent(id, 98001));
 				audit.Check_Status = 1;
 				Assert.AreEqual(1, review.UpdateCheckStatus(audit, "网站"));
-				Assert.AreEqual(1, review.GetContentTheChecked(0, 1, 10, 1).Tables[0].Select("contentID = " + id).Length);
+				Assert.AreEqual(1, review.GetContentTheChecked(903, 1, 10, 1).Tables[0].Select("contentID = " + id).Length);
 			}
 			finally
 			{
+				DBHelper.ExecuteNonQuery("delete from TB_SUBJECTACCESS where SubjectID = 98001");
 				Assert.AreEqual(1, new Busi_ContentSubject().DeleteContent(id));
 				Directory.Delete(dir, true);
 				StaticPage.WebDir = null;

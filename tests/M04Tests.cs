@@ -285,7 +285,7 @@ namespace Tests
 		public void SubSiteHtmlIsGeneratedFromItsTemplates()
 		{
 			string code = Unique("g");
-			DTOWeb_TB_SubWebSiteTemplate index = NewTemplate(1, code + "i", "<html><body><h1>{$SubjectName}</h1>{$List}</body></html>");
+			DTOWeb_TB_SubWebSiteTemplate index = NewTemplate(1, code + "i", "<html><body><h1>{$SubjectName}</h1>{$List:" + code + "n}</body></html>");
 			int site = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID, IsSubWebSite, DirectoryName, IndexTemplate) values ('测试子站', @c, 0, 1, @d, @t)",
 				"@c", code, "@d", code + "dir", "@t", index.code);
 			int section = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('新闻', @c, @p)", "@c", code + "n", "@p", site);
@@ -314,7 +314,8 @@ namespace Tests
 				Assert.IsTrue(System.IO.File.Exists(System.IO.Path.Combine(siteDir, code + "n", "index.html")));
 				Assert.IsFalse(System.IO.Directory.Exists(System.IO.Path.Combine(siteDir, code + "e")));
 				string home = System.IO.File.ReadAllText(System.IO.Path.Combine(siteDir, "index.html"));
-				StringAssert.StartsWith("<html><body><h1>", home);
+				// the home page is the site's own section (its name), with the section list its template names
+				StringAssert.StartsWith("<html><body><h1>测试子站</h1>", home);
 				StringAssert.Contains("子站文章一", home);
 			}
 			finally
