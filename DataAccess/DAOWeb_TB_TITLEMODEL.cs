@@ -32,10 +32,11 @@ namespace DataAccess
 				"@seq", Convert.ToInt32(sequence), "@id", Convert.ToInt32(tmId));
 		}
 
-		/// <summary>The top-level models, to choose a parent from (tm_id, tm_name).</summary>
+		/// <summary>The parents to choose from (tm_id, tm_name): first the top level itself (0), then the top-level models.</summary>
 		public DataSet insertDropDownList()
 		{
-			return DBHelper.ExecuteDataSet("select TM_ID as tm_id, TM_NAME as tm_name from TB_TITLEMODEL where TM_UPPERID = 0 order by TM_SEQUENCE, TM_ID");
+			return DBHelper.ExecuteDataSet("select 0 as tm_id, '顶级模板' as tm_name, 0 as k, 0 as seq union all " +
+				"select TM_ID, TM_NAME, 1, TM_SEQUENCE from TB_TITLEMODEL where TM_UPPERID = 0 order by k, seq, tm_id");
 		}
 
 		/// <summary>The sub-model of a model that has the given code (tm_id).</summary>

@@ -87,6 +87,7 @@ namespace Tests
 			DAOWeb_TB_TITLEMODEL dao = new DAOWeb_TB_TITLEMODEL();
 			DataTable uppers = dao.insertDropDownList().Tables[0];
 			Assert.IsTrue(uppers.Select("tm_id = 1").Length == 1, "the seeded top model is offered as parent");
+			Assert.AreEqual(0, Convert.ToInt32(uppers.Rows[0]["tm_id"]), "the top level itself comes first, so a top-level model can be added and stays on top when edited");
 			int top = AddModel("顶级", 0);
 			int a = AddModel("附件", top);
 			int b = AddModel("正文", top);

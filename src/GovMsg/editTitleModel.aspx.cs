@@ -81,7 +81,7 @@ namespace Admin.GovMsg
 				txtCode.Text=dto.TM_CODE.ToString();
 				txtSequence.Text=dto.TM_SEQUENCE.ToString();
 				
-				int cc=1;
+				int cc=0;
 				if(dto.TM_UPPERID>cc)
 					ddlUpper.SelectedValue=dto.TM_UPPERID.ToString();
 
