@@ -230,13 +230,13 @@ namespace Admin.AdManage
                         this.dtoWeb_Postion.AP_TYPE = Convert.ToInt32(this.ddlAT_NAME.SelectedValue);
 						string ap = null;
 						// A non-empty NavigateUrl means the record still has a stored file. A
-						// newly posted file keeps the old name but rewrites its path; otherwise
-						// the ViewState path is reused.
+						// newly posted file keeps the old name but rewrites its path; otherwise (the
+						// file box is hidden then, nothing is posted) the ViewState path is reused.
 						if (this.hlFileNAme.NavigateUrl!="")//保持本地不变
 						{
 							ap=this.hlFileNAme.Text;
                             this.dtoWeb_Postion.AP_FILENAME = ap;
-							if(FileName.PostedFile.FileName.Length>0)
+							if(FileName.PostedFile!=null && FileName.PostedFile.FileName.Length>0)
 							{
 								this.dtoWeb_Postion.AP_FILEPATH = GetFileInfo.GetFilePath(ap,FileName,"advInfo");
 							}
