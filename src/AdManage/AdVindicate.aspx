@@ -3,7 +3,7 @@
 <html><head><meta charset="utf-8"><title>公交线路维护</title><script src="../js/common.js"></script></head>
 <body>
 <form id="Form1" method="post" runat="server">
-<h3>公交线路维护 <a href="../UserManager/EditBusLine.aspx">新增线路</a></h3>
+<h3>公交线路维护 <a href="../BusLine/AddBusLine.aspx">新增线路</a></h3>
 <div>
 	<asp:CheckBox id="SelectAll" runat="server" Text="全选" AutoPostBack="True"></asp:CheckBox>
 	<asp:ImageButton id="SubjectDelete" runat="server" AlternateText="删除"></asp:ImageButton>
