@@ -30,8 +30,8 @@ namespace Admin.InfoForum
 		private int result = 0;
 
 		public string ForumID;
-		public string query;
-		public string sqlcondition;
+		public string query { get { return (string)ViewState["query"]; } set { ViewState["query"] = value; } }
+		public string sqlcondition { get { return (string)ViewState["sqlcondition"]; } set { ViewState["sqlcondition"] = value; } }
 
         /// <summary>
         /// 皮肤目录 路径
