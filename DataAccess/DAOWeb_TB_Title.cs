@@ -38,12 +38,13 @@ namespace DataAccess
 			return DBHelper.ExecuteNonQuery("insert into TB_TITLE (" + Columns + ") values (" + Columns.Replace("TI_", "@TI_").Replace("TM_ID", "@TM_ID").Replace("@TI_CREATETIME", "ifnull(@TI_CREATETIME, now())") + ")", Args(dto));
 		}
 
-		/// <summary>Saves an entry; returns the rows changed.</summary>
+		/// <summary>Saves an entry, keeping the stored creation time and owner when the DTO leaves them unset (owner 0); returns the rows changed.</summary>
 		public int Update(DTOWeb_TB_TITLE dto)
 		{
 			string[] cols = Columns.Split(',');
 			for (int i = 0; i < cols.Length; i++)
-				cols[i] = cols[i].Trim() == "TI_CREATETIME" ? "TI_CREATETIME = ifnull(@TI_CREATETIME, TI_CREATETIME)" : cols[i].Trim() + " = @" + cols[i].Trim();
+				cols[i] = cols[i].Trim() == "TI_CREATETIME" ? "TI_CREATETIME = ifnull(@TI_CREATETIME, TI_CREATETIME)" :
+					cols[i].Trim() == "TI_OWNERDTID" ? "TI_OWNERDTID = ifnull(nullif(@TI_OWNERDTID, 0), TI_OWNERDTID)" : cols[i].Trim() + " = @" + cols[i].Trim();
 			return DBHelper.ExecuteNonQuery("update TB_TITLE set " + String.Join(", ", cols) + " where TI_ID = @TI_ID", Args(dto));
 		}
 

@@ -173,7 +173,9 @@ namespace Tests
 
 			DTOWeb_TB_TITLE got = dao.GetModel(id);
 			got.TI_NAME = "m16t 户籍办理（新）";
+			got.TI_OWNERDTID = 0;
 			Assert.AreEqual(1, dao.Update(got));
+			Assert.AreEqual(1, dao.GetAllCount("gongzhongfuwu", "16016", 1), "an edit that leaves the owner unset (0) keeps the stored one: the entry stays in its department's list");
 			dao.Searchto = "户籍办理（新）";
 			Assert.IsTrue(Has(dao.SelectViewBySortID(20, 1, 1), "TI_ID", id), "the top list searches by name");
 
