@@ -221,7 +221,7 @@ namespace Admin.SubscibeManage
 				hyperLinkURL.Text=row.ItemArray[3].ToString();	
 				string myID=row.ItemArray[0].ToString();
 				//******栏目管理********
-				hyperLinkURL.NavigateUrl="../SubjectMrg/SubjectList.aspx?Subject_ID="+ myID;
+				hyperLinkURL.NavigateUrl="../SubjectList.aspx?Subject_ID="+ myID;
 				
 				//*******信息管理*********
 				subjectId.Text=row.ItemArray[1].ToString();
