@@ -50,8 +50,7 @@ namespace Admin.siteManage
 		{
 			if(File.Exists(path))
 			{
-				StreamReader sr=new StreamReader(path, System.Text.Encoding.GetEncoding("gb2312"));
-				TextBox1.Text=sr.ReadLine();
+				StreamReader sr=new StreamReader(path, System.Text.Encoding.UTF8);
 				TextBox1.Text =sr.ReadToEnd();
 				sr.Close();
 				string[] hr=this.getUrl(TextBox1.Text);
