@@ -74,6 +74,14 @@ namespace Admin.GovMsg
 		}
 		private void lbtnExcel_Click(object sender, System.EventArgs e)
 		{
+			DataTable dt=new DataTable();
+			dt.Columns.Add("目录");
+			dt.Columns.Add("发布数");
+			foreach(DataGridItem item in grdTitle.Items)
+				dt.Rows.Add(new object[]{item.Cells[1].Text,((System.Web.UI.WebControls.Label)item.FindControl("labCount")).Text});
+			DataSet ds=new DataSet();
+			ds.Tables.Add(dt);
+			Session["ExcelInfo"]=ds;
 			Server.Transfer("../monitor/ExcelList.aspx");
 		}
 

@@ -104,6 +104,14 @@ namespace Admin.GovMsg
 		#region 转到导出类別委托显示页面
 		private void lbtnExcel_Click(object sender, System.EventArgs e)
 		{
+			DataTable dt=new DataTable();
+			dt.Columns.Add("目录");
+			dt.Columns.Add("浏览数");
+			foreach(DataGridItem item in grdTitle.Items)
+				dt.Rows.Add(new object[]{item.Cells[1].Text,((System.Web.UI.WebControls.Label)item.FindControl("labCount")).Text});
+			DataSet ds=new DataSet();
+			ds.Tables.Add(dt);
+			Session["ExcelInfo"]=ds;
 			Server.Transfer("../monitor/ExcelList.aspx");
 		}
 		#endregion

@@ -161,8 +161,12 @@ namespace Admin.monitor
         private void lbtnExcel_Click(object sender, System.EventArgs e)
         {
 
-            // The export is produced by ExcelList.aspx; Server.Transfer keeps the request so that
-            // page can read this one's state.
+            // The export is produced by ExcelList.aspx from the departments' figures left in
+            // Session["ExcelInfo"].
+            DataSet ds = new DataSet();
+            for (int i = 0; i < grdAdInfo.Items.Count; i++)
+                ds.Merge(BinderINfo(grdAdInfo.DataKeys[i].ToString()));
+            Session["ExcelInfo"] = ds;
             Server.Transfer("ExcelList.aspx");
 
         }
