@@ -37,8 +37,7 @@ namespace DataAccess
 				"@help", dto.ST_FASTHELP, "@code", dto.ST_CODE, "@desc", dto.ST_DESC);
 		}
 
-		/// <summary>Returns the number of rows matched (1 on success).</summary>
-		/// <summary>Saves a module's fields; its order stays (the list's 排序 sets it).</summary>
+		/// <summary>Saves a module's fields; its order stays (the list's 排序 sets it). Returns the number of rows matched (1 on success).</summary>
 		public int UpdateModule(DTOWeb_Module dto)
 		{
 			return DBHelper.ExecuteNonQuery("update Web_Module set ST_PARENTID=@parent, ST_NAME=@name, ST_IMAGE=@image, ST_URL=@url, ST_FASTHELP=@help, ST_CODE=@code, ST_DESC=@desc where ST_ID=@id",

@@ -170,7 +170,7 @@ namespace Admin
 			// fails.
 			aDTOWeb_Module.ST_PARENTID = Convert.ToInt32(this.Btn_ST_PARENT.SelectedValue);
 			aDTOWeb_Module.ST_NAME = this.ST_NAME.Value ;
-			// Sequence is always written as 0 here, both on add and on update.
+			// Sequence is written as 0 on add; UpdateModule leaves the stored order.
 			aDTOWeb_Module.ST_SEQUENCE = 0;
 			aDTOWeb_Module.ST_IMAGE = this.ST_IMAGE.Value ;
 			aDTOWeb_Module.ST_URL = this.ST_URL.Value ;

@@ -57,8 +57,8 @@ namespace obdeza.OrgService2
 			set { _url = value; }
 		}
 
-		/// <summary>&lt;orgs&gt; with every department below orgDn, flat and in tree order, each with its
-		/// parentOrgDn (the department itself first when includeSelf).</summary>
+		/// <summary>&lt;orgs&gt; with the direct sub-departments of orgDn, each with its parentOrgDn and its own
+		/// sub-departments nested inside it (the department itself, holding them, when includeSelf).</summary>
 		public XmlNode getLowerOrg(string orgDn, bool includeSelf)
 		{
 			XmlDocument doc = new XmlDocument();
@@ -67,12 +67,22 @@ namespace obdeza.OrgService2
 			XmlElement org = DirectoryStore.Org(orgDn);
 			if (org != null)
 			{
+				XmlElement lower = Nested(doc, org);
 				if (includeSelf)
-					root.AppendChild(DirectoryStore.OrgItem(doc, org));
-				foreach (XmlElement lower in org.SelectNodes("descendant::org"))
-					root.AppendChild(DirectoryStore.OrgItem(doc, lower));
+					root.AppendChild(lower);
+				else
+					while (lower.HasChildNodes)
+						root.AppendChild(lower.FirstChild);
 			}
 			return root;
+		}
+
+		private static XmlElement Nested(XmlDocument doc, XmlElement org)
+		{
+			XmlElement item = DirectoryStore.OrgItem(doc, org);
+			foreach (XmlElement lower in org.SelectNodes("org"))
+				item.AppendChild(Nested(doc, lower));
+			return item;
 		}
 	}
 }

@@ -89,7 +89,7 @@ namespace Admin.monitor
 
             string sql = @"select distinct (dt_id),dt_name 
                             ,(select count(pr_id) num from tb_proceeding  where dt_id =" + id + ") proNum "
-                            + ",(select count(pa_id) num from tb_proceedingattach where pr_id=" + id
+                            + ",(select count(pa_id) num from tb_proceedingattach where pr_id in (select pr_id from tb_proceeding where dt_id=" + id + ")"
                             + ")tabNum,(select count(pr_id) num from tb_proceeding where dt_content is not null and dt_id=" + id
                             + ")guideNum,(select count(pr_id) num from tb_proceeding where PR_SUMMARIZE is not null and dt_id=" + id + ")quNum"
                             + ",(select count(pr_id) num from tb_proceeding where dt_id=" + id

@@ -50,7 +50,7 @@ namespace Admin.siteManage
 		{
 			if(File.Exists(path))
 			{
-				StreamReader sr=new StreamReader(path, System.Text.Encoding.UTF8);
+				StreamReader sr=new StreamReader(path, System.Text.Encoding.GetEncoding(path.ToLower().EndsWith(".xml")?"gb2312":"utf-8"));
 				TextBox1.Text =sr.ReadToEnd();
 				sr.Close();
 				string[] hr=this.getUrl(TextBox1.Text);
