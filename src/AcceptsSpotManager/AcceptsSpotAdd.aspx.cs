@@ -97,7 +97,7 @@ namespace Admin.AcceptsSpotManager
 
                 strContentType = objFile.ContentType;
 
-                if (strContentType == "image/pjpeg" || strContentType == "image/gif")
+                if (strContentType == "image/pjpeg" || strContentType == "image/jpeg" || strContentType == "image/png" || strContentType == "image/gif")
                     blIs = true;
                 else
                 {
@@ -139,6 +139,8 @@ namespace Admin.AcceptsSpotManager
             try
             {
                 DataCommon.DTOWeb_TB_ACCEPTSSPOT model = dao.GetTB_ACCEPTSSPOTModel(as_id);
+                if (!IsAdmin() && model.AS_DeptID != Convert.ToInt32(Session["orgDn"]))
+                    throw new Exception("非法访问");
                 txtAcceptsSpotName.Text=model.AS_Name;
                 txtAcceptsSpotAdd.Text=model.AS_Address;
                 txtAcceptsSpotTime.Text=model.AS_Accepdatetime;
@@ -320,6 +322,8 @@ namespace Admin.AcceptsSpotManager
 						//修改
                         DataCommon.DTOWeb_TB_ACCEPTSSPOT model = new DataCommon.DTOWeb_TB_ACCEPTSSPOT();
                         model.AS_ID=Convert.ToInt32(Request.QueryString["AS_ID"]);
+                        if (!IsAdmin() && dao.GetTB_ACCEPTSSPOTModel(model.AS_ID).AS_DeptID != Convert.ToInt32(Session["orgDn"]))
+                            throw new Exception("非法访问");
                         model.AS_Name=txtAcceptsSpotName.Text.Trim();
                         model.AS_Accepdatetime=txtAcceptsSpotTime.Text.Trim();
                         model.AS_Address=txtAcceptsSpotAdd.Text.Trim();
