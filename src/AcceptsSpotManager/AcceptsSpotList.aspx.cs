@@ -236,13 +236,20 @@ namespace Admin.AcceptsSpotManager
 		{
 			DataAccess.DAOWeb_TB_ACCEPTSSPOT dao=new DataAccess.DAOWeb_TB_ACCEPTSSPOT();
             DataCommon.DTOWeb_TB_ACCEPTSSPOT model = new DataCommon.DTOWeb_TB_ACCEPTSSPOT();
+			try
+			{
 			foreach(DataGridItem item in grdBusLine.Items)
 			{
                 int ID = Convert.ToInt32(grdBusLine.DataKeys[item.ItemIndex]);
                 model.AS_ID = ID;
                 TextBox txtSEQUENCE = (TextBox)item.FindControl("txtSequence");
-                model.AS_SEQUENCE = txtSEQUENCE != null && txtSEQUENCE.Text != "" ? Convert.ToInt32(txtSEQUENCE.Text) : 0;
+                model.AS_SEQUENCE = txtSEQUENCE != null && txtSEQUENCE.Text != "" ? Convert.ToDecimal(txtSEQUENCE.Text) : 0;
                 dao.UpdateAcceptsSpotSequence(model);
+			}
+			}
+			catch (FormatException err)
+			{
+				AlertMessage(err.Message);
 			}
 			PageDataGrid();
 		}
