@@ -37,11 +37,13 @@ namespace Admin.AcceptsSpotManager
 		{
 			get 
 			{
-				return this._isvalue;
+				object o=this.ViewState["IsValue"];
+				return o==null?string.Empty:(string)o;
 			}
 			set
 			{
 				this._isvalue = value;
+				this.ViewState["IsValue"]=value;
 			}
 		}
 
@@ -85,7 +87,7 @@ namespace Admin.AcceptsSpotManager
 						{
 							case "0":
 								this._isname="公告";
-								this._isvalue="0";
+								this.IsValue="0";
 								search.IsNotice="gonggao";
 								search.AS_ID=Request.QueryString["AS_ID"].ToString();
 								this.search=search;
@@ -94,7 +96,7 @@ namespace Admin.AcceptsSpotManager
 							case "1":
 								this._isname="部门动态";
 								search.IsNotice="bmdt";
-								this._isvalue="1";
+								this.IsValue="1";
 								search.AS_ID=Request.QueryString["AS_ID"].ToString();
 								this.search=search;
 								this.PageDataGrid();
@@ -277,6 +279,8 @@ namespace Admin.AcceptsSpotManager
 				content.contentID=contentId;
 				TextBox txt=(TextBox)item.FindControl("txtSequence");
 
+				if(txt !=null && txt.Text!="" && !int.TryParse(txt.Text, out int number))
+					continue;
 				content.SEQUENCE= (txt !=null && txt.Text!="")?System.Convert.ToInt32(txt.Text):0;
 				dao.UpdateContentSequence(content);
 			}
