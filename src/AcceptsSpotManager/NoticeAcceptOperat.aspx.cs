@@ -255,20 +255,25 @@ namespace Admin.AcceptsSpotManager
 
             string FileName = DateTime.Now.ToString("yyyyMMddhhmmss");
 
-            System.Drawing.Image imageFile = System.Drawing.Image.FromStream(File1.InputStream);
+            System.Drawing.Image sourceFile = System.Drawing.Image.FromStream(File1.InputStream);
+            System.Drawing.Imaging.ImageFormat sourceFormat = sourceFile.RawFormat;
+            System.Drawing.Image imageFile = new Bitmap(sourceFile);
+            sourceFile.Dispose();
             System.Drawing.Image image = System.Drawing.Image.FromFile(Server.MapPath("..") + "\\upload\\" + ConfigurationSettings.AppSettings["FlagImage"].ToString());
 
             Graphics newgra = Graphics.FromImage(imageFile);
             newgra.DrawImage(image, new Rectangle(imageFile.Width - image.Width - 2, imageFile.Height - image.Height - 2, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
             newgra.Dispose();
+            image.Dispose();
             string filename = Server.MapPath("..") + "\\upload\\" + FileName + "_new" + FileType;
-            imageFile.Save(filename, System.Drawing.Imaging.ImageFormat.Bmp);
+            imageFile.Save(filename, sourceFormat);
             imageFile.Dispose();
 
             FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
             int fLength = Convert.ToInt32(fs.Length);
             byte[] fBytes = new byte[fLength];
             fs.Read(fBytes, 0, fLength);
+            fs.Close();
             return fBytes;
         }
         //编码URL参数值
