@@ -209,7 +209,7 @@ namespace Admin.AcceptsSpotManager
 					infomodel.UpdateUserName=Session["username"].ToString();
 					infomodel.IsPublic= (cbxIspublic.Checked == true?1:0);
 					vReturn=dao.UpdateTB_ACCEPTPROC(infomodel);
-					if (vReturn==1) this.AlertMessage("修改成功!","ProcAcceptInfo.aspx?as_id="+Request.QueryString["as_id"].ToString(),false);
+					if (vReturn==1) this.AlertMessage("修改成功!","ProcAcceptInfo.aspx?as_id="+AS_ID.ToString(),false);
 					else throw new Exception("修改失败");
 				}
 				else//非法访问
