@@ -200,7 +200,18 @@ namespace Admin.AcceptsSpotManager
 				int key=Convert.ToInt32(grdBusLine.DataKeys[oItem.ItemIndex]);
 				model.AT_ID=key;
 				TextBox txtSequence = (TextBox)oItem.FindControl("txtSequence");
-				model.AT_SEQUENCE=((txtSequence!=null) && (txtSequence.Text!="") )?Convert.ToInt32(txtSequence.Text):0;
+				try
+				{
+					model.AT_SEQUENCE=((txtSequence!=null) && (txtSequence.Text!="") )?Convert.ToInt32(txtSequence.Text):0;
+				}
+				catch(FormatException)
+				{
+					continue;
+				}
+				catch(OverflowException)
+				{
+					continue;
+				}
 				dao.UpdateTYPESequence(model);
 			}
 			this.PageDataGrid();
