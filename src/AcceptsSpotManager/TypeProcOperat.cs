@@ -132,6 +132,7 @@ namespace Admin.AcceptsSpotManager
 					DAOWeb_TB_ACCEPTPROCTYPE procdao=new DAOWeb_TB_ACCEPTPROCTYPE();
 
 					DTOWeb_TB_ACCEPTPROCTYPE infomodel=procdao.GetModelACCEPTPROCTYPE( Convert.ToInt32(Request.QueryString["AT_ID"])); 
+					if(!IsAdmin() && Convert.ToString(infomodel.AT_DT_ID)!=Session["orgDn"].ToString()) throw new Exception("非法访问");
 					infomodel.AT_TypeName =txtAT_TypeName.Text;
 					infomodel.AT_AS_ID =Convert.ToInt32(ddl_AS_Name.SelectedValue);
 					infomodel.AT_AS_NAME=ddl_AS_Name.SelectedItem.Text;
