@@ -125,9 +125,9 @@ namespace Admin.AirMass
 						result=DaowebAirMass.DeleteAirMass(AirID);
 					}
 				}
-				// After a delete the grid is rebound with every record rather than one page, and
-				// the pager count is not updated.
-				grdDataBinder();
+				// After a delete the grid is rebound with the current page, and
+				// the pager count is updated.
+				PageDataGrid();
 				if(result==1)
 					Response.Write("<script language=javascript>alert('空气质量信息删除成功！');</script>");
 			}
