@@ -59,7 +59,15 @@ namespace Admin.ApprovalProcess
 		{
 			DTOApprovalProcess dto = new DTOApprovalProcess();
 
-			dto.BidDate = DateTime.Parse(TxtBidDate.Text);
+			try
+			{
+				dto.BidDate = DateTime.Parse(TxtBidDate.Text);
+			}
+			catch (FormatException)
+			{
+				Response.Write("<script language=javascript>alert('添加失败！');</script>");
+				return;
+			}
 			dto.CompanyName = TxtCompanyName.Text;
 			dto.Addressee =TxtAddressee.Text;
 			dto.Attn = TxtAttn.Text;
