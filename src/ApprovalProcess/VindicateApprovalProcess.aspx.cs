@@ -116,7 +116,7 @@ namespace Admin.ApprovalProcess
 
 						}
 				}
-				grdDataBinder();
+				PageDataGrid();
 				//显示操作结果
 				if (result == 1)
 					Response.Write("<script language=javascript>alert('审批进程信息删除成功！');</script>");
