@@ -67,7 +67,7 @@ namespace Admin.CheckMrg
             if (Menu == ConfigurationSettings.AppSettings["CheckWebAdministrator"].ToString() || Menu == null || Menu == "")
             {
                 //判断是否是信息管理
-                if (Request.QueryString["Code"].ToString() == "XXHP_Manage")
+                if (Request.QueryString["Code"] == "XXHP_Manage")
                 {
                     SHOW_TYPE.Value = "2";
                     Title = ConfigurationSettings.AppSettings["CheckWebAdministrator"].ToString();
