@@ -406,17 +406,20 @@ namespace Admin.CompanyInfoManager
                         break;
                     case "update":
                         // This update does not write the password. UpdateCompanyPwd is called only
-                        // when this update returns less than 1.
+                        // when this update succeeds and a password was entered.
                         result = companyDAO.UpdateCompanyNoPwd(dto);
                         if (LogoFile.PostedFile.FileName != "")
                             InsertPubattach(Convert.ToInt32(this.ID.ToString()));
                         if (result < 1)
                         {
-                            companyDAO.UpdateCompanyPwd(txt_pwd.Text.Trim(), Convert.ToInt32(this.ID.ToString()));
                             Response.Write("<script language=javascript>alert('修改失败！');</script>");
                         }
                         else
+                        {
+                            if (txt_pwd.Text.Trim() != "")
+                                companyDAO.UpdateCompanyPwd(txt_pwd.Text.Trim(), Convert.ToInt32(this.ID.ToString()));
                             Response.Write("<script language=javascript>alert('修改成功！');location.href='companyList.aspx';</script>");
+                        }
                         break;
                     default:
                         break;
