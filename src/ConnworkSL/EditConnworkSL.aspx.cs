@@ -117,7 +117,7 @@ namespace Admin.ConnworkSL
             }
             if (DeptName != null && DeptName != "")
                 DT_Name.Text = HttpUtility.HtmlEncode(DeptName);
-            txtCW_APPLYINGDEPT.Text = dtoConnwork.CW_APPLYINGDEPT;
+            txtCW_APPLYINGDEPT.Text = HttpUtility.HtmlEncode(dtoConnwork.CW_APPLYINGDEPT);
             txtFeedBack.Text = dtoConnwork.CW_FEEDBACK;
 
 
@@ -181,7 +181,7 @@ namespace Admin.ConnworkSL
 
 
                 dtoConnwork.CW_FEEDBACK = txtFeedBack.Text;
-                dtoConnwork.CW_APPLYINGDEPT = txtCW_APPLYINGDEPT.Text;
+                dtoConnwork.CW_APPLYINGDEPT = HttpUtility.HtmlDecode(txtCW_APPLYINGDEPT.Text);
 
                 if (dtoConnwork.CW_STATUS == 0)
                 {
