@@ -45,6 +45,7 @@ namespace Admin.CounterInfo {
             if (Session["master"].ToString() != "master" && int.Parse(Session["whatcan"].ToString()) < 1) Response.Redirect("help.aspx?id=004&error=本统计系统管理员不允许访客查看任何信息。");
 
             System.Data.DataSet ds1 = new DataSet();
+            System.Data.DataView dv1;
             ds1 = SQLConn.ExecuteSqlForDataSet("select vtop,starttime,vhigh,vhightime from CountContent");
             dv1 = ds1.Tables[0].DefaultView;
             dv1.Table.AcceptChanges();
@@ -84,7 +85,7 @@ namespace Admin.CounterInfo {
                 intvthisyear = dv1.Count;
                 dv1.Dispose();
                 //本月访问
-                ds1 = SQLConn.ExecuteSqlForDataSet("Select vmonth from CounterView where vmonth=" + int.Parse(DateTime.Now.AddHours(int.Parse(dv[0].Row["adjtime"].ToString())).Month.ToString()));
+                ds1 = SQLConn.ExecuteSqlForDataSet("Select vmonth from CounterView where vyear=" + int.Parse(DateTime.Now.AddHours(int.Parse(dv[0].Row["adjtime"].ToString())).Year.ToString()) + " and vmonth=" + int.Parse(DateTime.Now.AddHours(int.Parse(dv[0].Row["adjtime"].ToString())).Month.ToString()));
                 dv1 = ds1.Tables[0].DefaultView;
                 dv1.Table.AcceptChanges();
                 intvthismonth = dv1.Count;
