@@ -229,6 +229,8 @@ namespace Admin.Document
 							}
 						}
 					}
+				else
+					return -1;
 			 }
 			return 1;			
 		}
