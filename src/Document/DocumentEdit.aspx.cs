@@ -269,6 +269,10 @@ namespace Admin.Document
 		public int update()
 		{	
 			string id=Request.QueryString["str"].ToString();
+			if(!IsAdmin() && daoweb.GetModel(int.Parse(id)).IN_PUBLISHDTID.ToString()!=Session["orgDn"].ToString())
+			{
+				return 0;
+			}
 			dto.IN_ID=int.Parse(id);
 			dto.IN_TITLE=txtnmae.Text;
 			dto.IN_KEY=txtkey.Text;
@@ -295,6 +299,7 @@ namespace Admin.Document
 				if(SelectDept.SelectedText==""||SelectDept.SelectedText==null)
 				{
 					Response.Write("<script language=javascript>alert('请选择部门')</script>");								
+					return 0;
 				}
 				else
 				{
