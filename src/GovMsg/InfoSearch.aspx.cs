@@ -64,8 +64,8 @@ namespace Admin.GovMsg
 		private void butSearch_Click(object sender, System.EventArgs e)
 		{
 			string dept_ID= this.DDLDept.SelectedValue.ToString();
-			DateTime datef=DateTime.Parse(DPAward.Text);
-			DateTime datet=DateTime.Parse(DPClose.Text);
+			DateTime datef=DPAward.Text.Trim()=="" ? DateTime.MinValue : DateTime.Parse(DPAward.Text);
+			DateTime datet=DPClose.Text.Trim()=="" ? DateTime.MaxValue : DateTime.Parse(DPClose.Text);
 			Response.Write(dept_ID+"@"+datef+"@"+datet);
 		}
 	}
