@@ -197,7 +197,7 @@ namespace Admin.GovMsg
 			this.ddlmodel.DataValueField="tm_id";
 			this.ddlmodel.DataBind();
 
-			if(tm_id!="0" && this.ddlmodel.Items.Count>3 )
+			if(tm_id!="0" && this.ddlmodel.Items.Count>0 )
 			{
 				this.ddlmodel.SelectedValue=tm_id;
 				this.txtselect.Text=tm_id;
@@ -264,7 +264,7 @@ namespace Admin.GovMsg
 			dto.IN_KEY=txtkey.Text;
 			dto.IN_KEYWORDRELATION=rblKey.SelectedValue;
 			dto.IN_SHOWTIME=DPdate.Text;
-			dto.IN_INPUTTIME=DateTime.Parse(Publishtime.Text);
+			dto.IN_INPUTTIME=DateTime.Parse(infoTime.Text);
 			dto.IN_PUBLISHTIME=DateTime.Parse(Publishtime.Text);
 			dto.IN_SOURCE=txtSource.Text;
 			if (this.SelectTiele.SelectedValue=="")
