@@ -153,6 +153,7 @@ namespace Admin.GovMsg
 			
 
 			strTI_EXTENDVALUE1=dto.TI_EXTENDVALUE1;
+			ViewState["TI_EXTENDVALUE1"]=dto.TI_EXTENDVALUE1;
 			this.txtExtendmemo1.Text=dto.TI_EXTENDMEMO1;
 			this.txtContent.Text=dto.TI_CONTENT;
 			InitialParent(dto.TI_UPPERID.ToString());
@@ -203,7 +204,8 @@ namespace Admin.GovMsg
 				if(this.selectTitle.SelectedValue==dto.TI_ID.ToString())
 				{Response.Write("<script language=javascript>alert('不能添加自己为上级!')</script>");return;}
 				
-				dto.TI_UPPERID=int.Parse(this.selectTitle.SelectedValue);	
+				if(this.selectTitle.SelectedValue!="" && this.selectTitle.SelectedValue!=null)
+					dto.TI_UPPERID=int.Parse(this.selectTitle.SelectedValue);	
 
 				if(ddlModelList.SelectedValue!=""&&ddlModelList.SelectedValue!=null)
 					dto.TM_ID=int.Parse(this.ddlModelList.SelectedValue);
@@ -220,6 +222,7 @@ namespace Admin.GovMsg
 				dto.TI_NEEDAUDIT=rblNeedautit.SelectedValue;
 				dto.TI_DELETEFLAG=rblDeleteflag.SelectedValue;
 				dto.TI_KIND=Request.Form["rblKind"].ToString();
+				strTI_EXTENDVALUE1=(string)ViewState["TI_EXTENDVALUE1"];
 				dto.TI_EXTENDVALUE1=strTI_EXTENDVALUE1;
 				dto.TI_EXTENDMEMO1=txtExtendmemo1.Text;
 				dto.TI_CONTENT=this.txtContent.Text;
