@@ -109,14 +109,14 @@ namespace Admin.GreenChannelManager
 				if (Common.PublicMethod.isDSExists(ds))
 				{
 					#region 设置基本信息
-					this.lbl_WO_PROJECTNAME.Text = ds.Tables[0].Rows[0]["WO_PROJECTNAME"].ToString();
+					this.lbl_WO_PROJECTNAME.Text = HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_PROJECTNAME"].ToString());
 					this.lbl_WO_APPLYTIME.Text = ds.Tables[0].Rows[0]["WO_APPLYTIME"].ToString();
-					this.lbl_WO_APPLYPEOPLE.Text = ds.Tables[0].Rows[0]["WO_APPLYPEOPLE"].ToString();
-					this.lbl_WO_TEL.Text=ds.Tables[0].Rows[0]["WO_TEL"].ToString();
-					this.lbl_WO_POSTCODE.Text=ds.Tables[0].Rows[0]["WO_POSTCODE"].ToString();
-					this.lbl_WO_ADDRESS.Text=ds.Tables[0].Rows[0]["WO_ADDRESS"].ToString();
-					this.lbl_WO_IDCARD.Text=ds.Tables[0].Rows[0]["WO_IDCARD"].ToString();
-					this.lbl_againWO_PROJECTNAME.Text=ds.Tables[0].Rows[0]["WO_PROJECTNAME"].ToString();
+					this.lbl_WO_APPLYPEOPLE.Text = HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_APPLYPEOPLE"].ToString());
+					this.lbl_WO_TEL.Text=HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_TEL"].ToString());
+					this.lbl_WO_POSTCODE.Text=HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_POSTCODE"].ToString());
+					this.lbl_WO_ADDRESS.Text=HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_ADDRESS"].ToString());
+					this.lbl_WO_IDCARD.Text=HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_IDCARD"].ToString());
+					this.lbl_againWO_PROJECTNAME.Text=HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["WO_PROJECTNAME"].ToString());
 					this.lbl_deptName.Text=ds.Tables[0].Rows[0]["dt_name"].ToString();
 					this.lbl_WO_ISOVERTIME.Text=ds.Tables[0].Rows[0]["WO_ISOVERTIME"].ToString()=="0"?"未超时还剩余"+ds.Tables[0].Rows[0]["wo_SPAREHOUR"].ToString().Replace("-","")+"天":"已超时"+ds.Tables[0].Rows[0]["wo_SPAREHOUR"].ToString()+"天";
 
