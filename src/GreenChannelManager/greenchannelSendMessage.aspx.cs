@@ -105,6 +105,7 @@ namespace Admin.GreenChannelManager
             catch (Exception ex)
             {
                 AlertMessage(ex.Message);
+                return;
             }
 
             DataAccess.DAOWeb_TB_MESSAGE msgDAO = new DataAccess.DAOWeb_TB_MESSAGE();
