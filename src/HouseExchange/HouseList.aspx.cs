@@ -109,9 +109,8 @@ namespace Admin.HouseExchange
                         i = daoHouseExchange.DeleteHouseExchange(iHouse_ID);
                     }
 				}
-                // This rebinds with every listing, not the current page, and TPager1 is not
-                // updated.
-                grdDataBinder();
+                // This rebinds the current page and updates TPager1's record count.
+                this.PageDataGrid();
 				// If no box is ticked, i stays 0 and no message is shown.
 				if(i==1)
                 {
