@@ -89,6 +89,8 @@ namespace Admin.HouseExchange
 
 		private void success_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			DTOWeb_HouseExchange  house=new DTOWeb_HouseExchange();
 			house.NAME=TxtNAME.Text;
 			house.bussinessType=bussinessType.Text;
