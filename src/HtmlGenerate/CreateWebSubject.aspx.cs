@@ -191,7 +191,8 @@ namespace Admin.HtmlGenerate
             }
             finally
             {
-                ThreadWebSubject.Abort();
+                if (ThreadWebSubject == Thread.CurrentThread)
+                    ThreadWebSubject.Abort();
             }
         }
         //执行函数
