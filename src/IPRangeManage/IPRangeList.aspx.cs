@@ -291,8 +291,8 @@ namespace Admin.IPRangeManage
                 // fragment starts with "and" because GetList appends it to an existing condition.
                 ViewState["where"] = "and dept_id='" + child_dept.Replace("'", "''") + "'";
             }
-            // The pager index is not reset here, so a new filter opens on whatever page was
-            // current.
+            // A new filter always opens on the first page.
+            TPager1.CurrentPageIndex = 0;
             PageDataGrid();
         }
 
