@@ -57,11 +57,11 @@ namespace Admin.InfoForum
 			{
 				if(Request.QueryString["Conditon"]!=null && Request.QueryString["Conditon"].ToString() !="")
 				{
-					string tbTitle = (string)Session["tbTitle"].ToString();
-					string tbUser = (string)Session["tbUser"].ToString();
-					string tbIP = 	(string)Session["tbIP"].ToString();
-					string tbDataTimeStart = 	tbDataTimeStart =(string)Session["tbDataTimeStart"].ToString();
-					string	tbDataTimeEnd =	(string)Session["tbDataTimeEnd"].ToString();
+					string tbTitle = Convert.ToString(Session["tbTitle"]);
+					string tbUser = Convert.ToString(Session["tbUser"]);
+					string tbIP = 	Convert.ToString(Session["tbIP"]);
+					string tbDataTimeStart = 	tbDataTimeStart =Convert.ToString(Session["tbDataTimeStart"]);
+					string	tbDataTimeEnd =	Convert.ToString(Session["tbDataTimeEnd"]);
 
 					string strWhere ="";
 
@@ -233,9 +233,9 @@ namespace Admin.InfoForum
 				HlinkContent.NavigateUrl="ForumManage.aspx?operate=2";
 				string Text=TRow.ItemArray[2].ToString();			
 				if(Text.Length>=20)
-					HlinkForumCheck.Text=Text.Substring(0,20);
+					HlinkForumCheck.Text=HttpUtility.HtmlEncode(Text.Substring(0,20));
 				else
-					HlinkForumCheck.Text=Text;
+					HlinkForumCheck.Text=HttpUtility.HtmlEncode(Text);
 			
 				int forumID=Convert.ToInt32(TRow.ItemArray[0]);
 
@@ -270,7 +270,7 @@ namespace Admin.InfoForum
 				}
 				if(result==1)
 					Response.Write("<script language=javascript>alert('评论信息删除成功！');</script>");
-				if(Request.QueryString["operate"].ToString()=="0")
+				if(Request.QueryString["operate"]==null || Request.QueryString["operate"].ToString()=="0")
 					DataGridBinder();
 				else if(Request.QueryString["operate"].ToString()=="1")
 					DataGridBind();
