@@ -73,8 +73,13 @@ namespace Admin.InfoForum
 
 			if(tbDataTimeStart != string.Empty && tbDataTimeEnd != string.Empty)
 			{
-				DateTime inTime = Convert.ToDateTime(tbDataTimeEnd);
-				if(inTime < Convert.ToDateTime(tbDataTimeStart))
+				DateTime inTime, startTime;
+				if(!DateTime.TryParse(tbDataTimeEnd, out inTime) || !DateTime.TryParse(tbDataTimeStart, out startTime))
+				{
+					Response.Write("<script language=javascript>alert('日期格式不正确');</script>");
+					return;
+				}
+				if(inTime < startTime)
 				{
 					Response.Write("<script language=javascript>alert('结束时间不能小于开始时间');</script>");
 					return;
