@@ -196,7 +196,7 @@ namespace Admin.InfoMrg
 				if(this.Session["InfoListUrlReferrer"]!=null && this.Session["InfoListUrlReferrer"].ToString()!=string.Empty)
 					this.hidRefUrl.Value = this.Session["InfoListUrlReferrer"].ToString();
 				//获取由弹出窗口关键词查询翻译器传过来的在textbox里面写入查询到的关键词记录的session参数值
-				if(this.Session["result"].ToString()!=null && this.Session["result"].ToString()!="")
+				if(this.Session["result"]!=null && this.Session["result"].ToString()!="")
 				{
 					string code=Session["result"].ToString();
 					txtKEYWORDS.Text=code;
@@ -409,6 +409,8 @@ namespace Admin.InfoMrg
 					this.txtMemo.Text = Content.Memo;
 					if(this.ddl_OpenType.Items.FindByValue(Content.OpenType)!=null)
 						this.ddl_OpenType.Items.FindByValue(Content.OpenType).Selected = true;
+					if(this.ddl_FileType.Items.FindByValue(Content.FileType)!=null)
+						this.ddl_FileType.Items.FindByValue(Content.FileType).Selected = true;
 					if(this.ddl_RecordType.Items.FindByValue(Content.RecordType)!=null)
 						this.ddl_RecordType.Items.FindByValue(Content.RecordType).Selected = true;
 					this.txtSerialNo.Text = Content.SerialNo;
@@ -453,6 +455,10 @@ namespace Admin.InfoMrg
 			}
 			catch(Exception)
 			{
+				this.btnSave.Visible = false;
+				this.BtnNextAdd.Visible = false;
+				this.btnAddBrows.Visible = false;
+				ExeJavaScript("<script language=javascript>showMessage('读取信息失败！');</script>");
 			}
 		
 		}
@@ -650,7 +656,8 @@ namespace Admin.InfoMrg
 				switch (this.hidCreateHtmlFlag.Value.Trim().ToLower())
 				{
 					case "websitetrue":
-						iResult =   SubwebSiteHtmlCreate(dtoContent.contentID,txtSubjectIDs.SelectedValue);
+						if(iResult==1)
+							iResult =   SubwebSiteHtmlCreate(dtoContent.contentID,txtSubjectIDs.SelectedValue);
 						break;
 					case "true":
 						Common.HtmlGenerate.CreateHtmlFile.ConvertToHtml(dtoContent.contentID.ToString());
@@ -796,7 +803,7 @@ namespace Admin.InfoMrg
 				ExeJavaScript("<script language=javascript>showMessage('请选择栏目！'); </script>");
 			else
 			{
-				if(this.ViewState["countInfo"].ToString()=="1")
+				if(this.ViewState["countInfo"]!=null && this.ViewState["countInfo"].ToString()=="1")
 				{
 					if(this.SBtnZT.SelectedValue==null || this.SBtnZT.SelectedValue=="")
 						ExeJavaScript("<script language=javascript>showMessage('请选择内容主题');</script>");
@@ -804,6 +811,8 @@ namespace Admin.InfoMrg
 						ExeJavaScript("<script language=javascript>showMessage('请选择文体');</script>");
 					if(this.SBtnITB.SelectedValue==null || this.SBtnITB.SelectedValue=="")
 						ExeJavaScript("<script language=javascript>showMessage('请选择信息所属机构');</script>");
+					if(this.SBtnZT.SelectedValue==null || this.SBtnZT.SelectedValue=="" || this.SBtnWT.SelectedValue==null || this.SBtnWT.SelectedValue=="" || this.SBtnITB.SelectedValue==null || this.SBtnITB.SelectedValue=="")
+						return;
 				}
 				
 				int iResult = BusContent.InsertContent(dtoContent,txtSubjectIDs.SelectedValue,pubattach);
@@ -823,6 +832,8 @@ namespace Admin.InfoMrg
 		}
 		private void BtnNextAdd_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile())
+				return;
 			DTOWeb_Content dtoContent = CreateContent();
 			System.Collections.ArrayList listId = new System.Collections.ArrayList();
 			for (int i=0;i<rpList.Items.Count;i++)
@@ -845,7 +856,7 @@ namespace Admin.InfoMrg
 				//根据栏目的不同修改不同的HTML文件
 				Common.HtmlGenerate.CreateHtmlFile.ConvertToHtml(dtoContent.contentID.ToString());				
 			}
-			else if(this.hidCreateHtmlFlag.Value.Trim().ToLower()=="websitetrue")
+			else if(iResult==1 && this.hidCreateHtmlFlag.Value.Trim().ToLower()=="websitetrue")
 				iResult = SubwebSiteHtmlCreate(dtoContent.contentID,txtSubjectIDs.SelectedValue);
 			if(iResult!=1)
 				ExeJavaScript("<script language=javascript>showMessage('修改发布信息失败！');</script>");
@@ -901,19 +912,24 @@ namespace Admin.InfoMrg
 		{
 			string fileExt = System.IO.Path.GetExtension(strFileName).ToUpper();
 			string time = System.DateTime.Now.ToString("yyyyMMddhhmmss");
-			System.Drawing.Image  file = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Image sourceFile = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Imaging.ImageFormat sourceFormat = sourceFile.RawFormat;
+			System.Drawing.Image file = new System.Drawing.Bitmap(sourceFile);
+			sourceFile.Dispose();
 			System.Drawing.Image  flagImg = System.Drawing.Image.FromFile(this.Server.MapPath("..")+"\\upload\\"+ConfigurationSettings.AppSettings["FlagImage"].ToString());
 			System.Drawing.Graphics   g=System.Drawing.Graphics.FromImage(file); 
 			g.DrawImage(flagImg, new System.Drawing.Rectangle (file.Width-flagImg.Width-2,file.Height-flagImg.Height-2,flagImg.Width,flagImg.Height),0,0,flagImg.Width,flagImg.Height,System.Drawing.GraphicsUnit.Pixel); 
 			g.Dispose();
-			string fileName = Server.MapPath("..")+"\\upload\\"+time+"_new"+fileExt;
-			file.Save(fileName,System.Drawing.Imaging.ImageFormat.Bmp); 
+			flagImg.Dispose();
+			string fileName = Server.MapPath("..")+"\\upload\\"+time+"_"+System.Guid.NewGuid().ToString("N")+"_new"+fileExt;
+			file.Save(fileName,sourceFormat); 
 			file.Dispose();
 			//将保存后的图片文件读成字节流
 			System.IO.FileStream fs=new System.IO.FileStream(fileName, System.IO.FileMode.Open,System.IO.FileAccess.Read, System.IO.FileShare.Read);
 			int len=Convert.ToInt32(fs.Length);
 			byte[] buffer=new byte[len];
 			fs.Read(buffer,0,len);
+			fs.Close();
 			return buffer;
 		}
 		#endregion
@@ -1047,7 +1063,7 @@ namespace Admin.InfoMrg
 			string strTileTest=txtTITLE.Text;
 			if (strTileTest.Length>50)
 			{
-				ExeJavaScript("<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>");	
+				this.Page.RegisterClientScriptBlock("titleLength","<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>");	
 				dtoContent.TITLE=txtTITLE.Text.Substring(0,50); 
 			}
 			else
@@ -1207,7 +1223,7 @@ namespace Admin.InfoMrg
 							dtoPubattach.CONTENTTYPE == "image/bmp" ||
 							dtoPubattach.CONTENTTYPE == "image/x-png")
 						{
-							dtoPubattach.FILENAME = MultiFileUpload1.Files[i].FileName;
+							dtoPubattach.BINARY=WaterMark(MultiFileUpload1.Files[i].FileName,MultiFileUpload1.Files[i].PostedFile);
 						}
 						else
 						{
@@ -1215,6 +1231,7 @@ namespace Admin.InfoMrg
 							int numBytes = MultiFileUpload1.Files[i].PostedFile.ContentLength;
 							byte[] bInfo = new byte[numBytes];
 							upstream.Read(bInfo,0,numBytes);
+							dtoPubattach.BINARY =bInfo;
 						}
 					}
 					else
@@ -1301,6 +1318,8 @@ namespace Admin.InfoMrg
 		#region 新增并浏览
 		private void btnAddBrows_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile())
+				return;
 			if(this.SHOW_TYPE.Value=="1") //新增时发布
 			{
 				DTOWeb_Content dtoContent = CreateContent();
@@ -1363,6 +1382,8 @@ namespace Admin.InfoMrg
 		#region 保存
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile())
+				return;
 			if(this.SHOW_TYPE.Value=="1") //新增
 			{
 				DTOWeb_Content dtoContent = CreateContent();
