@@ -226,7 +226,7 @@ namespace Admin.InfoMrg
 					this.ViewState["retPath"] = (Request.QueryString["retPath"] != null && !(Request.QueryString["retPath"].ToString().Trim() == "")) ? Request.QueryString["retPath"].ToString() : "#";	
 				if(Session["InfoListUrlReferrer"] != null && Session["InfoListUrlReferrer"].ToString() != string.Empty)
 					this.hidRefUrl.Value = Session["InfoListUrlReferrer"].ToString();	
-				if(Session["result"].ToString() != null && Session["result"].ToString() != "")
+				if(Session["result"] != null && Session["result"].ToString() != "")
 				{
 					string re = Session["result"].ToString();
 					this.txtKEYWORDS.Text = re;
@@ -416,6 +416,8 @@ namespace Admin.InfoMrg
 					this.txtMemo.Text = dto.Memo;
 					if(this.ddl_OpenType.Items.FindByValue(dto.OpenType) != null)
 						this.ddl_OpenType.Items.FindByValue(dto.OpenType).Selected = true;
+					if(this.ddl_FileType.Items.FindByValue(dto.FileType) != null)
+						this.ddl_FileType.Items.FindByValue(dto.FileType).Selected = true;
 					if(this.ddl_RecordType.Items.FindByValue(dto.RecordType) != null)
 						this.ddl_RecordType.Items.FindByValue(dto.RecordType).Selected = true;
 					this.txtSerialNo.Text = dto.SerialNo;
@@ -449,6 +451,10 @@ namespace Admin.InfoMrg
 			}
 			catch(Exception)
 			{
+				btnSave.Visible = false;
+				BtnNextAdd.Visible = false;
+				btnAddBrows.Visible = false;
+				ExeJavaScript("<script language=javascript>showMessage('读取信息失败！');</script>");
 			}
 		}
 
@@ -615,6 +621,10 @@ namespace Admin.InfoMrg
 			this.BtnNextAdd.Click += new System.EventHandler(this.BtnNextAdd_Click);
 			this.BtnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
 			this.BtnClear.Click += new System.EventHandler(this.BtnClear_Click);
+			this.BtnPastCheck.Click += new System.EventHandler(this.BtnPastCheck_Click);
+			this.BtnBackModify.Click += new System.EventHandler(this.BtnBackModify_Click);
+			this.BtnPastAudit.Click += new System.EventHandler(this.BtnPastAudit_Click);
+			this.BtnCancelPublish.Click += new System.EventHandler(this.BtnCancelPublish_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -637,7 +647,7 @@ namespace Admin.InfoMrg
 					ExeJavaScript("<script language=javascript>showMessage('发布信息失败！');</script>");	
 				else
 				{
-					ExeJavaScript("<script language=javascript>showMessage('发布信息成功！');location.href='InfoList_xhlhj.aspx?Subject_ID=" + this.SubjectID.Value +"&Subject_Name=" + this.SubjectName.Value +"';</script>");	
+					ExeJavaScript("<script language=javascript>showMessage('发布信息成功！');location.href='InfoList_xhlhj.aspx?Subject_ID=" + this.SubjectID.Value +"&Subject_Name=" + EncodeQueryValue(this.SubjectName.Value) +"';</script>");	
 				}
 			}
 			catch(Exception ex)
@@ -715,7 +725,7 @@ namespace Admin.InfoMrg
 			int result = BusContent.InsertContent(dtoContent, txtSubjectIDs.SelectedValue, pubattach);
                 if (result == 1)
 			{
-				ExeJavaScript("<script language=javascript>showMessage('发布信息成功！');location.href='InfoList_xhlhj.aspx?Subject_ID=" + this.SubjectID.Value +"&Subject_Name=" + this.SubjectName.Value +"';</script>");	
+				ExeJavaScript("<script language=javascript>showMessage('发布信息成功！');location.href='InfoList_xhlhj.aspx?Subject_ID=" + this.SubjectID.Value +"&Subject_Name=" + EncodeQueryValue(this.SubjectName.Value) +"';</script>");	
 			}
 			else
 				ExeJavaScript("<script language=javascript>showMessage('发布信息失败！');</script>");	
@@ -731,6 +741,7 @@ namespace Admin.InfoMrg
         }
 		private void BtnNextAdd_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile()) return;
 			DTOWeb_Content dtoContent = CreateContent();
 			ArrayList delFileArr = new ArrayList();
 			for(int i=0;i<rpList.Items.Count;i++)
@@ -814,20 +825,25 @@ namespace Admin.InfoMrg
 		{
 			string extStr = Path.GetExtension(strFileName).ToUpper();
 			string fileStr = System.DateTime.Now.ToString("yyyyMMddhhmmss");
-			System.Drawing.Image Image1 = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Image sourceFile = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Imaging.ImageFormat sourceFormat = sourceFile.RawFormat;
+			System.Drawing.Image Image1 = new System.Drawing.Bitmap(sourceFile);
+			sourceFile.Dispose();
 
 			System.Drawing.Image Image2 = System.Drawing.Image.FromFile(Server.MapPath("..")+"\\upload\\"+ConfigurationSettings.AppSettings["FlagImage"].ToString());
 			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(Image1);
 			g.DrawImage(Image2, new System.Drawing.Rectangle(Image1.Width-Image2.Width-2,Image1.Height-Image2.Height-2, Image2.Width, Image2.Height), 0, 0, Image2.Width, Image2.Height, System.Drawing.GraphicsUnit.Pixel);
 			g.Dispose();	
-			string fileNamebmp = Server.MapPath("..")+"\\upload\\"+fileStr+"_new"+extStr;
-			Image1.Save(fileNamebmp, System.Drawing.Imaging.ImageFormat.Bmp);
+			Image2.Dispose();
+			string fileNamebmp = Server.MapPath("..")+"\\upload\\"+fileStr+"_"+System.Guid.NewGuid().ToString("N")+"_new"+extStr;
+			Image1.Save(fileNamebmp, sourceFormat);
 			Image1.Dispose();	
 			FileStream fQLstream2;
 			fQLstream2 = new FileStream(fileNamebmp, FileMode.Open, FileAccess.Read, FileShare.Read);
 			int Integer_value = Convert.ToInt32(fQLstream2.Length);
 			byte[] bufferbuff = new byte[Integer_value];
 			fQLstream2.Read(bufferbuff, 0, Integer_value);
+			fQLstream2.Close();
 			return bufferbuff;
 		}
 		/// <summary>
@@ -951,7 +967,7 @@ namespace Admin.InfoMrg
             //截取标题长度，防止数据库处理时也没有截取
             if (txtTITLE.Text.Length > 50)
             {
-                ExeJavaScript("<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>");
+                this.Page.RegisterClientScriptBlock("titleLength", "<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>");
                 dtoContent.TITLE = txtTITLE.Text.Substring(0, 50);
             }
             else
@@ -1004,7 +1020,7 @@ namespace Admin.InfoMrg
 		{
 			string query_str = txtKEYWORDS.Text;
 			string js_str = "<script language =" + "'javascript'" + ">";
-			js_str = js_str + "window.open('SelectKey.aspx?sql=" + query_str + "','newwindow','width=600,height=600')";
+			js_str = js_str + "window.open('SelectKey.aspx?sql=" + EncodeQueryValue(query_str) + "','newwindow','width=600,height=600')";
 			js_str = js_str + "</script>";
 			ExeJavaScript(js_str);
 		}		
@@ -1079,7 +1095,11 @@ namespace Admin.InfoMrg
 					{
 						if (expDtoPubattach.CONTENTTYPE == "image/jpg" || expDtoPubattach.CONTENTTYPE == "image/jpeg" || expDtoPubattach.CONTENTTYPE =="image/png" || expDtoPubattach.CONTENTTYPE == "image/pjpeg" || expDtoPubattach.CONTENTTYPE=="image/gif" || expDtoPubattach.CONTENTTYPE == "image/bmp" || expDtoPubattach.CONTENTTYPE == "image/x-png")
 						{
-							 expDtoPubattach.FILENAME=MultiFileUpload1.Files[i].FileName;
+							Stream stream = MultiFileUpload1.Files[i].PostedFile.InputStream;
+							int count = MultiFileUpload1.Files[i].PostedFile.ContentLength;
+							byte[] bufferbuff = new byte[count];
+							stream.Read(bufferbuff,0,count);
+							expDtoPubattach.BINARY = bufferbuff;
 							//不再对图片进行加水印
 						}
 						else
@@ -1169,6 +1189,7 @@ namespace Admin.InfoMrg
 		}
 		private void btnAddBrows_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile()) return;
 			int result;
 			if(SHOW_TYPE.Value == "1")//添加
 			{
@@ -1187,7 +1208,7 @@ namespace Admin.InfoMrg
 						js_new = js_new +"showMessage('发布信息成功！详细预览地址为空或者格式错误不能预览');openView('"+geturl+"');";
 					else
 						js_new = js_new +"showMessage('发布信息成功！');openView('"+geturl+"');";
-					js_new = js_new + "location.href='InfoList_xhlhj.aspx?Subject_ID=" + this.SubjectID.Value +"&Subject_Name=" + this.SubjectName.Value +"';</script>";
+					js_new = js_new + "location.href='InfoList_xhlhj.aspx?Subject_ID=" + this.SubjectID.Value +"&Subject_Name=" + EncodeQueryValue(this.SubjectName.Value) +"';</script>";
 					ExeJavaScript(js_new);	
 				}
 			}
@@ -1239,6 +1260,7 @@ namespace Admin.InfoMrg
 		}
 		private void btnSave_Click( object sender, System.EventArgs e )
 		{
+			if(!CheckUploadFile()) return;
 			if(SHOW_TYPE.Value == "1")
 			{
 				DTOWeb_Content dtoContent = CreateContent();
