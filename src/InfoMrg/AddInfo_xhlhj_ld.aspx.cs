@@ -437,6 +437,8 @@ namespace Admin.InfoMrg
 					txtMemo.Text = dto.Memo;
 					if(ddl_OpenType.Items.FindByValue(dto.OpenType) != null)
 					    ddl_OpenType.Items.FindByValue(dto.OpenType).Selected=true;
+					if(ddl_FileType.Items.FindByValue(dto.FileType) != null)
+					    ddl_FileType.Items.FindByValue(dto.FileType).Selected=true;
 					if(ddl_RecordType.Items.FindByValue(dto.RecordType) != null)
 					    ddl_RecordType.Items.FindByValue(dto.RecordType).Selected=true;
 					txtSerialNo.Text = dto.SerialNo;
@@ -473,6 +475,10 @@ namespace Admin.InfoMrg
 			}
 			catch(Exception)
 			{
+				btnSave.Visible = false;
+				BtnNextAdd.Visible = false;
+				btnAddBrows.Visible = false;
+				ExeJavaScript("<script language=javascript>showMessage('读取信息失败！');</script>");
 			}
 		}
 
@@ -633,6 +639,10 @@ namespace Admin.InfoMrg
 			this.BtnNextAdd.Click += new System.EventHandler(this.BtnNextAdd_Click);
 			this.BtnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
 			this.BtnClear.Click += new System.EventHandler(this.BtnClear_Click);
+			this.BtnPastCheck.Click += new System.EventHandler(this.BtnPastCheck_Click);
+			this.BtnBackModify.Click += new System.EventHandler(this.BtnBackModify_Click);
+			this.BtnPastAudit.Click += new System.EventHandler(this.BtnPastAudit_Click);
+			this.BtnCancelPublish.Click += new System.EventHandler(this.BtnCancelPublish_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -760,6 +770,8 @@ namespace Admin.InfoMrg
 
 		private void BtnNextAdd_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile())
+				return;
 			DTOWeb_Content dtoContent = CreateContent();
 			ArrayList attachmentDel = new ArrayList();
 			
@@ -851,14 +863,18 @@ namespace Admin.InfoMrg
 
 			string fileExt = Path.GetExtension(strFileName).ToUpper();
 			string FileName = System.DateTime.Now.ToString("yyyyMMddhhmmss");
-			System.Drawing.Image image = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Image sourceFile = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Imaging.ImageFormat sourceFormat = sourceFile.RawFormat;
+			System.Drawing.Image image = new System.Drawing.Bitmap(sourceFile);
+			sourceFile.Dispose();
 			System.Drawing.Image TM = System.Drawing.Image.FromFile(Server.MapPath("..")+"\\upload\\"+ConfigurationSettings.AppSettings["FlagImage"].ToString());
 			Graphics g =Graphics.FromImage(image);
 			g.DrawImage(TM, new Rectangle(image.Width - TM.Width-2,image.Height-TM.Height-2,TM.Width,TM.Height),0,0, TM.Width , TM.Height,GraphicsUnit.Pixel) ;
 			g.Dispose();
+			TM.Dispose();
 
-			string F_path = Server.MapPath("..")+"\\upload\\"+FileName+"_new"+fileExt;
-			image.Save(F_path, System.Drawing.Imaging.ImageFormat.Bmp);
+			string F_path = Server.MapPath("..")+"\\upload\\"+FileName+"_"+System.Guid.NewGuid().ToString("N")+"_new"+fileExt;
+			image.Save(F_path, sourceFormat);
 			image.Dispose();
 
 			//将文件二进制流存放到数据库
@@ -1055,7 +1071,7 @@ namespace Admin.InfoMrg
 			string strTitle = txtTITLE.Text;
 			if(strTitle.Length>50)
 			{
-				ExeJavaScript("<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>"); 
+				this.Page.RegisterClientScriptBlock("titleLength","<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>"); 
 				dtoContent.TITLE=txtTITLE.Text.Substring(0,50);
 			}
 			else
@@ -1291,6 +1307,8 @@ namespace Admin.InfoMrg
 
 		private void btnAddBrows_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile())
+				return;
 			#region 发布信息并预览
 			if(SHOW_TYPE.Value == "1")
 			{
@@ -1362,6 +1380,8 @@ namespace Admin.InfoMrg
 
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
+			if(!CheckUploadFile())
+				return;
 			#region 发布信息
 			if(SHOW_TYPE.Value == "1")
 			{
