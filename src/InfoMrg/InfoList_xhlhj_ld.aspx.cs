@@ -248,11 +248,18 @@ namespace Admin.InfoMrg
             DAOWeb_Content dao = new DAOWeb_Content();
             foreach (DataGridItem item in DataGrid1.Items)
             {
+                TextBox tbCheck = (TextBox)item.FindControl("TXT_SEQUENCE");
+                int seqValue;
+                if ((tbCheck != null) && (tbCheck.Text != "") && !int.TryParse(tbCheck.Text, out seqValue))
+                    return;
+            }
+            foreach (DataGridItem item in DataGrid1.Items)
+            {
                 DTOWeb_Content dto = new DTOWeb_Content();
                 int intContentID = System.Convert.ToInt32(DataGrid1.DataKeys[item.ItemIndex]);
                 dto.contentID = intContentID;
                 TextBox tbSeq = (TextBox)item.FindControl("TXT_SEQUENCE");
-                // Empty saves 0; non-numeric text throws after earlier rows are already saved.
+                // Empty saves 0; non-numeric text in any row stops the sort before any row is saved.
                 dto.SEQUENCE = ((tbSeq != null) && (tbSeq.Text != "")) ? System.Convert.ToInt32(tbSeq.Text) : 0;
                 dao.UpdateContentSequence(dto);
             }
