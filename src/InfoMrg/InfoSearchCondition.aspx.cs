@@ -73,9 +73,10 @@ namespace Admin.InfoMrg
 
 		private void tbOK_Click(object sender, System.EventArgs e)
 		{
-			// Dates are compared only when both are given; text that is not a date makes
-			// Convert.ToDateTime throw.
-			if(this.tbEndTIME.Text!=string.Empty && this.tbStartTIME.Text!=string.Empty && Convert.ToDateTime(this.tbEndTIME.Text)< Convert.ToDateTime(this.tbStartTIME.Text))
+			// Dates are compared only when both are given; text that is not a date is
+			// not compared.
+			DateTime endTime, startTime;
+			if(this.tbEndTIME.Text!=string.Empty && this.tbStartTIME.Text!=string.Empty && DateTime.TryParse(this.tbEndTIME.Text, out endTime) && DateTime.TryParse(this.tbStartTIME.Text, out startTime) && endTime< startTime)
 				Response.Write("<script language=javascript>alert('结束时间不能小于开始时间');</script>");
 			else
 			{
