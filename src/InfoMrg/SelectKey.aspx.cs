@@ -185,6 +185,8 @@ namespace Admin.InfoMrg
 		/// </summary>
 		private DataSet InterceptLongText(DataSet ds)
 		{
+			if(ds == null)
+				return ds;
 			foreach (DataRow row in ds.Tables[0].Rows) 
 			{
 
@@ -196,7 +198,15 @@ namespace Admin.InfoMrg
 
 		private void TPager1_PagerChanged(object sender, Beyondbit.CService.WebControls.PageChangedEventArgs e)
 		{
-			DataGridBind();
+			if(txtKEYWORDS.Text != "")
+				Butselect_Click(sender, EventArgs.Empty);
+			else
+				DataGridBind();
+		}
+
+		private static string JsEncode(string s)
+		{
+			return s.Replace("\\","\\\\").Replace("'","\\'").Replace("\"","\\\"").Replace("<","\\x3c").Replace(">","\\x3e").Replace("\r","\\r").Replace("\n","\\n");
 		}
 
 
@@ -230,7 +240,7 @@ namespace Admin.InfoMrg
 				key+=ds.Tables[0].Rows[0]["keyword"].ToString()+",";
 			}
 			Session["result"]=key;
-			Response.Write("<script  language=javascript>window.opener.document.getElementById('txtKEYWORDS').value='"+key+"';window.close();</script>");
+			Response.Write("<script  language=javascript>window.opener.document.getElementById('txtKEYWORDS').value='"+JsEncode(key)+"';window.close();</script>");
 		}
 
 
