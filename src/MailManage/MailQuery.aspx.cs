@@ -27,20 +27,28 @@ namespace Admin.MailManage
 		protected System.Web.UI.WebControls.Button btnReset;
 		protected System.Web.UI.WebControls.ImageButton SubjectSequence;
 		/// <summary>
-		/// The filter values are static, so every request in the application shares them; paging
-		/// and delete rebind with whatever the most recent Initialize stored.
+		/// The filter values belong to this page and are kept in ViewState; paging and delete
+		/// rebind with the values the first Initialize of this page stored.
 		/// </summary>
-		private static string key=string.Empty;
-		private static string endTime=string.Empty;
-		private static string name=string.Empty;
-		private static string mailCategory=string.Empty;
-		private static string beginTime=string.Empty;
+		private string key=string.Empty;
+		private string endTime=string.Empty;
+		private string name=string.Empty;
+		private string mailCategory=string.Empty;
+		private string beginTime=string.Empty;
 		DAOWeb_Mail mailDao = new DAOWeb_Mail();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			if (!IsPostBack)
 				Initialize();
+			else
+			{
+				beginTime=(string)ViewState["beginTime"];
+				endTime=(string)ViewState["endTime"];
+				mailCategory=(string)ViewState["mailCategory"];
+				name=(string)ViewState["name"];
+				key=(string)ViewState["key"];
+			}
 			// 显示图片
 
 			this.SubjectDelete.ImageUrl="../" + this.SkinPath + "/images/delete.gif"; 
@@ -56,13 +64,16 @@ namespace Admin.MailManage
 		/// </summary>
 		private void Initialize()
 		{
-			// Expects MailQueryCondition to have filled these five Session keys first; opening
-			// this page directly with any key missing makes ToString throw.
-			beginTime=Session["tbStartTime"].ToString();
-			endTime=Session["tbEndTIME"].ToString();
-			mailCategory=Session["sbMailCategory"].ToString();
-			name=Session["tbName"].ToString();
-			key=Session["tbKey"].ToString();
+			beginTime=Convert.ToString(Session["tbStartTime"]);
+			endTime=Convert.ToString(Session["tbEndTIME"]);
+			mailCategory=Convert.ToString(Session["sbMailCategory"]);
+			name=Convert.ToString(Session["tbName"]);
+			key=Convert.ToString(Session["tbKey"]);
+			ViewState["beginTime"]=beginTime;
+			ViewState["endTime"]=endTime;
+			ViewState["mailCategory"]=mailCategory;
+			ViewState["name"]=name;
+			ViewState["key"]=key;
 			DataGridBind(beginTime,endTime,mailCategory,name,key);
 		}
 
@@ -124,7 +135,7 @@ namespace Admin.MailManage
 		{
 			try
 			{
-				// Rebinds with the static filter values, not the form fields, so a page change
+				// Rebinds with the stored filter values, not the form fields, so a page change
 				// keeps the filter chosen on the condition page.
 				DataGridBind(beginTime,endTime,mailCategory,name,key);
 			}
