@@ -33,10 +33,12 @@ namespace Admin.MailManage
 
 		protected System.Web.UI.WebControls.CheckBox ShowInvalidMailbox;
 
-		private static DAOWeb_Mailbox mailboxDao = new DAOWeb_Mailbox();
+		private DAOWeb_Mailbox mailboxDao = new DAOWeb_Mailbox();
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(Session["ShowInvalidMailboxChecked"] != null && bool.Parse(Session["ShowInvalidMailboxChecked"].ToString()))
+				mailboxDao = mailboxDao.CreateMailboxWithInvalidDao();
 			if(!IsPostBack)
 			{
 				InitialCustomer();
