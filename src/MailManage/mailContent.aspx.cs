@@ -55,13 +55,13 @@ namespace Admin.MailManage
 				DAOWeb_Mail tinfoRecvDAO=new DAOWeb_Mail();
 				DataSet mailDS=new DataSet();
 				mailDS=tinfoRecvDAO.Select(ct_id);
-				lblname.Text=mailDS.Tables[0].Rows[0]["name"].ToString();
-				lblemail.Text=mailDS.Tables[0].Rows[0]["email"].ToString();
-				lblphone.Text=mailDS.Tables[0].Rows[0]["phone"].ToString();
-				tbaddress.Text=mailDS.Tables[0].Rows[0]["address"].ToString();
-				lblpostcode.Text=mailDS.Tables[0].Rows[0]["postCode"].ToString();
-				lbltitle.Text=mailDS.Tables[0].Rows[0]["title"].ToString();
-				lblcontent.Text=mailDS.Tables[0].Rows[0]["content"].ToString();
+				lblname.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["name"].ToString());
+				lblemail.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["email"].ToString());
+				lblphone.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["phone"].ToString());
+				tbaddress.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["address"].ToString());
+				lblpostcode.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["postCode"].ToString());
+				lbltitle.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["title"].ToString());
+				lblcontent.Text=HttpUtility.HtmlEncode(mailDS.Tables[0].Rows[0]["content"].ToString());
 				
 			}
 		
