@@ -223,6 +223,20 @@ namespace Admin.PictureManager
             DataAccess.DAOWeb_PictureInfo mDAOWeb_PictureInfo = new DataAccess.DAOWeb_PictureInfo();
             foreach (DataGridItem dgi in grdBusLine.Items)
             {
+                TextBox txtCheck = (TextBox)dgi.FindControl("txtSequence");
+                try
+                {
+                    if (null != txtCheck && txtCheck.Text != "")
+                        System.Convert.ToInt32(txtCheck.Text);
+                }
+                catch (System.Exception)
+                {
+                    AlertMessage("排序号必须为整数！");
+                    return;
+                }
+            }
+            foreach (DataGridItem dgi in grdBusLine.Items)
+            {
                 int ID = System.Convert.ToInt32(grdBusLine.DataKeys[dgi.ItemIndex]);
                 mDTOWeb_PictureInfo.ID = ID;
 
