@@ -554,8 +554,11 @@ namespace Admin.ProceedingManager
 			if(scw_id.IndexOf(";")==scw_id.LastIndexOf(";"))//只选择了一个公共事务
 			{
 					scw_id=scw_id.Replace(";"," ");
-					dtoWeb_TB_COMMONPROCEED.CW_ID=int.Parse(scw_id);		
-					daoWeb_TB_COMMONPROCEED.insertTB_COMMONPROCEED(dtoWeb_TB_COMMONPROCEED);
+					if(scw_id.Trim()!="")
+					{
+						dtoWeb_TB_COMMONPROCEED.CW_ID=int.Parse(scw_id);		
+						daoWeb_TB_COMMONPROCEED.insertTB_COMMONPROCEED(dtoWeb_TB_COMMONPROCEED);
+					}
 			}
 			else
 			{
