@@ -190,7 +190,8 @@ namespace Admin.PublicService
                 Response.Write("<script language=javascript>alert('不能添加自己为上级!')</script>");
             else
             {
-                dto.TI_UPPERID = int.Parse(selectTitle.SelectedValue);
+                if (selectTitle.SelectedValue != "" && selectTitle.SelectedValue != null)
+                    dto.TI_UPPERID = int.Parse(selectTitle.SelectedValue);
 
                 if (ddlModelList.SelectedValue != "" && ddlModelList.SelectedValue != null)
                     dto.TM_ID = int.Parse(ddlModelList.SelectedValue);
@@ -200,7 +201,7 @@ namespace Admin.PublicService
                     return;
                 }
                 dto.TI_KEYWORDRELATION = rblKey.SelectedValue;
-                dto.TI_URL = ddlTi_Url.SelectedValue;
+                dto.TI_URL = IsAdmin() ? daowebtbtitle.GetModel(dto.TI_ID).TI_URL : ddlTi_Url.SelectedValue;
                 dto.TI_CODE = txtCode.Text;
                 dto.TI_PUBLISHTIME = dpPublishtime.Text;
                 dto.TI_PUBLISHDEPT = txtDept.Text;
