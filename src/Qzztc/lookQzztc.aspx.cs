@@ -100,7 +100,7 @@ namespace Admin.Qzztc
         private void butcongfa_Click(object sender, System.EventArgs e)
         {
             string qt_id = Request.QueryString["qt_id"] == null ? "" : Request.QueryString["qt_id"].ToString();
-            string str = txtaddress.Text;
+            string str = txtemail.Text;
             string subject = txtsubject.Text;
             string content = txtcontent.Text.Replace("\n", "<br>");
             SendEmail(str, subject, content, qt_id);
