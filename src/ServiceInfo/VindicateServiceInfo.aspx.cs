@@ -133,7 +133,7 @@ namespace Admin.ServiceInfo
                     if (willDelete.Checked)
                         successCout = daoWeb_ServiceInfo.DeleteServiceInfo(DataKey);
                 }
-                grdDataBinder();
+                PageDataGrid();
                 if (successCout == 1)
                     Response.Write("<script language=javascript>alert('便民信息删除成功！');</script>");
             }
