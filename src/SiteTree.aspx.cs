@@ -91,7 +91,10 @@ namespace Admin
 		public Beyondbit.CService.WebControls.TreeControl.TreeNodeCollection TreeViewGetChildNodes(TreeNode parentNode)
 		{
 			TreeNodeCollection newNode = parentNode.ChildNodes;
-			addChild(parentNode.Value.Replace("|","\\"), newNode) ;
+			string childPath = Path.GetFullPath(parentNode.Value.Replace("|","\\"));
+			string rootPath = Path.GetFullPath(_WebDirPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			if ((childPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).ToLower().StartsWith(rootPath.ToLower()))
+				addChild(childPath, newNode) ;
 			return newNode;
 		}
 		#region Web 窗体设计器生成的代码
