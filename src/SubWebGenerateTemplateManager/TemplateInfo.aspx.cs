@@ -281,7 +281,7 @@ namespace Admin.SubWebGenerateTemplateManager
 					{
 						if(strKey != "UP_FILE_ResourcesUpload")
 						{
-							if(strType != "image/pjpeg" && strType != "image/gif" )
+							if(strType != "image/pjpeg" && strType != "image/jpeg" && strType != "image/png" && strType != "image/gif" )
 							{
 								bReturn=false;
 								AlertMessage("只能上传图片!请重新上传");
@@ -292,7 +292,7 @@ namespace Admin.SubWebGenerateTemplateManager
 						}
 						else
 						{
-							if(strType == "application/octet-stream" && extPoint.IndexOf(".rar")>-1)
+							if(extPoint.IndexOf(".rar")>-1)
 								bReturn=true;
 							else
 							{
@@ -344,6 +344,8 @@ namespace Admin.SubWebGenerateTemplateManager
 			try
 			{
 				DTOWeb_TB_SubWebSiteTemplate dto=CreateModel();
+				if(IsExitUpfile()&&!checkUpload())
+					return;
 				switch(type)
 				{
 					case "新增":
