@@ -433,11 +433,14 @@ namespace Admin
                         // rebuilding.
                         this.hidFormat.Value=ds.Tables[0].Rows[0]["FileNameFormat"].ToString();
                     }
-                    // This assumes the parent row exists. A top-level section whose parent id
-                    // finds no row would throw at Rows[0].
+                    // The parent selector is filled only when the parent row exists. A top-level
+                    // section whose parent id finds no row leaves it as it is.
                     DataSet ds1 = daoweb_sub.GetTheSubject(subtable.PARENTID);
+                    if ((ds1 != null) && (ds1.Tables[0].Rows.Count > 0))
+                    {
                     this.ParentSubjectButton.SelectedText = ds1.Tables[0].Rows[0]["NAME"] == DBNull.Value || ds1.Tables[0].Rows[0]["NAME"] == null ? "" : ds1.Tables[0].Rows[0]["NAME"].ToString();
                     this.ParentSubjectButton.SelectedValue = ds1.Tables[0].Rows[0]["id"] == DBNull.Value || ds1.Tables[0].Rows[0]["id"] == null ? "" : ds1.Tables[0].Rows[0]["id"].ToString();
+                    }
                     ds1.Dispose();
                     ds1 = null;
                     TXT_URL.Text = subtable.URL;
@@ -572,8 +575,8 @@ namespace Admin
 		
 		/// <summary>
 		/// Turns the comma-separated list of mapped section ids into ids and names for the map
-		/// selector. Only a list containing a comma after its first character is split. A single id
-		/// without a comma, or an empty string, leaves the selector blank.
+		/// selector. Any non-empty list is split, so a single id without a comma is also used. An
+		/// empty string leaves the selector blank.
 		/// </summary>
 		public void MapIDSplit(string MAP_ID)
 		{
@@ -582,7 +585,7 @@ namespace Admin
 			string[] map_id = null;
 			string sp = ",";
 			char[] ss = sp.ToCharArray();			
-			if (MAP_ID != ""&&MAP_ID.IndexOf(",") > 0)
+			if (MAP_ID != "")
 			{
 				map_id = MAP_ID.Split(ss);
 			}			
@@ -740,7 +743,7 @@ namespace Admin
 			
 
 			// The fee is parsed with the server's culture. An empty box means 0. Text that is not
-			// a number throws, so the add handler checks feeValidator first.
+			// a number throws, so the add and update handlers check feeValidator first.
 			if (this.tbFee.Text != string.Empty)
 			{
 				subject.Fee = Convert.ToDecimal(this.tbFee.Text);
@@ -835,6 +838,7 @@ namespace Admin
         /// </summary>
         private void BtnUpdate_ServerClick(object sender, System.EventArgs e)
         {
+            if (!feeValidator.IsValid) return;
             DataCommon.DTOWeb_Subject subject = CreateSubject();
             Common.Busi_Subject busi_subject = new Common.Busi_Subject();
             DAOWeb_Subject daoweb_sub = new DAOWeb_Subject();
