@@ -106,11 +106,11 @@ namespace Admin.SubscibeManage
 				else if(SendType=="2")
 					lblSendType.Text="手机短信";
 				else
-					lblIsSend.Text="";		
+					lblSendType.Text="";		
 
 				if(istosend=="0")
 					lblIsSend.Text="未成功";
-				else if(SendType=="1")
+				else
 					lblIsSend.Text="已成功";
 						
 			}
