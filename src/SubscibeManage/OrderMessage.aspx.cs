@@ -146,6 +146,7 @@ namespace Admin.SubscibeManage
 		}
 		private void TPager1_PagerChanged(object sender, Beyondbit.CService.WebControls.PageChangedEventArgs e)
 		{
+			condition=BuildCondition();
 			PageDataGrid();
 		}
 
