@@ -119,7 +119,7 @@ namespace Admin.SubscibeManage
 
 		private static bool IsNumeric(string str)
 		{
-			Regex objNotPositivePattern=new Regex("^[-]?\\d+[.]?\\d*$");
+			Regex objNotPositivePattern=new Regex("^[-]?\\d+$");
 			return objNotPositivePattern.IsMatch(str);
 		}
 
