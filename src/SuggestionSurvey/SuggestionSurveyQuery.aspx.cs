@@ -72,8 +72,8 @@ namespace Admin.SuggestionSurvey
 					Response.Write("<script language=javascript>alert('结束时间不能小于开始时间');</script>");
 				else
 				{
-					Response.Redirect("SuggestionSurveyList.aspx?StartDateTime="+StartDateTiem.Text+"&EndDateTime="+EndDateTime.Text+
-						"&content="+tbContent.Text+"&name="+tbName.Text);
+					Response.Redirect("SuggestionSurveyList.aspx?StartDateTime="+Server.UrlEncode(StartDateTiem.Text)+"&EndDateTime="+Server.UrlEncode(EndDateTime.Text)+
+						"&content="+Server.UrlEncode(tbContent.Text)+"&name="+Server.UrlEncode(tbName.Text));
 				}
 		}
 	}
