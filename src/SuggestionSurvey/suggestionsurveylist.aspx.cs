@@ -61,7 +61,7 @@ namespace Admin.SuggestionSurvey
 				DataSet ds0 = suggestionDao.SelectByNameAndTimeAndContent(name,beginTime,endTime,content,TPager1.PageSize,TPager1.CurrentPageIndex + 1);
 				if(ds0 == null || ds0.Tables[0].Rows.Count == 0) Msg.Visible = true;
 				else Msg.Visible = false;
-				DataGrid1.DataSource =  PreprocessDataSet(ds0);
+				DataGrid1.DataSource = ds0 == null ? null : PreprocessDataSet(ds0);
 				DataGrid1.DataBind();
                 if (backset != null && backset.Tables[0].Rows.Count > 0)
                     TPager1.RecordCount = backset.Tables[0].Rows.Count;
