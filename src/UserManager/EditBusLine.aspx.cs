@@ -101,6 +101,8 @@ namespace Admin.UserManager
 
         private void success_Click(object sender, System.EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             // BusLineID set in Page_Load is lost on postback, so the ID is read again from the
             // query string; without it the update would target ID 0.
             if ((Request.QueryString["Subject_ID"] != null) && (Request.QueryString["Subject_ID"].ToString() != ""))
