@@ -25,11 +25,11 @@ namespace Admin.VindicateAffair
 		protected System.Web.UI.WebControls.TextBox tbEndTIME;
 		protected Beyondbit.CService.WebControls.TPager TPager1;
 		protected System.Web.UI.WebControls.Button btnReset;
-		private static string key =string.Empty; 
-		private static string endTime = string.Empty;
-		private static string name = string.Empty;
-		private static string mailCategory = string.Empty;
-		private static string beginTime = string.Empty;
+		private string key =string.Empty; 
+		private string endTime = string.Empty;
+		private string name = string.Empty;
+		private string mailCategory = string.Empty;
+		private string beginTime = string.Empty;
 		private DAOWeb_Mail mailDao = new DAOWeb_Mail();
 		protected System.Web.UI.WebControls.ImageButton SubjectSequence;
 
@@ -41,6 +41,14 @@ namespace Admin.VindicateAffair
 			{
 				Initialize();
 			}
+			else
+			{
+				beginTime = Convert.ToString(Session["tbStartTime"]);
+				endTime = Convert.ToString(Session["tbEndTIME"]);
+				mailCategory = Convert.ToString(Session["sbMailCategory"]);
+				name = Convert.ToString(Session["tbName"]);
+				key = Convert.ToString(Session["tbKey"]);
+			}
 			SubjectDelete.ImageUrl      = "../"+SkinPath+"/images/delete.gif";
 			SubjectDelete.Attributes["onClick"] = "javascript:return del();";
 		}
@@ -49,11 +57,11 @@ namespace Admin.VindicateAffair
 		#region 页面初始化
 		private void Initialize()
 		{
-			beginTime = Session["tbStartTime"].ToString();
-			endTime = Session["tbEndTIME"].ToString();
-			mailCategory = Session["sbMailCategory"].ToString();
-			name = Session["tbName"].ToString();
-			key = Session["tbKey"].ToString();
+			beginTime = Convert.ToString(Session["tbStartTime"]);
+			endTime = Convert.ToString(Session["tbEndTIME"]);
+			mailCategory = Convert.ToString(Session["sbMailCategory"]);
+			name = Convert.ToString(Session["tbName"]);
+			key = Convert.ToString(Session["tbKey"]);
 			DataGridBind(beginTime,endTime,mailCategory,name,key);
 		}
 		#endregion
