@@ -22,7 +22,7 @@ namespace Admin.VindicateAffair
 		protected System.Web.UI.HtmlControls.HtmlInputHidden CategoryName;
 		protected System.Web.UI.WebControls.CheckBox ShowInvalidMailbox;
 	protected System.Web.UI.HtmlControls.HtmlInputHidden hidQZFlag;
-		private static DataAccess.DAOWeb_Mailbox mailboxDao = new DataAccess.DAOWeb_Mailbox();
+		private DataAccess.DAOWeb_Mailbox mailboxDao = new DataAccess.DAOWeb_Mailbox();
 		private DAO_TB_WARDEN daoWarden = new DAO_TB_WARDEN();
 
 		#region 页面初始化事件
@@ -31,11 +31,18 @@ namespace Admin.VindicateAffair
 			// 在此处放置用户代码以初始化页面
 			if(!IsPostBack)
 			{
-				InitialCustomer();
 				if (Session["ShowInvalidMailboxChecked"] != null)
 				{
 					ShowInvalidMailbox.Checked = bool.Parse(Session["ShowInvalidMailboxChecked"].ToString());
 				}
+			}
+			if (ShowInvalidMailbox.Checked)
+			{
+				mailboxDao = mailboxDao.CreateMailboxWithInvalidDao();
+			}
+			if(!IsPostBack)
+			{
+				InitialCustomer();
 			}
 				
 		}
