@@ -57,7 +57,8 @@ namespace WebUI.Common
             {
                 for (int i = 0; i < subjectArr.Length; i++)
                 {
-                    m_processEntity.CurrentSubjectCode = subjectNameArr[i];
+                    if (m_processEntity != null)
+                        m_processEntity.CurrentSubjectCode = subjectNameArr[i];
                     DataSet ds = contentDAO.SearchCreateHtml(subjectArr[i], m_startDate, m_endDate, m_startID, m_endID);
                     if (ds.Tables.Count > 1)
                     {
@@ -79,7 +80,8 @@ namespace WebUI.Common
                     hg.CreateHtmlFile();
                 }
             }
-            m_processEntity.FinishState = "Finish";//退出处理状态
+            if (m_processEntity != null)
+                m_processEntity.FinishState = "Finish";//退出处理状态
         }
 
 
