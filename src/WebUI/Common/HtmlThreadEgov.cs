@@ -84,7 +84,8 @@ namespace WebUI.Common
 			
 				for(int i=0;i < arraySubjectIds.Length;i++)
 				{
-                    m_processEntity.CurrentSubjectCode = arraySubjectNames[i];
+                    if (m_processEntity != null)
+                        m_processEntity.CurrentSubjectCode = arraySubjectNames[i];
                     //个别专栏输出
 
 					DataSet ds = contentDAO.SearchCreateHtml(arraySubjectIds[i],m_startDate, m_endDate, m_startID, m_endID);
@@ -106,7 +107,8 @@ namespace WebUI.Common
 				}
 			}
 
-			m_processEntity.FinishState = "Finish";
+			if (m_processEntity != null)
+				m_processEntity.FinishState = "Finish";
              
 
            
