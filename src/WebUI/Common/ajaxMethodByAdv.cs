@@ -61,7 +61,7 @@ namespace WebUI.Common
 			if(_form=="pop")
 			{
 				TOutStr=TOutStr.Append("<script language='javascript'>");
-				TOutStr=TOutStr.Append("window.open('WebForm1.aspx?OutStr="+Value+"','ADV"+_ID+"','Top=100px,Left=200px,Width="+_width+"px, Height="+_height+"px,toolbar=no,location=no,derectories=no,status=no,menubar=no,scrollbars=no');");
+				TOutStr=TOutStr.Append("window.open('WebForm1.aspx?OutStr="+HttpUtility.UrlEncode(Value).Replace("'","%27")+"','ADV"+_ID+"','Top=100px,Left=200px,Width="+_width+"px, Height="+_height+"px,toolbar=no,location=no,derectories=no,status=no,menubar=no,scrollbars=no');");
 				TOutStr=TOutStr.Append("</script>");
 			}
 			else if(_form=="float")
