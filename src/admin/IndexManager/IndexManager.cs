@@ -200,8 +200,10 @@ namespace Admin.admin.IndexManager
 					DateTime mBeginTime = System.DateTime.Now;
 
 					//创建索引对象
-					if (System.IO.Directory.Exists(search_contentIndexDir)) 
+					if (indexExist()) 
 					{
+						foreach(DataRow row in dsIndex.Tables[0].Rows)
+							deleteIndexById(row["ID"].ToString());
 						writer = new IndexWriter(search_contentIndexDir, 
 							new StandardAnalyzer (), false);
 					}
@@ -266,7 +268,7 @@ namespace Admin.admin.IndexManager
 				catch(Exception ex) 
 				{
 					PublicMethod.WriteLog("id="+row["id"].ToString()+" 索引异常! error="+ex.Message,logPath);	
-					break;
+					continue;
 				}				
 			}
 		}
