@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using DataCommon;
 using DataAccess;
 
@@ -113,7 +114,7 @@ namespace Admin.admin.InfoMrg
 					if (CBLWT.Items[i].Selected)
 						txt += CBLWT.Items[i].Text+",";
 				}
-				Response.Write("<script  language=javascript>window.opener.document.getElementById('txtWT').value='"+txt+"';window.close();</script>");
+				Response.Write("<script  language=javascript>window.opener.document.getElementById('txtWT').value='"+HttpUtility.JavaScriptStringEncode(txt)+"';window.close();</script>");
 				
 			}
 			//如果type=zt,把选中的项写回父窗口
@@ -121,9 +122,11 @@ namespace Admin.admin.InfoMrg
 			{
 				//得到 选中项的Text,和Value，
 				//写到脚本中给父窗口txtZT赋text值给hiddenZT赋listcode值
+				if (RadioButtonList1.SelectedItem == null)
+					return;
 				string ztname=RadioButtonList1.SelectedItem.Text.ToString();
 				string ztid=RadioButtonList1.SelectedValue;
-				Response.Write("<script  language=javascript>window.opener.document.getElementById('txtZT').value='"+ztname+"';window.opener.document.getElementById('hiddenZT').value='"+ztid+"';window.close();</script>");
+				Response.Write("<script  language=javascript>window.opener.document.getElementById('txtZT').value='"+HttpUtility.JavaScriptStringEncode(ztname)+"';window.opener.document.getElementById('hiddenZT').value='"+HttpUtility.JavaScriptStringEncode(ztid)+"';window.close();</script>");
 
 			}
 
