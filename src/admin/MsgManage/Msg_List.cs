@@ -177,6 +177,7 @@ using Beyondbit.CService.WebControls;
 				else
 					ViewState["where"] = "and Msg_Flag='"+DeptID.Replace("'","''")+"'";
 					
+				TPager1.CurrentPageIndex = 0;
 				PageDataGrid();
 				
 			}
