@@ -134,6 +134,16 @@ namespace Admin.admin.SubWebGenerateTemplateManager
 		private void SubjectSequence_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			DTOWeb_TB_SubWebSiteTemplate dto=new DTOWeb_TB_SubWebSiteTemplate();
+			foreach(DataGridItem checkItem in grdBusLine.Items)
+			{
+				TextBox checkText=(TextBox)checkItem.FindControl("txtSequence");
+				decimal checkValue;
+				if(checkText!=null&&checkText.Text!=""&&!decimal.TryParse(checkText.Text,out checkValue))
+				{
+					AlertMessage("排序号格式不正确！");
+					return;
+				}
+			}
 			foreach(DataGridItem item in grdBusLine.Items)
 			{
 				int id=Convert.ToInt32(grdBusLine.DataKeys[item.ItemIndex]);
@@ -142,7 +152,7 @@ namespace Admin.admin.SubWebGenerateTemplateManager
 				dto.SEQUENCE=(thistext2!=null&&thistext2.Text!="")?Convert.ToDecimal(thistext2.Text):0;
 				dao.UpdateTB_SubWebSiteTemplateSequence(dto);
 			}
-			AlertMessage("","TemplateList.aspx?TemplateSortId="+TemplateSortId.Value+"&TemplateSortName="+TemplateSortName.Value,false);
+			AlertMessage("","TemplateList.aspx?TemplateSortId="+EncodeUrlValue(TemplateSortId.Value)+"&TemplateSortName="+EncodeUrlValue(TemplateSortName.Value),false);
 		}
 
 		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
