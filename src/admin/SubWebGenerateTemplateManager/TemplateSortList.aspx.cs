@@ -162,13 +162,17 @@ namespace Admin.admin.SubWebGenerateTemplateManager
                 TextBox txtsequence = (TextBox)objItem.FindControl("txtSequence");
 
                 if (txtsequence != null && txtsequence.Text != "")
-                { model.SEQUENCE = Convert.ToDecimal(txtsequence.Text); }
+                {
+                    decimal sequence;
+                    if (!decimal.TryParse(txtsequence.Text, out sequence)) { continue; }
+                    model.SEQUENCE = sequence;
+                }
                 else
                 { model.SEQUENCE = 0;  }
 
                 dao.UpdateTB_TemplateSortSequence(model);
             }
-            this.AlertMessage("", "TemplateSortList.aspx?" + "parentId=" + ParentId.Value + "&parentName=" + ParentName.Value, false);
+            this.AlertMessage("", "TemplateSortList.aspx?" + "parentId=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(ParentId.Value)) + "&parentName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(ParentName.Value)), false);
         }
         #endregion
 
