@@ -171,7 +171,8 @@ namespace Admin.admin.UserManager
 			int num=_Dao.UpdateUserInfo(DAO_UserInfo());
 			if(num > 0)
 			{
-				_Dao.UpdateUserPsd(Convert.ToInt32(Request["id"].ToString()),GetMd5Str(txtPwd.Text.Trim()));
+				if(txtPwd.Text.Trim()!="")
+					_Dao.UpdateUserPsd(Convert.ToInt32(Request["id"].ToString()),GetMd5Str(txtPwd.Text.Trim()));
 				this.Page.RegisterStartupScript("ex","<script language=javascript>alert('添加成功!');window.location.href='UserList.aspx'</script>");
 				
 			}
