@@ -350,7 +350,7 @@ namespace Admin.admin.WapWebSiteManage
 						// left unchanged.
 						if(this.getContent_Xhnews.IndexOf("<img src=\"http:")<=-1)
 						{		
-							this.getContent_Xhnews = this.getContent_Xhnews.Replace("src=\"..","<img src=\"http://www.portal.example/website2007").ToString();
+							this.getContent_Xhnews = this.getContent_Xhnews.Replace("src=\"..","src=\"http://www.portal.example/website2007").ToString();
 						}
                         if (!this.chb_news.Checked)
                         {
@@ -474,16 +474,16 @@ namespace Admin.admin.WapWebSiteManage
 			
 			this.strHtml = getContentInfo;
 			int intHtml = 0;
-			// This pager counts pages itself instead of calling PageLengthCount. Text shorter than
-			// iwords gives intPageCount 0, the loop is skipped, and intPageTemp keeps its initial
+			// This pager counts pages itself instead of calling PageLengthCount. Empty text gives
+			// intPageCount 0, the loop is skipped, and intPageTemp keeps its initial
 			// 1.
-			int intPageCount = this.strHtml.Length/this.iwords;
+			int intPageCount = (this.strHtml.Length + this.iwords - 1)/this.iwords;
 			int intPageTemp = 1;
 			for(int i=1 ;i<=intPageCount;i++)
 			{
 				if(intHtml>=this.strHtml.Length)
 				{
-					intPageTemp=i;
+					intPageTemp=i-1;
 					break;
 				}
 				int intHtml1=this.rtni_Page(intHtml+this.iwords,strHtml,"<br/>");
@@ -1119,11 +1119,19 @@ namespace Admin.admin.WapWebSiteManage
                                         }
 										
 									}
-									// Runs for every content row, with or without a picture, and
-									// writes under the same "<contentID>-<n>.wml" names. Any
-									// picture page written just above is overwritten by this text
-									// version.
-									DataBindToWml_Jgjs_InfoContent(getID_ListJgjs, ds_Jgjs_List_Info.Tables[0].Rows[strJgjs_List_i]["content"].ToString(), ds_Jgjs_List.Tables[0].Rows[i-1]["name"].ToString(), ds_Jgjs_List.Tables[0].Rows[i-1]["id"].ToString());
+									// Runs for content rows without a picture and writes under the
+									// same "<contentID>-<n>.wml" names, following the overwrite box.
+									else if (!this.chb_jgjs.Checked)
+									{
+										if(File_Exists(ConfigurationSettings.AppSettings["Jgjs_ContentFilePath"].ToString(),getID_ListJgjs+"-1.wml"))
+										{
+											DataBindToWml_Jgjs_InfoContent(getID_ListJgjs, ds_Jgjs_List_Info.Tables[0].Rows[strJgjs_List_i]["content"].ToString(), ds_Jgjs_List.Tables[0].Rows[i-1]["name"].ToString(), ds_Jgjs_List.Tables[0].Rows[i-1]["id"].ToString());
+										}
+									}
+									else
+									{
+										DataBindToWml_Jgjs_InfoContent(getID_ListJgjs, ds_Jgjs_List_Info.Tables[0].Rows[strJgjs_List_i]["content"].ToString(), ds_Jgjs_List.Tables[0].Rows[i-1]["name"].ToString(), ds_Jgjs_List.Tables[0].Rows[i-1]["id"].ToString());
+									}
 								}
 								
                                 if (!this.chb_jgjs.Checked)
@@ -1310,7 +1318,7 @@ namespace Admin.admin.WapWebSiteManage
                                         // is present.
                                         if (getContent_Xhb.IndexOf("<img src=\"http:") <= -1)
                                         {
-                                            this.getContent_Xhb = this.getContent_Xhb.Replace("src=\"..", "<img src=\"http://www.portal.example/website2007").ToString();
+                                            this.getContent_Xhb = this.getContent_Xhb.Replace("src=\"..", "src=\"http://www.portal.example/website2007").ToString();
                                         }
 
                                         this.getSumList_Xhbl = this.getSumList_Xhbl + "◆ <a href = 'info/" + this.getId_Xhb_List + "-1.wml'>" + this.getTitle_List_Xhb + "</a><br/>";
@@ -1584,9 +1592,9 @@ namespace Admin.admin.WapWebSiteManage
 		private int PageLengthCount(int getiwords)
 		{
 			int intHtml=0;
-			// Integer division: text shorter than getiwords gives 0, which is raised to 1 so the
+			// Rounded-up division: empty text gives 0, which is raised to 1 so the
 			// loop runs at least once.
-			int intPageTemp = this.strHtml.Length/getiwords;
+			int intPageTemp = (this.strHtml.Length + getiwords - 1)/getiwords;
 			if(intPageTemp==0)
 				intPageTemp=1;  
 			int getiPageLength=0;
@@ -1600,7 +1608,7 @@ namespace Admin.admin.WapWebSiteManage
 				
                 int intHtml1 = this.rtni_Page(intHtml + getiwords, strHtml, "<br/>");
 				intHtml=intHtml1;
-                getiPageLength = i;
+                getiPageLength = i + 1;
                 // A single chunk is reported as 2 so that the caller's "- 1" leaves 1 page instead
                 // of 0.
                 if (getiPageLength == 1)
@@ -1609,18 +1617,19 @@ namespace Admin.admin.WapWebSiteManage
 			return getiPageLength-0;	
 		}
 
-		///递归计算换行符
+		///计算换行符
 		///
 		private int rtni_Page(int i , string str , string mark)
 		{
+			for (;; i++)
+			{
 			if(i >= str.Length)
 				return str.Length;
 			else if(i + mark.Length > str.Length)
 				return str.Length;
 			else if (str.Substring(i,mark.Length) == mark)
 				return i+ mark.Length;		
-			else
-				return rtni_Page(i+1,str,mark);
+			}
 		}
 
 		///生成上一页，下一页
