@@ -99,6 +99,7 @@ namespace Admin.appraise
 
 		private void TPager1_PagerChanged(object sender, Beyondbit.CService.WebControls.PageChangedEventArgs e)
 		{
+			daoappraisedept.Dt_id=DropDownList1.SelectedValue.ToString();
 			PageDataGrid ();
 		}
 
@@ -141,7 +142,7 @@ namespace Admin.appraise
 		private void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Dt_id is set on a new DAO instance each request, so it holds only during this
-			// postback. The pager then fetches without the filter.
+			// postback. The pager sets it again from the list before it fetches.
 			daoappraisedept.Dt_id=DropDownList1.SelectedValue.ToString();
 			PageDataGrid();
 		}
