@@ -239,7 +239,8 @@ namespace Admin.commentManger
 				int sequence;
 				if(txt != null && txt.Text != "")
 				{
-					sequence = Convert.ToInt32(txt.Text);
+					if(!int.TryParse(txt.Text, out sequence))
+						continue;
 				}
 				else
 				{
@@ -266,10 +267,11 @@ namespace Admin.commentManger
 					box = (HtmlInputCheckBox) item.FindControl("IsSelected");
 					if(box.Checked)
 					{
-						result = dao_vote.DeleteTB_VOTE(vt_Id.ToString());
-						result=dao_voteList.DeleteTB_VOTELISTByVT_ID(vt_Id.ToString());
+						result += dao_vote.DeleteTB_VOTE(vt_Id.ToString());
+						dao_voteList.DeleteTB_VOTELISTByVT_ID(vt_Id.ToString());
 					}
 				}
+				PageDataGrid();
 				if(result >= 1)
 					lbMessage.Text = "<script language=javascript>alert('问题信息删除成功！');</script>";
 				else
