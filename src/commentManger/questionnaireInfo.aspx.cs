@@ -166,7 +166,7 @@ namespace Admin.commentManger
                         intResult = dao_question.InsertTB_QUESTIONNAIRE(dto_qustion);
                         if (intResult == 1)
                         {
-                            this.Page.RegisterStartupScript("gg", "<script language=javascript>GoToNextPage('" + Request.Url + "','questionnaireList.aspx');</script>");
+                            this.Page.RegisterStartupScript("gg", "<script language=javascript>GoToNextPage('" + HttpUtility.JavaScriptStringEncode(Request.Url.ToString()) + "','questionnaireList.aspx');</script>");
                         }
                         else
                         {
