@@ -132,7 +132,7 @@ namespace Admin.commentManger
 				vig.Src ="../"+ SkinPath +"/images/bot.gif";
 				vig.Attributes["style"]="cursor:hand";
 				vig.Attributes["title"]="预览问卷信息";
-				vig.Attributes["onclick"]="javascript:window.location='questionnairePreview.aspx?QN_ID="+qn_id.ToString()+"&qn_name="+qn_name+"'";
+				vig.Attributes["onclick"]="javascript:window.location='questionnairePreview.aspx?QN_ID="+qn_id.ToString()+"&qn_name="+HttpUtility.UrlEncode(qn_name ?? string.Empty).Replace("'", "%27")+"'";
                 RegularExpressionValidator det = new System.Web.UI.WebControls.RegularExpressionValidator();
                 det.ControlToValidate = "txtQN_SEQUENCE";
                 det.Text = "*";
@@ -225,7 +225,9 @@ namespace Admin.commentManger
                 string qn_id = grdQuestion.DataKeys[dgi.ItemIndex].ToString();
                 //QN_SEQUENCE
                 TextBox txtQN_SEQUENCE = (TextBox)dgi.FindControl("txtQN_SEQUENCE");
-                int _qn_seq = (txtQN_SEQUENCE != null && txtQN_SEQUENCE.Text != "") ? Convert.ToInt32(txtQN_SEQUENCE.Text) : 0;
+                int _qn_seq = 0;
+                if (txtQN_SEQUENCE != null && txtQN_SEQUENCE.Text != "" && !int.TryParse(txtQN_SEQUENCE.Text, out _qn_seq))
+                    continue;
                 dao_Qustion.UpdateTB_QUESTIONNAIRE(_qn_seq, qn_id);
             }
             PageDataGrid();
