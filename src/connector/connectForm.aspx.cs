@@ -63,7 +63,7 @@ namespace Admin.connector
 			Response.ContentEncoding= System.Text.Encoding.GetEncoding("GB2312"); 
 			Response.ContentType="application/ms-word";
 			}
-			labdeptname.Text=deptname;
+			labdeptname.Text=Server.HtmlEncode(deptname);
 			labDateTime.Text =DateTime.Now.Year.ToString()+"年"+DateTime.Now.Month.ToString()+"月";
 			bidconnector();
 			lingdaoBind();
