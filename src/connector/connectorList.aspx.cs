@@ -77,11 +77,12 @@ namespace Admin.connector
 		{
 			DataSet ds=null;
 			int counts=0;
-			// A search saved in the session by connectorSearch is used for one bind only, then
-			// removed, so later pages fall back to the sort-order listing.
-			if(Session["SearchConnector"]!=null)
+			// A search saved in the session by connectorSearch is moved into ViewState and
+			// removed from the session, so later pages reuse it from ViewState.
+			if(Session["SearchConnector"]!=null || this.ViewState["search"]!=null)
 			{
-				this.search=Session["SearchConnector"] as SearchConnector;
+				if(Session["SearchConnector"]!=null)
+					this.search=Session["SearchConnector"] as SearchConnector;
 				// Paging values are copied into the saved search because it holds only the filter;
 				// the pager index is zero-based and the query page is one-based, so index 0 asks
 				// for page 1.
