@@ -121,7 +121,7 @@ namespace Admin.infoopen
 				//已经查找到的HTML控件的“style”属性指向 cursor:hand，鼠标指向时的指针样式
 				_HtmlImage.Attributes["style"] = "cursor:hand"; 
 				//单击时跳转到编辑页面，并传递Subject_ID、type和retPath
-				_HtmlImage.Attributes["onclick"] = "javascript:window.location='AddInfo.aspx?Subject_ID=" + iID.ToString()+"&type=2&retPath=" + Request.RawUrl + "'";
+				_HtmlImage.Attributes["onclick"] = "javascript:window.location='AddInfo.aspx?Subject_ID=" + iID.ToString()+"&type=2&retPath=" + Server.UrlEncode(Request.RawUrl).Replace("'", "%27") + "'";
 
 				if (SelectAll.Checked == true) 
 				{
