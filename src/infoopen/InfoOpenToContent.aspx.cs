@@ -527,6 +527,8 @@ namespace Admin.infoopen
 					txtMemo.Text = dto.Memo;
 					if (ddl_OpenType.Items.FindByValue(dto.OpenType) != null)
 						ddl_OpenType.Items.FindByValue(dto.OpenType).Selected = true;
+					if (ddl_FileType.Items.FindByValue(dto.FileType) != null)
+						ddl_FileType.Items.FindByValue(dto.FileType).Selected = true;
 					if (ddl_RecordType.Items.FindByValue(dto.RecordType) != null)
 						ddl_RecordType.Items.FindByValue(dto.RecordType).Selected = true;
 					txtSerialNo.Text = dto.SerialNo;
@@ -577,6 +579,10 @@ namespace Admin.infoopen
 			}
 			catch (System.Exception)
 			{
+				btnSave.Visible = false;
+				BtnNextAdd.Visible = false;
+				btnAddBrows.Visible = false;
+				ExeJavaScript("<script language=javascript>showMessage('读取信息失败！');</script>");
 			}
 		}
 		public void GetContentSubject(int ContentID)
@@ -752,6 +758,13 @@ namespace Admin.infoopen
 		private void InitializeComponent()
 		{
 			this.ButKey.Click += new System.EventHandler(this.ButKey_Click);
+			this.BtnAddToHtml.Click += new System.EventHandler(this.BtnAddToHtml_Click);
+			this.BtnNextAdd.Click += new System.EventHandler(this.BtnNextAdd_Click);
+			this.BtnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
+			this.BtnClear.Click += new System.EventHandler(this.BtnClear_Click);
+			this.BtnBackModify.Click += new System.EventHandler(this.BtnBackModify_Click);
+			this.BtnPastAudit.Click += new System.EventHandler(this.BtnPastAudit_Click);
+			this.btnAddBrows.Click += new System.EventHandler(this.btnAddBrows_Click);
 			this.BtnAdd.Click += new System.EventHandler(this.BtnAdd_Click);
 			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
 			this.BtnPastCheck.Click += new System.EventHandler(this.BtnPastCheck_Click);
@@ -1079,7 +1092,10 @@ namespace Admin.infoopen
 			string extName = System.IO.Path.GetExtension(strFileName).ToUpper();
 			string sfilename = DateTime.Now.ToString("yyyyMMddhhmmss");
 
-			System.Drawing.Image itemp = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Image sourceFile = System.Drawing.Image.FromStream(File1.InputStream);
+			System.Drawing.Imaging.ImageFormat sourceFormat = sourceFile.RawFormat;
+			System.Drawing.Image itemp = new System.Drawing.Bitmap(sourceFile);
+			sourceFile.Dispose();
 
 			System.Drawing.Image flag = System.Drawing.Image.FromFile(Server.MapPath("..") + "\\upload\\" + System.Configuration.ConfigurationSettings.AppSettings["FlagImage"].ToString());
 
@@ -1088,14 +1104,17 @@ namespace Admin.infoopen
 
 			g.DrawImage(flag, new Rectangle(itemp.Width - flag.Width - 2, itemp.Height - flag.Height - 2, flag.Width, flag.Height), 0, 0, flag.Width, flag.Height, System.Drawing.GraphicsUnit.Pixel);
 			g.Dispose();
+			flag.Dispose();
 			//------首先对图片另存
-			string ss = Server.MapPath("..") + "\\upload\\" + sfilename + "_new" + extName;
-			itemp.Save(ss, System.Drawing.Imaging.ImageFormat.Bmp);
+			string ss = Server.MapPath("..") + "\\upload\\" + sfilename + "_" + System.Guid.NewGuid().ToString("N") + "_new" + extName;
+			itemp.Save(ss, sourceFormat);
 			itemp.Dispose();
 			FileStream sr = new FileStream(ss, FileMode.Open, FileAccess.Read, FileShare.Read);
 			int lenth = Convert.ToInt32(sr.Length);
 			Byte[] a = new Byte[lenth];
 			sr.Read(a, 0, lenth);
+			sr.Close();
+			File.Delete(ss);
 			return a;
 		}
 
@@ -1226,7 +1245,7 @@ namespace Admin.infoopen
 			string titleStr = txtTITLE.Text;
 			if (titleStr.Length > 50)
 			{
-				ExeJavaScript("<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>");
+				this.Page.RegisterClientScriptBlock("titleLength", "<script language=javascript>showMessage('标题内容超过50个字符！系统将自动截取');</script>");
 				dtoContent.TITLE = txtTITLE.Text.Substring(0, 50);
 			}
 			else
@@ -1291,7 +1310,7 @@ namespace Admin.infoopen
 
 			string sql = txtKEYWORDS.Text;
 			string strOpen = "<script language ='javascript'>";
-			strOpen = strOpen + "window.open('../InfoMrg/SelectKey.aspx?sql=" + sql + "','newwindow','width=600,height=600')";
+			strOpen = strOpen + "window.open('../InfoMrg/SelectKey.aspx?sql=" + EncodeUrlParam(sql) + "','newwindow','width=600,height=600')";
 			strOpen = strOpen + "</script>";
 			this.ExeJavaScript(strOpen);
 		}
@@ -1493,6 +1512,8 @@ namespace Admin.infoopen
 
 		private void btnAddBrows_Click(object sender, System.EventArgs e)
 		{
+			if (!CheckUploadFile())
+				return;
 			if (SHOW_TYPE.Value == "1")//新增
 			{
 				DataCommon.DTOWeb_Content dtoContent = CreateContent();
@@ -1560,6 +1581,8 @@ namespace Admin.infoopen
 
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
+			if (!CheckUploadFile())
+				return;
 			if (SHOW_TYPE.Value == "1")//新增
 			{
 				DataCommon.DTOWeb_Content dtoContent = CreateContent();
