@@ -127,7 +127,8 @@ namespace Admin.layout
 				// These fixed values, 1, "1", "2" and so on, are written on every edit; they match
 				// what LayoutInfo writes when a section is added.
 				dt.TM_ID=1;
-				dt.TI_URL=dt.TI_URL;
+				DTOWeb_TB_TITLE stored=daowebtbtitle.GetModel(dt.TI_ID);
+				dt.TI_URL=stored.TI_URL;
 				if(ddlupper.SelectedValue!="")
 					dt.TI_UPPERID=int.Parse(ddlupper.SelectedValue);
 				else
@@ -139,7 +140,7 @@ namespace Admin.layout
 				dt.TI_NEEDAUDIT="1";
 				dt.TI_KIND="2";
 				dt.TI_EXTENDVALUE1="1";
-				dt.TI_DESC=dt.TI_DESC;
+				dt.TI_DESC=stored.TI_DESC;
 				dt.TI_DELETEFLAG="1";
 				dt.TI_CREATETIME=System.DateTime.Now;
 				dt.TI_CONTENT="";
