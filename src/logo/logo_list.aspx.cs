@@ -171,7 +171,7 @@ namespace Admin.logo
 				oHtmlImg = (HtmlImage)e.Item.FindControl("EditButton");
 				oHtmlImg.Src="../"+SkinPath+"/images/icon3.gif";;		
 				oHtmlImg.Attributes["style"] = "cursor:hand";					
-				oHtmlImg.Attributes["onclick"] = "javascript:window.location='logo_info.aspx?id=" + TableID.ToString() +"&type=update&ad_type="+OType+"'";
+				oHtmlImg.Attributes["onclick"] = "javascript:window.location='logo_info.aspx?id=" + TableID.ToString() +"&type=update&ad_type="+HttpUtility.UrlEncode(OType)+"'";
 				
 				//选择"全部"checkbox是否选中，若选中，则DataGrid的checkbox也选中
 				if(this.SelectAll.Checked)
