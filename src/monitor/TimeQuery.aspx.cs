@@ -145,9 +145,9 @@ namespace Admin.monitor
 		private void btnQuery_ServerClick(object sender, System.EventArgs e)
 		{
 			
-			// This ordering check runs before the per-type branches, so it applies to every
-			// category.
-			if(DateTime.Parse(TimeStart.Text)>DateTime.Parse(TimeEnd.Text))
+			// This ordering check runs before the per-type branches, for every category that
+			// uses dates, when both dates are filled in.
+			if(type!="ProceedSum" && TimeStart.Text!="" && TimeEnd.Text!="" && DateTime.Parse(TimeStart.Text)>DateTime.Parse(TimeEnd.Text))
 				Response.Write("<script language = javascript>alert('起始时间不能大于结束时间')</script>");
 			else if(type=="webLogin")
 			{
