@@ -43,7 +43,7 @@ namespace Admin
 
 
 				String url = Request.Url.ToString(); 
-				url = url.Substring(0,url.IndexOf("?"));
+				if(url.IndexOf("?")>=0) url = url.Substring(0,url.IndexOf("?"));
 				String rootPath = System.Configuration.ConfigurationSettings.AppSettings["NetEventRootUrl"].ToString();
 				if(_isLogin==null){
 					Response.Write("<script>location.href='"+rootPath+ "system/app/autologin.jsp?url="+url+"&pwd="+_pwd+"&uid="+_uid+"';</script>");
