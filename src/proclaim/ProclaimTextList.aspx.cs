@@ -187,7 +187,7 @@ namespace Admin.proclaim
 				img = (System.Web.UI.HtmlControls.HtmlImage)e.Item.FindControl("EditButton");
 				img.Src = "../" + SkinPath + "/images/icon3.gif";
 				img.Attributes["style"] = "cursor:hand";
-				img.Attributes["onclick"] = "javascript:window.location='../govmsg/EditInfo.aspx?str=" + sort_id.ToString() + "&opp=" + ViewState["opp"].ToString() + "&ti_id=" + Request.QueryString["ti_id"].ToString() + "&tm_id=" + Request.QueryString["tm_id"].ToString() + "'";
+				img.Attributes["onclick"] = "javascript:window.location='../govmsg/EditInfo.aspx?str=" + sort_id.ToString() + "&opp=" + Server.UrlEncode(ViewState["opp"].ToString()).Replace("'", "%27") + "&ti_id=" + Request.QueryString["ti_id"].ToString() + "&tm_id=" + Request.QueryString["tm_id"].ToString() + "'";
 				if (SelectAll.Checked == true)
 				{
 					System.Web.UI.HtmlControls.HtmlInputCheckBox Temp = new System.Web.UI.HtmlControls.HtmlInputCheckBox();   
