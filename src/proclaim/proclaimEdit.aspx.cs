@@ -164,7 +164,8 @@ namespace Admin.proclaim
                             "<script language=javascript>alert('不能添加自己为上级!')</script>");
                     else
                     {
-                        daoTitle.TI_UPPERID = int.Parse(this.selectTitle.SelectedValue);
+                        if (this.selectTitle.SelectedValue != "" && this.selectTitle.SelectedValue != null)
+                            daoTitle.TI_UPPERID = int.Parse(this.selectTitle.SelectedValue);
                         if (this.ddlModelList.SelectedValue != "" && this.ddlModelList.SelectedValue != null)
                             daoTitle.TM_ID = int.Parse(this.ddlModelList.SelectedValue);
                         else
