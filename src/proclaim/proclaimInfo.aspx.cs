@@ -124,7 +124,7 @@ namespace Admin.proclaim
                 DataCommon.DTOWeb_TB_TITLE daoTitle = new DataCommon.DTOWeb_TB_TITLE();
 				daoTitle.TI_NAME=this.txtnmae.Text;
                 daoTitle.TI_KEY = this.txtkey.Text;
-                daoTitle.TM_ID = 2;
+                daoTitle.TM_ID = this.ddlModelList.SelectedValue == "" ? 2 : Convert.ToInt32(this.ddlModelList.SelectedValue);
                 if (this.selectTitle.SelectedText == null || this.selectTitle.SelectedText.Trim() == "")
                 {
                     Response.Write(
