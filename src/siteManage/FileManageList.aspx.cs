@@ -332,6 +332,8 @@ namespace Admin.siteManage
 			// Relies on the table that ReadFiles or Button1_Click put in Session; if that session
 			// entry has expired, dt is null.
 			DataTable dt = (DataTable) Session["Source"];
+			if (dt == null)
+				return;
 
 			DataView view = new DataView(dt);
 			view.Sort=e.SortExpression+" "+ViewState["sort"].ToString();
