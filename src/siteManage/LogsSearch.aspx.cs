@@ -93,7 +93,7 @@ namespace Admin.siteManage
 		/// <summary>
 		/// Each filter adds an " and ..." clause with quotes doubled, and the string is passed to
 		/// GetLogsList. Because of the leading "and", the DAO must supply its own base condition.
-		/// The page index is not reset, so a new filter is applied to the current page index.
+		/// The page index is reset, so a new filter is shown from the first page.
 		/// </summary>
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
@@ -114,6 +114,7 @@ namespace Admin.siteManage
 
 			this.ViewState["where"] = strbuild.ToString();
 
+			TPager1.CurrentPageIndex = 0;
 			this.PageDataGrid();
 		}
 	}
