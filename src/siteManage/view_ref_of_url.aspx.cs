@@ -126,7 +126,6 @@ namespace Admin.siteManage
 		/// </summary>
 		private void TPager1_PagerChanged(object sender, Beyondbit.CService.WebControls.PageChangedEventArgs e)
 		{
-			ViewState["where"] = "";
 			PageDataGrid(); 
 		}
 		 
