@@ -49,7 +49,7 @@ namespace Admin.skin.skin1
 			dt.Columns.Add("index");
 			dt.Columns.Add("code");
 			dt.Columns.Add("name");
-			dt.Columns.Add("sortnum");
+			dt.Columns.Add("sortnum",typeof(int));
 			//取角色字符串
 			XmlDocument xmlDoc=new XmlDocument();
 			string RightResult=string.Empty;
@@ -89,9 +89,9 @@ namespace Admin.skin.skin1
 			// MenuCount is the number of shown entries, so it matches the highest index value.
 			MenuCount=Index;
 
-			// DataTable.Select returns a new array and leaves dt in its original order.
-			dt.Select("1=1","sortnum asc");
-			rpList.DataSource=dt;
+			// The default view sorts the rows by sortnum and leaves dt in its original order.
+			dt.DefaultView.Sort="sortnum asc";
+			rpList.DataSource=dt.DefaultView;
 			rpList.DataBind();
 
 		}
