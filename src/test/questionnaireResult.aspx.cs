@@ -31,7 +31,7 @@ namespace Admin.test
 			// 在此处放置用户代码以初始化页面
 			if(!Page.IsPostBack)
 			{
-				lbQnName.Text = Request["qn_name"].ToString();
+				lbQnName.Text = HttpUtility.HtmlEncode(Request["qn_name"].ToString());
 				vt_qnid = Request["QN_ID"].ToString();
 				BinderVote();
 				DAOWeb_TB_VOTELIST daovotelist =new DAOWeb_TB_VOTELIST();
