@@ -84,7 +84,15 @@ namespace Admin.ApprovalProcess
 				AddApprovalProcessID =Convert.ToInt32(Request.QueryString["Subject_ID"]);
 			DTOApprovalProcess dto = new DTOApprovalProcess();
 
-			dto.BidDate = DateTime.Parse(TxtBidDate.Text);
+			try
+			{
+				dto.BidDate = DateTime.Parse(TxtBidDate.Text);
+			}
+			catch (FormatException)
+			{
+				Response.Write("<script language=javascript>alert('修改失败！');</script>");
+				return;
+			}
 			dto.CompanyName = TxtCompanyName.Text;
 			dto.Addressee =TxtAddressee.Text;
 			dto.Attn = TxtAttn.Text;
