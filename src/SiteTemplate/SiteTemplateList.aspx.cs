@@ -59,7 +59,7 @@ namespace Admin.SiteTemplate
 					} 
 				}
 
-				this.grdDataBinder();
+				this.PageDataGrid();
 				if(flg ==1)
 					Response.Write("<script language=javascript>alert('模版管理信息删除成功！');</script>");
 			}
