@@ -79,6 +79,8 @@ namespace Admin.HouseExchange
 		
 		public void btnOk_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			DataAccess.DAOWeb_HouseExchange m_house=new DataAccess.DAOWeb_HouseExchange();	
 			DTOWeb_HouseExchange house=new DTOWeb_HouseExchange();
 			if(Request.QueryString["Subject_ID"]!=null && Request.QueryString["Subject_ID"].ToString()!="")
