@@ -259,8 +259,9 @@ namespace Admin.CompanyInfoManager
 				// overwrites them.
 				info.ID=ID;
 				TextBox txtSequence=(TextBox)ditem.FindControl("txtSequence");
-				// A missing or blank sequence box stores 0. Non-numeric text makes Convert.ToInt32
-				// throw.
+				// A missing or blank sequence box stores 0; a row with non-numeric text is skipped.
+				if(txtSequence!=null && txtSequence.Text!="" && !int.TryParse(txtSequence.Text, out int number))
+					continue;
 				info.sequence=(txtSequence!=null && txtSequence.Text!="")?Convert.ToInt32(txtSequence.Text):0;
 				companyDAO.UpdateCompanyInfoSequence(info);
 			}
