@@ -182,6 +182,8 @@ namespace Admin.admin.CompanyInfoManager
 				dto.ID = iID;
 
 				System.Web.UI.WebControls.TextBox tb = (System.Web.UI.WebControls.TextBox)dgi.FindControl("txtSequence");
+				if (tb != null && tb.Text != "" && !int.TryParse(tb.Text, out int number))
+					continue;
 				dto.Seq = (tb != null && tb.Text != "") ? System.Convert.ToInt32(tb.Text) : 0;
 
 				companyDAO.UpdateProductInfoSequence(dto);
