@@ -251,8 +251,9 @@ namespace Admin
 				int id=Convert.ToInt32(DataGrid1.DataKeys[dgItem.ItemIndex]);
 				subject.id = id;
 				TextBox text = (TextBox)dgItem.FindControl("TXT_SEQUENCE");
-				// An empty or missing sequence box saves 0; text that is not a number throws a
-				// FormatException and stops the loop, leaving earlier rows already saved.
+				// An empty or missing sequence box saves 0; a row whose text is not a number is skipped.
+				if(text!=null && text.Text!="" && !int.TryParse(text.Text, out int number))
+					continue;
 				subject.SEQUENCE = (text!=null&&text.Text!="")?Convert.ToInt32(text.Text):0;
 				dao.UpdateSubjectSequence(subject);
 			}
