@@ -174,10 +174,11 @@ namespace Admin
 				Int_ST_ID = Convert.ToInt32(DataGrid1.DataKeys[myDataItem.ItemIndex]);
 				myDTOWeb_Module.ST_ID = Int_ST_ID;
 				TextBox myTextBox = (TextBox)myDataItem.FindControl("TXT_ST_SEQUENCE");
-                // An empty sequence box saves 0; non-numeric text makes Convert.ToInt32 throw and
-                // stops the loop, leaving earlier rows already updated.
+                // An empty sequence box saves 0; a row with non-numeric text is skipped.
                 if (myTextBox==null || myTextBox.Text=="") 
 					myDTOWeb_Module.ST_SEQUENCE = 0;
+				else if (!int.TryParse(myTextBox.Text, out int number))
+					continue;
 				else
 					myDTOWeb_Module.ST_SEQUENCE = Convert.ToInt32(myTextBox.Text) ;
 				
