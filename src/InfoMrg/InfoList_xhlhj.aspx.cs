@@ -266,8 +266,9 @@ namespace Admin.InfoMrg
                 int intContentID = System.Convert.ToInt32(DataGrid1.DataKeys[item.ItemIndex]);
                 dto.contentID = intContentID;
                 TextBox tbSeq = (TextBox)item.FindControl("TXT_SEQUENCE");
-                // An empty or missing sequence box saves 0; text that is not a whole number makes
-                // Convert throw and stops the loop, leaving earlier rows already saved.
+                // An empty or missing sequence box saves 0; a row whose text is not a whole number is skipped.
+                if ((tbSeq != null) && (tbSeq.Text != "") && !int.TryParse(tbSeq.Text, out int number))
+                    continue;
                 dto.SEQUENCE = ((tbSeq != null) && (tbSeq.Text != "")) ? System.Convert.ToInt32(tbSeq.Text) : 0;
                 dao.UpdateContentSequence(dto);
             }
