@@ -268,7 +268,9 @@ namespace Admin.InfoMrg
 				contentID = Convert.ToInt32(DataGrid1.DataKeys[dgItem.ItemIndex]);
 				dtoContent.contentID = contentID;
 				TextBox txtTemp = (TextBox)dgItem.FindControl("TXT_SEQUENCE");
-				// A blank sequence box saves 0. Non-numeric text throws.
+				// A blank sequence box saves 0; a row with non-numeric text is skipped.
+				if((txtTemp!=null)&&(txtTemp.Text!="")&&!int.TryParse(txtTemp.Text, out int number))
+					continue;
 				dtoContent.SEQUENCE=(txtTemp!=null)&&(txtTemp.Text!="")?Convert.ToInt32(txtTemp.Text):0;
 				content.UpdateContentSequence(dtoContent);		
 			}
