@@ -209,7 +209,9 @@ namespace Admin.SortWorkManager
 				// update.
 				dtoSortWork.SW_ID=intSortID;
 				System.Web.UI.WebControls.TextBox tbx=(System.Web.UI.WebControls.TextBox)DataGridI.FindControl("txtSequence");
-				// Convert.ToInt32 throws on non-numeric text and stops the rows still to be saved.
+				// A row with non-numeric text is skipped.
+				if(tbx!=null && tbx.Text!="" && !int.TryParse(tbx.Text, out int number))
+					continue;
 				dtoSortWork.SW_SEQUENCE=(tbx!=null && tbx.Text!="")?Convert.ToInt32(tbx.Text):0;
 				daoSortWork.UpdateSortWorkSequence(dtoSortWork);
 			}
