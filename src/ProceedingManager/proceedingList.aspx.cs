@@ -304,8 +304,9 @@ namespace Admin.ProceedingManager
                 // each update.
                 dtoProcedings.PR_ID = intProceedingsId;
                 txtSequence = (TextBox)objItem.FindControl("txtSequence");
-                // An empty or missing sequence box saves 0; non-numeric text makes Convert.ToInt32
-                // throw.
+                // An empty or missing sequence box saves 0; a row with non-numeric text is skipped.
+                if (txtSequence != null && txtSequence.Text != "" && !int.TryParse(txtSequence.Text, out int number))
+                    continue;
                 dtoProcedings.PR_SEQUENCE = (txtSequence != null && txtSequence.Text != "") ? Convert.ToInt32(txtSequence.Text) : 0;
                 daoProcedings.UpdateProcSequence(dtoProcedings);
             }
