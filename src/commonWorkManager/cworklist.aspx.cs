@@ -326,6 +326,8 @@ namespace Admin.commonWorkManager
 
 				TextBox txtSequence = (TextBox) dgi.FindControl("txtSequence");
 				
+				if(txtSequence != null && txtSequence.Text != "" && !int.TryParse(txtSequence.Text, out int number))
+					continue;
 				dto.CW_SEQUENCE = txtSequence == null || txtSequence.Text == ""?0:System.Convert.ToInt32(txtSequence.Text);
 
 				daoCWork.UpdateCWorkSequence(dto);
