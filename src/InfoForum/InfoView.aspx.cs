@@ -54,10 +54,10 @@ namespace Admin.InfoForum
 
 			InfoForumDataSet=myInfoForum.SelectByid(ForumID);
 
-			tbMemo.Text = InfoForumDataSet.Tables[0].Rows[0].ItemArray[2].ToString ();
+			tbMemo.Text = HttpUtility.HtmlEncode(InfoForumDataSet.Tables[0].Rows[0].ItemArray[2].ToString ());
 			tbContentName.Text = HttpUtility.HtmlEncode(ContentName);
 			tbAddTime.Text = InfoForumDataSet.Tables[0].Rows[0].ItemArray[6].ToString ();
-			tbUser.Text = InfoForumDataSet.Tables[0].Rows[0].ItemArray[4].ToString ();
+			tbUser.Text = HttpUtility.HtmlEncode(InfoForumDataSet.Tables[0].Rows[0].ItemArray[4].ToString ());
 			tbIP.Text = InfoForumDataSet.Tables[0].Rows[0].ItemArray[3].ToString ();
 			
 			StatusID=Convert.ToInt32(InfoForumDataSet.Tables[0].Rows[0].ItemArray[5]);
