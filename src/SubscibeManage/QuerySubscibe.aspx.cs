@@ -57,7 +57,12 @@ namespace Admin.SubscibeManage
 			string strUserName=Request.Form["tbUser"];
 			string strDataTimeStart=Request.Form["tbDataTimeStart"];
 			string strDataTimeEnd=Request.Form["tbDataTimeEnd"];
-			if(strDataTimeStart!=string.Empty && strDataTimeEnd!=string.Empty && Convert.ToDateTime(strDataTimeEnd)<Convert.ToDateTime(strDataTimeStart))
+			DateTime endTime = DateTime.MinValue, startTime = DateTime.MinValue;
+			if(strDataTimeStart!=string.Empty && strDataTimeEnd!=string.Empty && (!DateTime.TryParse(strDataTimeEnd, out endTime) || !DateTime.TryParse(strDataTimeStart, out startTime)))
+			{
+				Response.Write("<script language=javascript>alert('日期格式不正确');</script>");
+			}
+			else if(strDataTimeStart!=string.Empty && strDataTimeEnd!=string.Empty && endTime<startTime)
 			{
 				Response.Write("<script language=javascript>alert('结束时间不能小于开始时间');</script>");
 			}
