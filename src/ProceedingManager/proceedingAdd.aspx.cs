@@ -386,8 +386,11 @@ namespace Admin.ProceedingManager
                 if(strCwid.IndexOf(";")==strCwid.LastIndexOf(";"))
                 {
                     strCwid=strCwid.Replace(";"," ");
-                    dtoWebtbCommonProc.CW_ID=int.Parse(strCwid);
-                    daotbCommonProc.insertTB_COMMONPROCEED(dtoWebtbCommonProc);
+                    if(strCwid.Trim()!="")
+                    {
+                        dtoWebtbCommonProc.CW_ID=int.Parse(strCwid);
+                        daotbCommonProc.insertTB_COMMONPROCEED(dtoWebtbCommonProc);
+                    }
 
                 }
                 else
