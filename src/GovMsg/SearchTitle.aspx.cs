@@ -59,15 +59,15 @@ namespace Admin.GovMsg
 		{
 			Session["txtSearch"]=txtSearch.Text.Trim().ToString();
 			if(ddlfrom.SelectedValue=="1")
-				Response.Redirect("../layout/layoutlist.aspx?Search="+txtSearch.Text.Trim().ToString()+"");
+				Response.Redirect("../layout/layoutlist.aspx?Search="+Server.UrlEncode(txtSearch.Text.Trim().ToString())+"");
 			if(ddlfrom.SelectedValue=="2")
-				Response.Redirect("../proclaim/ProclaimList.aspx?Search="+txtSearch.Text.Trim().ToString()+"");
+				Response.Redirect("../proclaim/ProclaimList.aspx?Search="+Server.UrlEncode(txtSearch.Text.Trim().ToString())+"");
 			if(ddlfrom.SelectedValue=="3")
-				Response.Redirect("../PublicService/publicServiceList.aspx?Search="+txtSearch.Text.Trim().ToString()+"");
+				Response.Redirect("../PublicService/publicServiceList.aspx?Search="+Server.UrlEncode(txtSearch.Text.Trim().ToString())+"");
 			if(ddlfrom.SelectedValue=="4")
-				Response.Redirect("../communique/communiqueList.aspx?ic_id=0&?Search="+txtSearch.Text.Trim().ToString()+"");
+				Response.Redirect("../communique/communiqueList.aspx?ic_id=0&?Search="+Server.UrlEncode(txtSearch.Text.Trim().ToString())+"");
 			if(ddlfrom.SelectedValue=="5")
-				Response.Redirect("../Document/DocumentList.aspx?Search="+txtSearch.Text.Trim().ToString()+"");
+				Response.Redirect("../Document/DocumentList.aspx?Search="+Server.UrlEncode(txtSearch.Text.Trim().ToString())+"");
 		}
 	}
 }
