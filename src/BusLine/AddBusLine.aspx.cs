@@ -70,6 +70,8 @@ namespace Admin.BusLine
         /// </summary>
         private void success_Click(object sender, System.EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             DataCommon.DTOWeb_BusLine dtoWeb_BusLine = new DataCommon.DTOWeb_BusLine();
             dtoWeb_BusLine.Company = this.TxtCompany.Text;
             dtoWeb_BusLine.Line = this.TxtLine.Text;
