@@ -219,6 +219,7 @@ namespace Admin.UserManager
 
         private void ButtonQuery_Click(object sender, System.EventArgs e)
         {
+            TPager1.CurrentPageIndex = 0;
             PageDataGrid();
         }
     }
