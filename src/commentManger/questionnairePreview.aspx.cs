@@ -129,7 +129,7 @@ namespace Admin.commentManger
 		{
 			qn_Name = Request["qn_name"].ToString();
 			qn_Id = Request["QN_ID"].ToString();
-			Response.Redirect("questionnaireResult.aspx?QN_ID="+qn_Id+"&qn_name="+qn_Name,false);
+			Response.Redirect("questionnaireResult.aspx?QN_ID="+qn_Id+"&qn_name="+Server.UrlEncode(qn_Name),false);
 		}
 		#endregion
 
@@ -177,7 +177,7 @@ namespace Admin.commentManger
 						{
 							qn_Name = Request["qn_name"].ToString();
 							qn_Id = Request["QN_ID"].ToString();
-							Response.Redirect("questionnaireResult.aspx?QN_ID="+qn_Id+"&qn_name="+qn_Name,false);
+							Response.Redirect("questionnaireResult.aspx?QN_ID="+qn_Id+"&qn_name="+Server.UrlEncode(qn_Name),false);
 						}
 						else
 						{
@@ -229,7 +229,7 @@ namespace Admin.commentManger
 							{
 								qn_Name = Request["qn_name"].ToString();
 								qn_Id = Request["QN_ID"].ToString();
-								Response.Redirect("questionnaireResult.aspx?QN_ID="+qn_Id+"&qn_name="+qn_Name,false);
+								Response.Redirect("questionnaireResult.aspx?QN_ID="+qn_Id+"&qn_name="+Server.UrlEncode(qn_Name),false);
 							}
 							else
 							{
