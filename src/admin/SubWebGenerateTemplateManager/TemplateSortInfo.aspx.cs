@@ -181,7 +181,7 @@ namespace Admin.admin.SubWebGenerateTemplateManager
                         break;
                 } 
                 if (flag == 1)
-                    this.AlertMessage(type + "模板分类成功！", "TemplateSortList.aspx?parentId=" + txt_UpperId.SelectedValue + "&parentName=" + txt_UpperId.SelectedText, false);
+                    this.AlertMessage(type + "模板分类成功！", "TemplateSortList.aspx?parentId=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(txt_UpperId.SelectedValue)) + "&parentName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(txt_UpperId.SelectedText)), false);
                 else
                     this.AlertMessage(type + "模板分类失败！");
             }
