@@ -74,7 +74,7 @@ namespace Admin.Site
 					}
 
 				}
-				grdDataBinder();
+				PageDataGrid();
 				if (ret==1)
 				{
 					Response.Write("<script language=javascript>alert('站点管理信息删除成功！');</script>");
