@@ -92,6 +92,16 @@ namespace Tests
 		}
 
 		[Test]
+		public void ThreadJobWithoutProgressWritesTheSectionsPages()
+		{
+			int a = Article("M03测试文章三", DateTime.Today, null);
+			new WebUI.Common.HtmlThread("93001", "测试栏目甲", DateTime.Today.ToString("yyyy-MM-dd"), "", "", "").CreateHtmlByThread();
+			Assert.IsTrue(File.Exists(Path.Combine(_dir, "t93001", a + ".html")));
+			new WebUI.Common.HtmlThreadEgov("93001", "测试栏目甲", "", "", "", "").CreateHtmlByThread();
+			Assert.IsTrue(File.Exists(Path.Combine(_dir, "egov", "t93001", a + ".html")));
+		}
+
+		[Test]
 		public void DateFilterLeavesOlderArticlesOut()
 		{
 			int old = Article("M03测试旧文章", DateTime.Today.AddDays(-10), null);
