@@ -251,6 +251,11 @@ namespace Tests
 				index.Indexing();
 				Assert.AreEqual(1 + texts, Docs(dir), "the rebuild takes in every text of the catalogue");
 				StringAssert.Contains("索引创建成功", File.ReadAllText(dir + ".log"));
+				index.Indexing();
+				Assert.AreEqual(1 + texts, Docs(dir), "a second rebuild replaces the texts, not adds them again");
+				foreach (string file in Directory.GetFiles(dir)) File.Delete(file);
+				index.Indexing();
+				Assert.AreEqual(texts, Docs(dir), "an empty index folder is indexed too");
 			}
 			finally
 			{
