@@ -1,4 +1,4 @@
-// Tests of the shell: signing in at the start page, the left menu built from a user's right tree, and the start page's counts.
+// Tests of the shell: signing in at the start page, the left and top menus built from a user's right tree, and the start page's counts.
 using System;
 using System.Collections;
 using System.Data;
@@ -6,7 +6,9 @@ using System.IO;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
+using System.Web.UI;
 using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
 using DataAccess;
 using DataBase;
 using DataCommon;
@@ -54,7 +56,7 @@ namespace Tests
 			Assert.IsNotNull(Admin.index.SignIn("user1", "user123"));
 		}
 
-		/// <summary>Runs left.LoadMenu in its own application domain: a request context there turns the domain's
+		/// <summary>Runs the menus' LoadMenu in its own application domain: a request context there turns the domain's
 		/// configuration over to System.Web, which must not reach the other tests.</summary>
 		public class MenuRunner : MarshalByRefObject
 		{
@@ -71,9 +73,43 @@ namespace Tests
 				}
 			}
 
+			class TopPage : Admin.skin.skin1.top
+			{
+				public TopPage()
+				{
+					rpList = new Repeater();
+				}
+
+				public string Codes
+				{
+					get
+					{
+						string codes = "";
+						foreach (RepeaterItem item in rpList.Items)
+							codes += DataBinder.Eval(item.DataItem, "code") + ",";
+						return codes;
+					}
+				}
+			}
+
 			public string Run(string userRight, string code, string menuName)
 			{
 				MenuPage page = new MenuPage();
+				Bind(page, userRight);
+				page.LoadMenu(code, menuName);
+				return page.Html;
+			}
+
+			public string RunTop(string userRight)
+			{
+				TopPage page = new TopPage();
+				Bind(page, userRight);
+				page.LoadMenu();
+				return page.Codes;
+			}
+
+			static void Bind(Page page, string userRight)
+			{
 				HttpContext context = new HttpContext(new SimpleWorkerRequest("/", Path.GetTempPath(), "left.aspx", "", new StringWriter()));
 				SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("t", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
 				HttpContext.Current = context;
@@ -82,12 +118,15 @@ namespace Tests
 				System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 				typeof(System.Web.UI.Page).GetField("_context", field).SetValue(page, context);
 				typeof(System.Web.UI.Page).GetField("_request", field).SetValue(page, context.Request);
-				page.LoadMenu(code, menuName);
-				return page.Html;
 			}
 		}
 
 		static string LeftMenu(string userRight, string code, string menuName)
+		{
+			return InMenuDomain(runner => runner.Run(userRight, code, menuName));
+		}
+
+		static string InMenuDomain(Func<MenuRunner, string> run)
 		{
 			AppDomainSetup setup = new AppDomainSetup();
 			setup.ApplicationBase = Path.GetDirectoryName(typeof(ShellTests).Assembly.Location);
@@ -96,7 +135,7 @@ namespace Tests
 			try
 			{
 				MenuRunner runner = (MenuRunner)domain.CreateInstanceAndUnwrap(typeof(MenuRunner).Assembly.FullName, typeof(MenuRunner).FullName);
-				return runner.Run(userRight, code, menuName);
+				return run(runner);
 			}
 			finally
 			{
@@ -113,6 +152,16 @@ namespace Tests
 			StringAssert.Contains("href=\"/connector/connectorList.aspx?Code=M09_2_1&Module=", html);
 			StringAssert.Contains(">联系人查询</A>", html);
 			Assert.AreEqual("", LeftMenu(right, "no-such-area", ""));
+		}
+
+		[Test]
+		public void TopMenu_ListsTheAreasByTheirSortNumber()
+		{
+			string right = "<Rights><Right code=\"platformSystem\" name=\"平台\">"
+				+ "<Right code=\"M02\" name=\"信息管理\" display=\"true\" sortnum=\"2\"/>"
+				+ "<Right code=\"M09\" name=\"互动受理\" display=\"true\" sortnum=\"10\"/>"
+				+ "<Right code=\"M01\" name=\"栏目管理\" display=\"true\" sortnum=\"1\"/></Right></Rights>";
+			Assert.AreEqual("M01,M02,M09,", InMenuDomain(runner => runner.RunTop(right)));
 		}
 
 		[Test]
