@@ -489,7 +489,7 @@ namespace Admin.ProceedingManager
 		//从事项表中更新事项信息
 		private int UpdateProcFromPage()
 		{		           
-			int primer=int.Parse(Request.QueryString["pr_id"]);
+			int prId=int.Parse(Request.QueryString["pr_id"]);
 			DTOWeb_TB_PROCEEDING dtoWeb_TB_PROCEEDING=new DTOWeb_TB_PROCEEDING();
 			DTOWeb_TB_PROCEEDINGATTACH dtoWeb_TB_PROCEEDINGATTACH=new DTOWeb_TB_PROCEEDINGATTACH();
 			DTOWeb_TB_PROCEEDINGEX dtoWeb_TB_PROCEEDINGEX=new DTOWeb_TB_PROCEEDINGEX();
@@ -534,8 +534,8 @@ namespace Admin.ProceedingManager
 			dtoWeb_TB_PROCEEDING.PR_NOTICE=txtContent2.Text;
 
 			DAOWeb_TB_PROCEEDING daoWeb_TB_PROCEEDING=new DAOWeb_TB_PROCEEDING();
-			dtoWeb_TB_PROCEEDING.PR_ID=primer;
-			dtoWeb_Service.Pr_id=Convert.ToString(primer);
+			dtoWeb_TB_PROCEEDING.PR_ID=prId;
+			dtoWeb_Service.Pr_id=Convert.ToString(prId);
 			try
 			{
 				daoWeb_TB_PROCEEDING.UpdateTB_PROCEEDING(dtoWeb_TB_PROCEEDING);//这里将根据PR_ID更新TB_PROCEEDING
@@ -549,8 +549,8 @@ namespace Admin.ProceedingManager
 			DAOWeb_TB_COMMONPROCEED daoWeb_TB_COMMONPROCEED=new DAOWeb_TB_COMMONPROCEED();
 			String scw_id=Request.Params["getSork"].ToString().Remove(0,9);
 			dtoWeb_Service.Cw_id=scw_id;
-			dtoWeb_TB_COMMONPROCEED.PR_ID=primer;
-			daoWeb_TB_COMMONPROCEED.DeleteTB_COMMONPROCEED(primer);
+			dtoWeb_TB_COMMONPROCEED.PR_ID=prId;
+			daoWeb_TB_COMMONPROCEED.DeleteTB_COMMONPROCEED(prId);
 			if(scw_id.IndexOf(";")==scw_id.LastIndexOf(";"))//只选择了一个公共事务
 			{
 					scw_id=scw_id.Replace(";"," ");
@@ -572,7 +572,7 @@ namespace Admin.ProceedingManager
 			
 			//更新相关部门表
 			DAOWeb_TB_PROCEEDINGEX daoWeb_TB_PROCEEDINGEX=new DAOWeb_TB_PROCEEDINGEX();
-			dtoWeb_TB_PROCEEDINGEX.PR_ID=primer;
+			dtoWeb_TB_PROCEEDINGEX.PR_ID=prId;
 			try
 			{
 				daoWeb_TB_PROCEEDINGEX.UpdateTB_PROCEEDINGEXByPR_ID(dtoWeb_TB_PROCEEDINGEX);
@@ -601,19 +601,19 @@ namespace Admin.ProceedingManager
 					}
 					if(!bolExtensions)     
 					{
-						Page.RegisterStartupScript("","<script   language=JavaScript>window.alert('附件格式不准确!请重新上传附件');window.location='proceedingModify.aspx?pr_id="+primer+"'</script>");
+						Page.RegisterStartupScript("","<script   language=JavaScript>window.alert('附件格式不准确!请重新上传附件');window.location='proceedingModify.aspx?pr_id="+prId+"'</script>");
 						continue;
 					}
 					else
 					{
-						dtoWeb_TB_PROCEEDINGATTACH.PR_ID=primer;
+						dtoWeb_TB_PROCEEDINGATTACH.PR_ID=prId;
 						dtoWeb_TB_PROCEEDINGATTACH.PA_FILENAME=new PublicMethod().Split(MultiFileUpload1.Files[i].FileName);
 						dtoWeb_TB_PROCEEDINGATTACH.PA_CONTENTSIZE=MultiFileUpload1.Files[i].ContentLength;
 
 						string maxSize = System.Configuration.ConfigurationSettings.AppSettings["MaxSize"];
 						if (dtoWeb_TB_PROCEEDINGATTACH.PA_CONTENTSIZE > int.Parse(maxSize))//附件大小限制
 						{
-							Page.RegisterStartupScript("","<script   language=JavaScript>window.alert('附件大小超出限制!请重新上传附件');window.location='proceedingModify.aspx?pr_id="+primer+"'</script>");
+							Page.RegisterStartupScript("","<script   language=JavaScript>window.alert('附件大小超出限制!请重新上传附件');window.location='proceedingModify.aspx?pr_id="+prId+"'</script>");
 							continue;
 						}
 						else
@@ -649,12 +649,12 @@ namespace Admin.ProceedingManager
             if(Multifileupload2.Files.Count>0)
             {
 				dtoWeb_TB_PROCEEDINGATTACH=new DTOWeb_TB_PROCEEDINGATTACH();
-				if(CheckUploadFile(primer,Multifileupload2))   //上传文件
+				if(CheckUploadFile(prId,Multifileupload2))   //上传文件
 				{
 					for(int i=0;i<Multifileupload2.Files.Count;i++)
 					{
 
-						dtoWeb_TB_PROCEEDINGATTACH.PR_ID=primer;
+						dtoWeb_TB_PROCEEDINGATTACH.PR_ID=prId;
 						dtoWeb_TB_PROCEEDINGATTACH.PA_FILENAME=new PublicMethod().Split(Multifileupload2.Files[i].FileName);
 						dtoWeb_TB_PROCEEDINGATTACH.PA_CONTENTSIZE=Multifileupload2.Files[i].ContentLength;
 
