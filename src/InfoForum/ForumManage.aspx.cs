@@ -60,7 +60,7 @@ namespace Admin.InfoForum
 					string tbTitle = Convert.ToString(Session["tbTitle"]);
 					string tbUser = Convert.ToString(Session["tbUser"]);
 					string tbIP = 	Convert.ToString(Session["tbIP"]);
-					string tbDataTimeStart = 	tbDataTimeStart =Convert.ToString(Session["tbDataTimeStart"]);
+					string tbDataTimeStart = 	Convert.ToString(Session["tbDataTimeStart"]);
 					string	tbDataTimeEnd =	Convert.ToString(Session["tbDataTimeEnd"]);
 
 					string strWhere ="";

@@ -51,7 +51,6 @@ namespace Admin.MailManage
 			if(Request.QueryString["ct_id"]!=null && Request.QueryString["ct_id"].ToString()!="")
 			{
 				int ct_id=Convert.ToInt32(Request.QueryString["ct_id"]);
-				DataSet DRAVEZA_Set=new DataSet();
 				DAOWeb_Mail tinfoRecvDAO=new DAOWeb_Mail();
 				DataSet mailDS=new DataSet();
 				mailDS=tinfoRecvDAO.Select(ct_id);
