@@ -22,7 +22,7 @@
 		<asp:BoundColumn DataField="AS_Tel" HeaderText="电话" />
 		<asp:BoundColumn DataField="AS_DeptName" HeaderText="所属部门" />
 		<asp:BoundColumn DataField="AS_TypeName" HeaderText="类型" />
-		<asp:TemplateColumn HeaderText="排序"><ItemTemplate><asp:TextBox id="txtSequence" runat="server" Width="40" Text='<%# DataBinder.Eval(Container.DataItem, "AS_SEQUENCE", "{0:0}") %>' /></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="排序"><ItemTemplate><asp:TextBox id="txtSequence" runat="server" Width="40" Text='<%# DataBinder.Eval(Container.DataItem, "AS_SEQUENCE", "{0:0.##}") %>' /></ItemTemplate></asp:TemplateColumn>
 		<asp:TemplateColumn HeaderText="操作"><ItemTemplate>
 			<img id="EditButton" runat="server" alt="修改" title="修改" src="../skin/skin1/images/edit.gif" />
 			<img id="gonggao" runat="server" alt="公告" title="公告" src="../skin/skin1/images/notice.gif" />
