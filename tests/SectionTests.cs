@@ -1,4 +1,4 @@
-// Tests of M01 (sections, modules, front sections): the DAO and Busi paths the pages call, against the test database.
+// Tests of sections, modules and front sections: the DAO and Busi paths the pages call, against the test database.
 using System;
 using System.Data;
 using Common;
@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M01Tests
+	public class SectionTests
 	{
 		const int Root = 900100;
 

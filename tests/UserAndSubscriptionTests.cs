@@ -1,4 +1,4 @@
-// Tests of M19 (users, IP ranges, jobs and résumés, members, short messages, subscriptions) through the DAOs its pages call.
+// Tests of users, IP ranges, jobs and résumés, members, short messages and subscriptions through the DAOs their pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M19Tests
+	public class UserAndSubscriptionTests
 	{
 		[SetUp]
 		[TearDown]

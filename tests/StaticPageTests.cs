@@ -1,4 +1,4 @@
-// Tests of module M03: static page jobs (threads, section index, site pages), link XML, stored file downloads, the overdue-work job.
+// Tests of the static page jobs (threads, section index, site pages), link XML, stored file downloads, the overdue-work job.
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
@@ -18,7 +18,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M03Tests
+	public class StaticPageTests
 	{
 		private string _dir;
 		/// <summary>The folders of this fixture's jobs, read through a fresh client configuration (see TestSettings).</summary>

@@ -1,4 +1,4 @@
-// Tests of module M14 (questionnaires and votes, suggestions, forum comments, department appraisal, on-line consultation) through the DAOs its pages call.
+// Tests of questionnaires and votes, suggestions, forum comments, department appraisal and on-line consultation through the DAOs their pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M14Tests
+	public class SurveyTests
 	{
 		string tag;
 

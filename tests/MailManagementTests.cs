@@ -1,4 +1,4 @@
-// Tests of M08 (mail management): categories, mailboxes with a photo, through the DAOs the MailManage pages call.
+// Tests of mail management: categories, mailboxes with a photo, through the DAOs the MailManage pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M08Tests
+	public class MailManagementTests
 	{
 		DAOWeb_PubTypeDict types = new DAOWeb_PubTypeDict();
 		DAOWeb_Mailbox boxes = new DAOWeb_Mailbox();

@@ -1,4 +1,4 @@
-// Tests of module M18 (visit counter): counting a visit through stat.aspx, and the statistics controls' queries.
+// Tests of the visit counter: counting a visit through stat.aspx, and the statistics controls' queries.
 using System;
 using System.Data;
 using System.Configuration;
@@ -14,13 +14,13 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M18Tests
+	public class VisitCounterTests
 	{
 		// Each test runs in a fresh application domain (see Start).
 		static void Fresh(CrossAppDomainDelegate body)
 		{
 			AppDomainSetup setup = new AppDomainSetup();
-			setup.ApplicationBase = Path.GetDirectoryName(typeof(M18Tests).Assembly.Location);
+			setup.ApplicationBase = Path.GetDirectoryName(typeof(VisitCounterTests).Assembly.Location);
 			setup.ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
 			AppDomain domain = AppDomain.CreateDomain("m18", null, setup);
 			// The application's paths, which System.Web maps requests with (stat.aspx's HttpCookie reads its settings).

@@ -1,4 +1,4 @@
-// Tests of module M12 (information disclosure): code lists, public applications, fee / publish / update statistics, title-to-content.
+// Tests of information disclosure: code lists, public applications, fee / publish / update statistics, title-to-content.
 using System;
 using System.Collections;
 using System.Data;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M12Tests
+	public class InformationDisclosureTests
 	{
 		static string Tag()
 		{

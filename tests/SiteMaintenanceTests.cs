@@ -1,4 +1,4 @@
-// Tests of M20 (site files, broken links, logs, WAP site, data import) through the DAOs and Common classes the pages call.
+// Tests of site files, broken links, logs, the WAP site and data import through the DAOs and Common classes the pages call.
 using System;
 using System.Data;
 using System.IO;
@@ -12,7 +12,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M20Tests
+	public class SiteMaintenanceTests
 	{
 		[SetUp]
 		[TearDown]

@@ -1,4 +1,4 @@
-// Tests of module M04 (sub-sites, site templates, template sorts, sub-site templates and their back-ups) through the DAOs its pages call.
+// Tests of sub-sites, site templates, template sorts, sub-site templates and their back-ups through the DAOs their pages call.
 using System;
 using System.Data;
 using Common;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M04Tests
+	public class SubSiteTests
 	{
 		private static string Unique(string prefix)
 		{

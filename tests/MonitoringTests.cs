@@ -1,4 +1,4 @@
-// Tests of M17 (monitoring: portal sign-in and registration logs, proceeding sums, site clicks, start-page figures) through the DAOs the pages call.
+// Tests of monitoring: portal sign-in and registration logs, proceeding sums, site clicks, start-page figures, through the DAOs the pages call.
 using System;
 using System.Data;
 using Common;
@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M17Tests
+	public class MonitoringTests
 	{
 		[SetUp]
 		[TearDown]

@@ -1,4 +1,4 @@
-// Tests of M10 (gazettes, announcements, government documents) through the DAOs and helpers the pages call.
+// Tests of gazettes, announcements and government documents through the DAOs and helpers the pages call.
 using System;
 using System.Data;
 using System.IO;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M10Tests
+	public class GazetteTests
 	{
 		DAOWeb_TB_InfoCommunuique issues = new DAOWeb_TB_InfoCommunuique();
 		DAOWeb_TB_Info infos = new DAOWeb_TB_Info();

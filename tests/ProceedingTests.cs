@@ -1,4 +1,4 @@
-// Tests of module M05 (proceedings, sort works, common works) through the DAOs and helpers its pages call.
+// Tests of proceedings, sort works and common works through the DAOs and helpers their pages call.
 using System;
 using System.Data;
 using System.IO;
@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M05Tests
+	public class ProceedingTests
 	{
 		string tag;
 

@@ -1,4 +1,4 @@
-// Tests of M15 (air quality, approval processes, bus lines, enterprises, house exchange, service info) through the DAOs its pages call.
+// Tests of convenience information (air quality, approval processes, bus lines, enterprises, house exchange, service info) through the DAOs their pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M15Tests
+	public class ConvenienceInfoTests
 	{
 		[SetUp]
 		[TearDown]

@@ -1,4 +1,4 @@
-// Tests of module M13 (ads, positions, logos, layouts, pictures) through the DAOs and helpers its pages call.
+// Tests of ads, positions, logos, layouts and pictures through the DAOs and helpers their pages call.
 using System;
 using System.Data;
 using System.Web;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M13Tests
+	public class AdAndLayoutTests
 	{
 		static string Tag() { return "m13" + Guid.NewGuid().ToString("N").Substring(0, 8); }
 

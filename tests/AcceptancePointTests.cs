@@ -1,4 +1,4 @@
-// Tests of module M06: acceptance points, their proceedings and types, notices, and the green channel.
+// Tests of acceptance points, their proceedings and types, notices, and the green channel.
 using System;
 using System.Data;
 using DataAccess;
@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M06Tests
+	public class AcceptancePointTests
 	{
 		private const int Dept = 990601;
 

@@ -1,4 +1,4 @@
-// Tests of M07 (mailbox maintenance): categories, mailboxes with their officials, letters, through the DAOs the pages call.
+// Tests of mailbox maintenance: categories, mailboxes with their officials, letters, through the DAOs the pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M07Tests
+	public class MailboxTests
 	{
 		DAOWeb_PubTypeDict types = new DAOWeb_PubTypeDict();
 		DAOWeb_Mailbox boxes = new DAOWeb_Mailbox();

@@ -1,4 +1,4 @@
-// Tests of the shared DAO mends: what the pages expect back from an insert, a stored 无效 choice, the default ad's type, several common works.
+// Tests of shared DAO results the pages rely on: what the pages expect back from an insert, a stored 无效 choice, the default ad's type, several common works.
 using System;
 using System.Data;
 using DataAccess;
@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class DalFixTests
+	public class DalResultTests
 	{
 		private int _id;
 

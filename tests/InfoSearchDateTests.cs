@@ -1,4 +1,4 @@
-// QA pass (helper qa1): the information search finds items published within a date range given as zh-CN short dates (yyyy-M-d).
+// Tests of the information search: it finds items published within a date range given as zh-CN short dates (yyyy-M-d).
 using System;
 using Common;
 using DataBase;
@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class QA1Tests
+	public class InfoSearchDateTests
 	{
 		[Test]
 		public void QA1_InfoSearch_EndDateFindsItemsPublishedThatDay()

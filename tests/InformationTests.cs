@@ -1,4 +1,4 @@
-// Tests of module M02 (information management): keywords, and the content paths its pages call.
+// Tests of information management: keywords, and the content paths its pages call.
 using System;
 using System.Collections;
 using System.Data;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M02Tests
+	public class InformationTests
 	{
 		DaoWeb_Keyword dao = new DaoWeb_Keyword();
 

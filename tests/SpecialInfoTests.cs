@@ -1,4 +1,4 @@
-// Tests of M16 (greening registers, mailbox letters, public services, information requests, companies and products) through the DAOs the pages call.
+// Tests of special information (greening registers, mailbox letters, public services, information requests, companies and products) through the DAOs the pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M16Tests
+	public class SpecialInfoTests
 	{
 		[SetUp]
 		[TearDown]

@@ -1,4 +1,4 @@
-// Tests of M09 (letters of the interactive mailboxes, TELLAREX interaction records, contact persons) through the DAOs its pages call.
+// Tests of the letters of the interactive mailboxes, TELLAREX interaction records and contact persons through the DAOs their pages call.
 using System;
 using System.Data;
 using DataAccess;
@@ -12,7 +12,7 @@ using TellarexSearch = DataCommon.TellarexModel.SearchModel.SearchConnwork;
 namespace Tests
 {
 	[TestFixture]
-	public class M09Tests
+	public class InteractionTests
 	{
 		[SetUp]
 		[TearDown]

@@ -1,4 +1,4 @@
-// Tests of module M11 (government information catalogue, its texts, statistics and the full-text index) through the DAOs and classes its pages call.
+// Tests of the government information catalogue, its texts, statistics and the full-text index through the DAOs and classes their pages call.
 using System;
 using System.Configuration;
 using System.Data;
@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace Tests
 {
 	[TestFixture]
-	public class M11Tests
+	public class InformationCatalogueTests
 	{
 		string tag;
 
