@@ -33,7 +33,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M13_Ads_PositionAndAd_AddEditListShowDelete()
+		public void Ads_PositionAndAd_AddEditListShowDelete()
 		{
 			string code = Tag();
 			DAOWeb_TB_ADVFORM forms = new DAOWeb_TB_ADVFORM();
@@ -71,7 +71,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M13_Ads_OnlyEnabledAdsInTheirPeriodAreShown()
+		public void Ads_OnlyEnabledAdsInTheirPeriodAreShown()
 		{
 			string code = Tag();
 			int apId = new DAOWeb_TB_ADVFORM().InsertAdvForm(Position(code, 1));
@@ -84,7 +84,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M13_Ads_PositionSizeEmptyIsNullAndFileKinds()
+		public void Ads_PositionSizeEmptyIsNullAndFileKinds()
 		{
 			DTOWeb_TB_ADVPOSITION p = Position(Tag(), 2);
 			p.AP_WIDTH = ""; p.AP_HEIGHT = " ";
@@ -101,7 +101,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M13_Logos_AddWithPictureEditListOrderDelete()
+		public void Logos_AddWithPictureEditListOrderDelete()
 		{
 			string tag = Tag();
 			DAOWeb_TB_Ad dao = new DAOWeb_TB_Ad();
@@ -138,7 +138,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M13_Pictures_AddEditListOrderDelete()
+		public void Pictures_AddEditListOrderDelete()
 		{
 			string tag = Tag();
 			DAOWeb_PictureInfo dao = new DAOWeb_PictureInfo();
@@ -165,7 +165,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M13_Layouts_AddEditListDelete()
+		public void Layouts_AddEditListDelete()
 		{
 			string tag = Tag();
 			DAOWeb_TB_Title dao = new DAOWeb_TB_Title();

@@ -12,7 +12,7 @@ namespace Tests
 	public class InfoSearchDateTests
 	{
 		[Test]
-		public void QA1_InfoSearch_EndDateFindsItemsPublishedThatDay()
+		public void InfoSearch_EndDateFindsItemsPublishedThatDay()
 		{
 			string tag = "qa1查" + Guid.NewGuid().ToString("N").Substring(0, 6);
 			int sid = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('qa1测试栏目', 'qa1t', 1)");

@@ -26,7 +26,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M12_CodeList_AddEditListTree()
+		public void CodeList_AddEditListTree()
 		{
 			DAOWeb_tb_Code dao = new DAOWeb_tb_Code();
 			string tag = Tag();
@@ -54,7 +54,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M12_CodeList_UpdateOfMissingIdFailsAndModelIsEmpty()
+		public void CodeList_UpdateOfMissingIdFailsAndModelIsEmpty()
 		{
 			DAOWeb_tb_Code dao = new DAOWeb_tb_Code();
 			DTOWeb_tb_Code dto = Code(-1, "无", 0);
@@ -72,7 +72,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M12_PublicApply_ListQueryDetail()
+		public void PublicApply_ListQueryDetail()
 		{
 			DAOWeb_PublicApply dao = new DAOWeb_PublicApply();
 			string tag = Tag();
@@ -119,7 +119,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M12_FeeStat_ListAndDetail()
+		public void FeeStat_ListAndDetail()
 		{
 			string tag = Tag();
 			int s = Subject(tag, 25.5m);
@@ -152,7 +152,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M12_PublishAndUpdateStat()
+		public void PublishAndUpdateStat()
 		{
 			string tag = Tag();
 			int s = Subject(tag, 3m);
@@ -188,7 +188,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M12_TitleToContent()
+		public void TitleToContent()
 		{
 			string tag = Tag();
 			int s = Subject(tag, 0m);

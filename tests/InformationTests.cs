@@ -25,7 +25,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_Keyword_AddEditListSelectDelete()
+		public void Keyword_AddEditListSelectDelete()
 		{
 			string tag = "m02kw" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			int a = AddKeyword(tag + "税收");
@@ -50,7 +50,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_Keyword_UpdateOfMissingIdChangesNothing()
+		public void Keyword_UpdateOfMissingIdChangesNothing()
 		{
 			DTOWeb_KeyWord dto = new DTOWeb_KeyWord();
 			dto.Id = -1;
@@ -61,7 +61,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_Keyword_SummaryCutsLongText()
+		public void Keyword_SummaryCutsLongText()
 		{
 			Assert.AreEqual("abc", Common.StringUtil.GetSummary("abc", 39));
 			Assert.AreEqual("ab...", Common.StringUtil.GetSummary("abcdef", 2));
@@ -125,7 +125,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_Info_AddWithSubjectsAndAttachments_ThenEdit()
+		public void Info_AddWithSubjectsAndAttachments_ThenEdit()
 		{
 			Busi_Content busi = new Busi_Content();
 			DTOWeb_Content c = Item("m02 新增信息");
@@ -161,7 +161,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_Info_AddWithoutSubjectFails()
+		public void Info_AddWithoutSubjectFails()
 		{
 			// AddInfo shows 发布信息失败 when no section is chosen.
 			DTOWeb_Content c = Item("m02 无栏目");
@@ -169,7 +169,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_InfoList_PageSortAndDelete()
+		public void InfoList_PageSortAndDelete()
 		{
 			Busi_Content busi = new Busi_Content();
 			DTOWeb_Content a = Item("m02 列表甲");
@@ -198,7 +198,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_InfoSearch_ByKeywordDateAndSubject()
+		public void InfoSearch_ByKeywordDateAndSubject()
 		{
 			string tag = "m02查" + Guid.NewGuid().ToString("N").Substring(0, 6);
 			DTOWeb_Content c = Item(tag + " 标题");
@@ -216,7 +216,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_InfoSearch_ResultRowsCarryLinkColumns()
+		public void InfoSearch_ResultRowsCarryLinkColumns()
 		{
 			DTOWeb_Content c = Item("m02 链接列");
 			Assert.AreEqual(1, new Busi_Content().InsertContent(c, s2.ToString(), null));
@@ -227,7 +227,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_Check_AuditApproveSendBackCancel()
+		public void Check_AuditApproveSendBackCancel()
 		{
 			DTOWeb_Content c = Item("m02 审核");
 			Assert.AreEqual(1, new Busi_Content().InsertContent(c, s1.ToString(), null));
@@ -267,7 +267,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_InfoOpen_OnlySectionsCodedUnderTheFlag()
+		public void InfoOpen_OnlySectionsCodedUnderTheFlag()
 		{
 			// The root's code "1" equals PublicInfoFlag "1": a section under it is no disclosure section by that alone.
 			int open = DBHelper.ExecuteInsert("insert into TB_SUBJECT (NAME, CODE, PARENTID) values ('m02公开目录', '1m02', @p)", "@p", s2);
@@ -294,7 +294,7 @@ namespace Tests
 		}
 
 		[Test]
-		public void M02_ZTList_ThemesAndStyles()
+		public void ZTList_ThemesAndStyles()
 		{
 			DAOWeb_tb_Code dao = new DAOWeb_tb_Code();
 			DataTable zt = dao.GetListByType("ZT").Tables[0];

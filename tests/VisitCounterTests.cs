@@ -120,12 +120,12 @@ namespace Tests
 		}
 
 		[Test]
-		public void M18_Stat_CountsAVisitWithBrowserSystemScreenAndPlace()
+		public void Stat_CountsAVisitWithBrowserSystemScreenAndPlace()
 		{
-			Fresh(M18_Stat_CountsAVisitWithBrowserSystemScreenAndPlaceBody);
+			Fresh(Stat_CountsAVisitWithBrowserSystemScreenAndPlaceBody);
 		}
 
-		static void M18_Stat_CountsAVisitWithBrowserSystemScreenAndPlaceBody()
+		static void Stat_CountsAVisitWithBrowserSystemScreenAndPlaceBody()
 		{
 			Start();
 			Random r = new Random();
@@ -176,12 +176,12 @@ namespace Tests
 		}
 
 		[Test]
-		public void M18_SoftAndIp_CountTheVisitsOfEachBrowserSystemAndIp()
+		public void SoftAndIp_CountTheVisitsOfEachBrowserSystemAndIp()
 		{
-			Fresh(M18_SoftAndIp_CountTheVisitsOfEachBrowserSystemAndIpBody);
+			Fresh(SoftAndIp_CountTheVisitsOfEachBrowserSystemAndIpBody);
 		}
 
-		static void M18_SoftAndIp_CountTheVisitsOfEachBrowserSystemAndIpBody()
+		static void SoftAndIp_CountTheVisitsOfEachBrowserSystemAndIpBody()
 		{
 			Start();
 			string soft = Tag();
@@ -204,12 +204,12 @@ namespace Tests
 		}
 
 		[Test]
-		public void M18_DayWeekAndYear_CountTheVisitsOfAPastDay()
+		public void DayWeekAndYear_CountTheVisitsOfAPastDay()
 		{
-			Fresh(M18_DayWeekAndYear_CountTheVisitsOfAPastDayBody);
+			Fresh(DayWeekAndYear_CountTheVisitsOfAPastDayBody);
 		}
 
-		static void M18_DayWeekAndYear_CountTheVisitsOfAPastDayBody()
+		static void DayWeekAndYear_CountTheVisitsOfAPastDayBody()
 		{
 			Start();
 			string soft = Tag();
@@ -236,12 +236,12 @@ namespace Tests
 		}
 
 		[Test]
-		public void M18_Hour_CountsTheVisitsOfTheCurrentHour()
+		public void Hour_CountsTheVisitsOfTheCurrentHour()
 		{
-			Fresh(M18_Hour_CountsTheVisitsOfTheCurrentHourBody);
+			Fresh(Hour_CountsTheVisitsOfTheCurrentHourBody);
 		}
 
-		static void M18_Hour_CountsTheVisitsOfTheCurrentHourBody()
+		static void Hour_CountsTheVisitsOfTheCurrentHourBody()
 		{
 			Start();
 			tj_hour.dv = Settings();
@@ -261,12 +261,12 @@ namespace Tests
 		}
 
 		[Test]
-		public void M18_Come_CountsTheVisitsOfEachReferringSiteAndPage()
+		public void Come_CountsTheVisitsOfEachReferringSiteAndPage()
 		{
-			Fresh(M18_Come_CountsTheVisitsOfEachReferringSiteAndPageBody);
+			Fresh(Come_CountsTheVisitsOfEachReferringSiteAndPageBody);
 		}
 
-		static void M18_Come_CountsTheVisitsOfEachReferringSiteAndPageBody()
+		static void Come_CountsTheVisitsOfEachReferringSiteAndPageBody()
 		{
 			Start();
 			string soft = Tag();
@@ -287,12 +287,12 @@ namespace Tests
 		}
 
 		[Test]
-		public void M18_SQLConn_PassesOnTheDatabaseError()
+		public void SQLConn_PassesOnTheDatabaseError()
 		{
-			Fresh(M18_SQLConn_PassesOnTheDatabaseErrorBody);
+			Fresh(SQLConn_PassesOnTheDatabaseErrorBody);
 		}
 
-		static void M18_SQLConn_PassesOnTheDatabaseErrorBody()
+		static void SQLConn_PassesOnTheDatabaseErrorBody()
 		{
 			Start();
 			Exception e = Assert.Throws<Exception>(() => SQLConn.ExecuteSql("insert into CounterView values(1)"));
