@@ -1,4 +1,4 @@
-// M06 members of DAOWeb_TB_WORK: one application as a DTO, its status update, the paged list, search and Excel export.
+// Members of DAOWeb_TB_WORK for the green channel: one application as a DTO, its status update, the paged list, search and Excel export.
 using System;
 using System.Collections;
 using System.Data;

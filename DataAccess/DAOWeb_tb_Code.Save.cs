@@ -1,4 +1,4 @@
-// M12: adding, changing and reading one entry of the disclosure code lists (tb_Code).
+// Members of DAOWeb_tb_Code: adding, changing and reading one entry of the disclosure code lists (tb_Code).
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// Members of DAOWeb_Subject that the subject pages of M01 add: saving a section and its reviewers (TB_SUBJECTACCESS), and whether information is filed under it.
+// Members of DAOWeb_Subject that the subject pages add: saving a section and its reviewers (TB_SUBJECTACCESS), and whether information is filed under it.
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M06 member of DAOWeb_Content: the notices / department news of one acceptance point, a page at a time.
+// Member of DAOWeb_Content: the notices / department news of one acceptance point, a page at a time.
 using System;
 using System.Collections;
 using System.Data;

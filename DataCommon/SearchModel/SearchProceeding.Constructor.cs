@@ -1,4 +1,4 @@
-// M05 part of SearchProceeding: the proceeding list keeps it in ViewState, and compares PR_NAME with "" (no name typed).
+// Constructor of SearchProceeding: the proceeding list keeps it in ViewState, and compares PR_NAME with "" (no name typed).
 using System;
 
 namespace DataCommon.SearchModel

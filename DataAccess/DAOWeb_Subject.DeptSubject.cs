@@ -1,4 +1,4 @@
-// M17: the department section of one department (monitor/ProcSumNewList, ProceeNewList filter by department).
+// Member of DAOWeb_Subject: the department section of one department (monitor/ProcSumNewList, ProceeNewList filter by department).
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M11: adding, reading and saving one model of catalogue entries (TB_TITLEMODEL), for AddTitlModel and editTitleModel.
+// Members of DAOWeb_TB_TITLEMODEL: adding, reading and saving one model of catalogue entries (TB_TITLEMODEL), for AddTitlModel and editTitleModel.
 using System;
 using System.Data;
 using DataBase;

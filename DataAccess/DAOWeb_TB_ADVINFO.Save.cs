@@ -1,4 +1,4 @@
-// M13: adding and saving advertisements (table TB_ADVINFO).
+// Members of DAOWeb_TB_ADVINFO: adding and saving advertisements (table TB_ADVINFO).
 using System;
 using DataBase;
 using DataCommon;

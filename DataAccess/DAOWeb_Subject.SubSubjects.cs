@@ -1,4 +1,4 @@
-// M07: the sections under a section code (the officials a district-head or party-secretary mailbox may be linked to).
+// Member of DAOWeb_Subject: the sections under a section code (the officials a district-head or party-secretary mailbox may be linked to).
 using System;
 using System.Data;
 

@@ -1,4 +1,4 @@
-// M16: the paged list of greening applications (VirescenceEaa/InfoList).
+// Member of DAO_LHJ_VirescenceEaa: the paged list of greening applications (VirescenceEaa/InfoList).
 using System;
 using System.Data;
 using DataCommon.LhjModel.SearchModel;

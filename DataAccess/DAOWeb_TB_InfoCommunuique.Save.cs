@@ -1,4 +1,4 @@
-// M10: adding, reading and saving gazette issues (table TB_INFOCOMMUNUIQUE).
+// Members of DAOWeb_TB_InfoCommunuique: adding, reading and saving gazette issues (table TB_INFOCOMMUNUIQUE).
 using System;
 using System.Configuration;
 using System.Data;

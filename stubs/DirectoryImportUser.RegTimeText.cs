@@ -1,4 +1,4 @@
-// M19's member of the sign-on stand-in: AddUserByParam with the registration time as text, as UserManager/AddUser.aspx.cs passes it.
+// Member of the sign-on stand-in ImportUser: AddUserByParam with the registration time as text, as UserManager/AddUser.aspx.cs passes it.
 using System;
 
 namespace obdeza.cn.sh.xh.hd

@@ -1,4 +1,4 @@
-// M19's members of DAOWeb_TBUser: one user as a DTO, add and save a user (table TB_USER).
+// Members of DAOWeb_TBUser: one user as a DTO, add and save a user (table TB_USER).
 using System;
 using System.Data;
 using DataBase;

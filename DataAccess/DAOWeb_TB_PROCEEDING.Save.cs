@@ -1,4 +1,4 @@
-// M05 members of DAOWeb_TB_PROCEEDING: add and edit a proceeding, save its place in the list.
+// Members of DAOWeb_TB_PROCEEDING: add and edit a proceeding, save its place in the list.
 using System;
 using System.Data;
 using DataBase;

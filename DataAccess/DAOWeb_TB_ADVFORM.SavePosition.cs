@@ -1,4 +1,4 @@
-// M13: adding and saving advertisement positions (table TB_ADVPOSITION) from the position form.
+// Members of DAOWeb_TB_ADVFORM: adding and saving advertisement positions (table TB_ADVPOSITION) from the position form.
 using System;
 using DataBase;
 using DataCommon;

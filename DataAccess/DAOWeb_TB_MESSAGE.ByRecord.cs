@@ -1,4 +1,4 @@
-// M06 member of DAOWeb_TB_MESSAGE: the messages about one record, by type and, when set, by sender or receiver.
+// Member of DAOWeb_TB_MESSAGE: the messages about one record, by type and, when set, by sender or receiver.
 using System;
 using System.Collections;
 using System.Data;
