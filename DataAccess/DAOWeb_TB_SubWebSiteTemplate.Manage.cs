@@ -10,7 +10,7 @@ namespace DataAccess
 {
 	public partial class DAOWeb_TB_SubWebSiteTemplate
 	{
-		private const string M04Columns = "Templatid, TemplatName, TemplateSortId, TemplatContent, SEQUENCE, IsPublic, code, CreateTime, CreateUserName, UpdateTime, UpdateUserName";
+		private const string TemplateColumns = "Templatid, TemplatName, TemplateSortId, TemplatContent, SEQUENCE, IsPublic, code, CreateTime, CreateUserName, UpdateTime, UpdateUserName";
 
 		/// <summary>Adds a template; returns the number of rows added and sets dto.Templatid.</summary>
 		public int Add(DTOWeb_TB_SubWebSiteTemplate dto)
@@ -43,7 +43,7 @@ namespace DataAccess
 
 		public DTOWeb_TB_SubWebSiteTemplate GetModel(int templatid)
 		{
-			DataTable table = DBHelper.ExecuteDataTable("select " + M04Columns + " from TB_SubWebSiteTemplate where Templatid = @id", "@id", templatid);
+			DataTable table = DBHelper.ExecuteDataTable("select " + TemplateColumns + " from TB_SubWebSiteTemplate where Templatid = @id", "@id", templatid);
 			if (table.Rows.Count == 0)
 				return null;
 			DataRow row = table.Rows[0];
@@ -71,7 +71,7 @@ namespace DataAccess
 		/// <summary>The templates filed directly under a sort, in their order.</summary>
 		public DataSet SelectByTemplateSortId(int templateSortId)
 		{
-			return DBHelper.ExecuteDataSet("select " + M04Columns + " from TB_SubWebSiteTemplate where TemplateSortId = @id order by SEQUENCE, Templatid",
+			return DBHelper.ExecuteDataSet("select " + TemplateColumns + " from TB_SubWebSiteTemplate where TemplateSortId = @id order by SEQUENCE, Templatid",
 				"@id", templateSortId);
 		}
 
@@ -90,7 +90,7 @@ namespace DataAccess
 			}
 			if (search.IsGetRecordCount)
 				search.RecordCount = Convert.ToInt32(DBHelper.ExecuteScalar("select count(*) from TB_SubWebSiteTemplate" + where, args.ToArray()));
-			string sql = "select " + M04Columns + " from TB_SubWebSiteTemplate" + where + " order by SEQUENCE, Templatid";
+			string sql = "select " + TemplateColumns + " from TB_SubWebSiteTemplate" + where + " order by SEQUENCE, Templatid";
 			if (search.IsPagination)
 				sql = DalPage.Limit(sql, args, search.CurrentPage, search.PageSize > 0 ? search.PageSize : 10);
 			return DBHelper.ExecuteDataSet(sql, args.ToArray());
