@@ -1,4 +1,4 @@
-// M12: statistics of the information sent in: per department (submitted, published, points from the sections' Fee) and per section (updates).
+// Statistics of the information sent in: per department (submitted, published, points from the sections' Fee) and per section (updates).
 using System;
 using System.Collections;
 using System.Data;

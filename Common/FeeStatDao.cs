@@ -1,4 +1,4 @@
-// M12: author fee statistics: published articles (Web_ContentSubject.Check_Status 1) per author, each worth its section's Fee (TB_SUBJECT.Fee).
+// Author fee statistics: published articles (Web_ContentSubject.Check_Status 1) per author, each worth its section's Fee (TB_SUBJECT.Fee).
 using System;
 using System.Collections;
 using System.Data;

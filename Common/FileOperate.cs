@@ -1,4 +1,4 @@
-// M20: sizes of folders and free space of disks for the site-file statistics.
+// Sizes of folders and free space of disks for the site-file statistics.
 using System.IO;
 
 namespace Common

@@ -1,4 +1,4 @@
-// M20: writes an entry of the site-maintenance operation log (read by siteManage/LogsSearch).
+// Writes an entry of the site-maintenance operation log (read by siteManage/LogsSearch).
 using DataAccess;
 
 namespace Common

@@ -1,4 +1,4 @@
-// Templates of the sub web sites (table TB_SubWebSiteTemplate, defined with the rest of the template members by M04).
+// Templates of the sub web sites (table TB_SubWebSiteTemplate; the other members the template pages use are in DAOWeb_TB_SubWebSiteTemplate.Manage.cs).
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M20: what the WAP (WML) site is generated from: sections and articles of the portal, guides of proceedings, government bulletins.
+// What the WAP (WML) site is generated from: sections and articles of the portal, guides of proceedings, government bulletins.
 using System;
 using System.Data;
 using System.Text.RegularExpressions;

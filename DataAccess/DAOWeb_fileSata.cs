@@ -1,4 +1,4 @@
-// M20: file-statistics snapshots of the generated site (table fileSata), newest first.
+// File-statistics snapshots of the generated site (table fileSata), newest first.
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M20: the operation log of site maintenance (table logs).
+// The operation log of site maintenance (table logs).
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M20: the links found in the generated pages that do not answer (table urllinks), each with the page (um_id) it sits in.
+// The links found in the generated pages that do not answer (table urllinks), each with the page (um_id) it sits in.
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M20: the generated pages of the site (table urlMain) with their registration state and whether their folder is taken offline.
+// The generated pages of the site (table urlMain) with their registration state and whether their folder is taken offline.
 using System;
 using System.Data;
 using DataBase;

@@ -1,4 +1,4 @@
-// M20: one file-statistics snapshot of the generated site (table fileSata).
+// One file-statistics snapshot of the generated site (table fileSata).
 namespace DataCommon
 {
 	public partial class DTOWeb_fileSata

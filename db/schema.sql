@@ -1,6 +1,6 @@
 -- Tables of the admin site (MariaDB). Each module appends its own; every statement may run again.
 
--- M06: acceptance points, the proceedings accepted there and their types.
+-- Acceptance points, the proceedings accepted there and their types.
 CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOT (
 	AS_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	AS_Name varchar(200) NOT NULL DEFAULT '',
@@ -59,7 +59,7 @@ CREATE TABLE IF NOT EXISTS TB_ACCEPTPROC (
 	KEY ix_ap_type (AP_Type)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M02: keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
+-- Keywords of information items (InfoMrg/KeyAdmin, AddKeyword, EditKeyword, SelectKey).
 CREATE TABLE IF NOT EXISTS TB_KEYWORD (
 	id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	keyword VARCHAR(200) NOT NULL
@@ -134,7 +134,7 @@ CREATE TABLE IF NOT EXISTS TB_TemplatewebsiteBackup (
 	KEY ix_templatebackup_owner (tablename, tableid)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- F1 (shell): sections, letters, contact persons, monitor logs, directory accounts.
+-- Sections, letters, contact persons, monitor logs, directory accounts.
 CREATE TABLE IF NOT EXISTS TB_SUBJECT (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	NAME varchar(200) NOT NULL DEFAULT '',
@@ -242,7 +242,7 @@ CREATE TABLE IF NOT EXISTS CENTRALISM_USER (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 -- The root section (ID 1, code 1: RootSubjectCode / SubWebSiteCode); new sections are added under it.
 INSERT IGNORE INTO TB_SUBJECT (ID, NAME, CODE, PARENTID, DISPLAY_FLAG, CREATE_TIME) VALUES (1, '网站栏目', '1', 0, 1, '2000-01-01');
--- dal: articles, their placement in sections, uploaded files
+-- Articles, their placement in sections, uploaded files
 CREATE TABLE IF NOT EXISTS Web_Content (
 	contentID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	TITLE varchar(500) NULL,
@@ -315,7 +315,7 @@ CREATE TABLE IF NOT EXISTS Web_Pubattach (
 	KEY ix_pubattach_owner (TABLENAME, TABLEID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: government information list (catalogue entries, models, texts, attachments, gazette issues)
+-- Government information list (catalogue entries, models, texts, attachments, gazette issues)
 CREATE TABLE IF NOT EXISTS TB_TITLE (
 	TI_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	TI_UPPERID int NOT NULL DEFAULT 0,
@@ -397,7 +397,7 @@ CREATE TABLE IF NOT EXISTS TB_INFOCONNECT (
 	KEY ix_infoconnect_ic (IC_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: administrative proceedings and their files
+-- Administrative proceedings and their files
 CREATE TABLE IF NOT EXISTS TB_PROCEEDING (
 	PR_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	PR_NAME varchar(500) NULL,
@@ -439,7 +439,7 @@ CREATE TABLE IF NOT EXISTS TB_PROCEEDINGATTACH (
 	KEY ix_procattach_pr (PR_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: mailboxes, their categories and the letters written to them
+-- Mailboxes, their categories and the letters written to them
 CREATE TABLE IF NOT EXISTS Web_PubTypeDict (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	name varchar(200) NULL,
@@ -480,7 +480,7 @@ CREATE TABLE IF NOT EXISTS Web_Mail (
 	KEY ix_mail_box (mailboxId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: advertisements, their positions, forms and types
+-- Advertisements, their positions, forms and types
 CREATE TABLE IF NOT EXISTS TB_ADVFORM (
 	AF_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	AF_NAME varchar(100) NULL,
@@ -528,7 +528,7 @@ CREATE TABLE IF NOT EXISTS TB_ADVINFO (
 	KEY ix_advinfo_position (AI_POSITION)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: bus lines, registered users, kinds of applicants
+-- Bus lines, registered users, kinds of applicants
 CREATE TABLE IF NOT EXISTS Web_BusLine (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	Company varchar(200) NULL,
@@ -583,7 +583,7 @@ INSERT IGNORE INTO TB_USERKIND (UK_ID, UK_NAME, UK_UPPERID) VALUES
 	('o101', '本区居民', 'o1'), ('o102', '外来人员', 'o1'),
 	('o201', '内资企业', 'o2'), ('o202', '外资企业', 'o2');
 
--- dal: green channel applications, their files, messages, pictures of acceptance points
+-- Green channel applications, their files, messages, pictures of acceptance points
 CREATE TABLE IF NOT EXISTS TB_WORK (
 	WO_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	PR_ID int NULL,
@@ -651,7 +651,7 @@ CREATE TABLE IF NOT EXISTS TB_ACCEPTSSPOTATTCH (
 	KEY ix_asattach_as (AA_AS_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: mailbox officials, code lists, greening office applications
+-- Mailbox officials, code lists, greening office applications
 CREATE TABLE IF NOT EXISTS TB_WARDEN (
 	WD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	MailBox_CPID int NOT NULL,
@@ -700,7 +700,7 @@ CREATE TABLE IF NOT EXISTS LHJ_VirescenceEaa (
 	KEY ix_lhj_net (NetAcceptId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M02: content themes (ZT) and styles (WT) that admin/InfoMrg/ZTList.aspx offers for an information item.
+-- Content themes (ZT) and styles (WT) that admin/InfoMrg/ZTList.aspx offers for an information item.
 INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
 	(201, '综合政务', 'ZT01', 'ZT01', 0, 1, 'ZT'),
 	(202, '国民经济管理', 'ZT02', 'ZT02', 0, 2, 'ZT'),
@@ -722,7 +722,7 @@ CREATE TABLE IF NOT EXISTS Web_StaticHtmlFile (
 	KEY ix_statichtml_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- dal: the catalogue entries and models the pages name by fixed id or code
+-- The catalogue entries and models the pages name by fixed id or code
 -- (public service list = entry 1, planning list = entry 4, notice list = entry 5 with 68 under it, gazette chooser = entry 6; models 1 planning,
 -- 2 notice, 3 public service, 4 gazette, 23 government document; sub-models found by code with GetTMID)
 INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUENCE, TM_DELETEFLAG) VALUES
@@ -738,7 +738,7 @@ INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQU
 	(5, 0, 2, '公告', 'gonggaolei', 5, '1', '2000-01-01'), (6, 0, 4, '政府公报', 'zhengfugongbao', 6, '1', '2000-01-01'),
 	(68, 5, 2, '受理预批', 'shouliyupi', 68, '1', '2000-01-01');
 
--- M01: menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
+-- Menu modules of the platform (ModuleList, Module_Modify, ModuleTree, ModuleSelect).
 CREATE TABLE IF NOT EXISTS Web_Module (
 	ST_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	ST_PARENTID int NOT NULL DEFAULT 0,
@@ -752,7 +752,7 @@ CREATE TABLE IF NOT EXISTS Web_Module (
 	KEY IX_Web_Module_Parent (ST_PARENTID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M01: subjects shown on the front site, by sort (FrontSubject/FrontSubjectList).
+-- Subjects shown on the front site, by sort (FrontSubject/FrontSubjectList).
 CREATE TABLE IF NOT EXISTS Web_FrontInfoSubject (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	SubjectName varchar(200) NOT NULL DEFAULT '',
@@ -762,7 +762,7 @@ CREATE TABLE IF NOT EXISTS Web_FrontInfoSubject (
 	CreateTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M01: reviewers of a section (Subject.aspx): AuditType 0 department reviewers, 1 final approvers. No auto-increment
+-- Reviewers of a section (Subject.aspx): AuditType 0 department reviewers, 1 final approvers. No auto-increment
 -- column, so a section's insert and its reviewers' inserts share LAST_INSERT_ID() in one transaction.
 CREATE TABLE IF NOT EXISTS TB_SUBJECTACCESS (
 	SubjectID int NOT NULL,
@@ -788,7 +788,7 @@ CREATE TABLE IF NOT EXISTS TB_INFOEXTEND (
 INSERT IGNORE INTO TB_TITLE (TI_ID, TI_UPPERID, TM_ID, TI_NAME, TI_CODE, TI_SEQUENCE, TI_DELETEFLAG, TI_CREATETIME) VALUES
 	(1242, 0, 23, '政府文件', 'xuhuizhengfuwenjian', 1242, '1', '2000-01-01'), (1245, 1242, 23, '各委办局文件', 'geweibanjuwenjian', 1245, '1', '2000-01-01'),
 	(601, 6, 4, '公报文章', 'gongbaowenzhang', 1, '1', '2000-01-01');
--- M03: link XML runs (one row per day whose XML was written; IX_RESULT '0' written, '1' failed)
+-- Link XML runs (one row per day whose XML was written; IX_RESULT '0' written, '1' failed)
 CREATE TABLE IF NOT EXISTS TB_INFOXML (
 	IX_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	IX_DATE varchar(20) NOT NULL,
@@ -799,7 +799,7 @@ CREATE TABLE IF NOT EXISTS TB_INFOXML (
 -- m07: the root of the mailbox category tree (the trees and lists start at category 1; code 1 is reserved for it)
 INSERT IGNORE INTO Web_PubTypeDict (id, name, code, upperId, sequence) VALUES (1, '信箱管理', '1', 0, 0);
 
--- M16: greening register of persons, on-line information requests, district mailbox letters, company directory with products
+-- Greening register of persons, on-line information requests, district mailbox letters, company directory with products
 CREATE TABLE IF NOT EXISTS LHJ_RJRY (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	Name varchar(100) NULL,
@@ -915,14 +915,14 @@ CREATE TABLE IF NOT EXISTS productInfo (
 	KEY ix_product_company (companyID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M16: product types offered by CompanyInfoManager/productInfo.aspx (tb_Code rows of type CP)
+-- Product types offered by CompanyInfoManager/productInfo.aspx (tb_Code rows of type CP)
 INSERT IGNORE INTO tb_Code (id, name, code, listcode, parentid, sequence, type) VALUES
 	(1601, '电子产品', 'CP01', 'CP01', 0, 1, 'CP'),
 	(1602, '机械设备', 'CP02', 'CP02', 0, 2, 'CP'),
 	(1603, '纺织服装', 'CP03', 'CP03', 0, 3, 'CP'),
 	(1604, '食品饮料', 'CP04', 'CP04', 0, 4, 'CP'),
 	(1605, '其他', 'CP05', 'CP05', 0, 5, 'CP');
--- M05: sorts of proceedings, common works, links, extensions and laws of proceedings
+-- Sorts of proceedings, common works, links, extensions and laws of proceedings
 CREATE TABLE IF NOT EXISTS TB_SORTWORK (
 	SW_ID INT AUTO_INCREMENT PRIMARY KEY,
 	SW_NAME VARCHAR(200) NOT NULL,
@@ -986,7 +986,7 @@ CREATE TABLE IF NOT EXISTS TB_PictureInfo (
 	pic_ispublic varchar(10) NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M12: applications for disclosure of government information (filed on the public site; listed and read in infoopen/)
+-- Applications for disclosure of government information (filed on the public site; listed and read in infoopen/)
 CREATE TABLE IF NOT EXISTS PublicApply (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	IsPerson int NOT NULL DEFAULT 1,
@@ -1203,7 +1203,7 @@ CREATE TABLE IF NOT EXISTS WEB_COUNTCLICK (
 	CLICKCOUNT int NOT NULL DEFAULT 0,
 	UNIQUE KEY ux_webcountclick (WEB_NAME, CLICKDATE)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M15: air quality reports, approval processes, enterprises by industry, house exchange, service info
+-- Air quality reports, approval processes, enterprises by industry, house exchange, service info
 CREATE TABLE IF NOT EXISTS Web_AirMass (
 	AirMassID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	titleDate date NULL,
@@ -1263,7 +1263,7 @@ CREATE TABLE IF NOT EXISTS Web_ServiceInfo (
 	WorkTime varchar(200) NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M14: questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
+-- Questionnaires (TB_QUESTIONNAIRE), their questions (TB_VOTE), options (TB_VOTELIST) and votes cast (TB_VOTEDETAIL).
 CREATE TABLE IF NOT EXISTS TB_QUESTIONNAIRE (
 	QN_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	QN_NAME varchar(200) NOT NULL,
@@ -1299,7 +1299,7 @@ CREATE TABLE IF NOT EXISTS TB_VOTEDETAIL (
 	KEY ix_votedetail_list (VT_LISTID),
 	KEY ix_votedetail_vt (VT_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M14: comments posted on articles (InfoForum: Status 0 waiting, 1 approved).
+-- Comments posted on articles (InfoForum: Status 0 waiting, 1 approved).
 CREATE TABLE IF NOT EXISTS InfoForum (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	ContentID int NOT NULL,
@@ -1310,7 +1310,7 @@ CREATE TABLE IF NOT EXISTS InfoForum (
 	AddTime datetime NULL,
 	KEY ix_infoforum_content (ContentID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M14: suggestions sent in from the portal (ProjectSuggestion; isOpen 1 = not to be published).
+-- Suggestions sent in from the portal (ProjectSuggestion; isOpen 1 = not to be published).
 CREATE TABLE IF NOT EXISTS ProjectSuggestion (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	name varchar(200) NULL,
@@ -1324,7 +1324,7 @@ CREATE TABLE IF NOT EXISTS ProjectSuggestion (
 	isOpen int NOT NULL DEFAULT 0,
 	addTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M14: departments the public appraises (TB_APPRAISEDEPT) and the appraisals (TB_APPRAISE: AP_RESULT 1 satisfied, 2 fair, 3 dissatisfied).
+-- Departments the public appraises (TB_APPRAISEDEPT) and the appraisals (TB_APPRAISE: AP_RESULT 1 satisfied, 2 fair, 3 dissatisfied).
 CREATE TABLE IF NOT EXISTS TB_APPRAISEDEPT (
 	AD_ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	AD_NAME varchar(200) NOT NULL,
@@ -1338,7 +1338,7 @@ CREATE TABLE IF NOT EXISTS TB_APPRAISE (
 	AP_TIME datetime NULL,
 	KEY ix_appraise_dept (AD_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M14: on-line consultations (LHJ_CONNWORK).
+-- On-line consultations (LHJ_CONNWORK).
 CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
 	ID int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	Name varchar(100) NULL,
@@ -1350,7 +1350,7 @@ CREATE TABLE IF NOT EXISTS LHJ_CONNWORK (
 	AddTime datetime NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- M20: site maintenance: file-statistics snapshots, generated pages and their broken links, operation log.
+-- Site maintenance: file-statistics snapshots, generated pages and their broken links, operation log.
 CREATE TABLE IF NOT EXISTS fileSata (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	impropriateDiskSpace varchar(50) NULL,
@@ -1403,7 +1403,7 @@ INSERT IGNORE INTO TB_TITLEMODEL (TM_ID, TM_UPPERID, TM_NAME, TM_CODE, TM_SEQUEN
 	(1, 0, '规划类', 'guihualei', 1, '1'), (2, 0, '公告类', 'gonggaolei', 2, '1'), (3, 0, '公众服务类', 'gongzhongfuwu', 3, '1'),
 	(4, 0, '公报类', 'gongbao', 4, '1'), (23, 0, '政府文件类', 'xuhuizhengfuwenjian', 23, '1');
 
--- M18: visit counter (src/CounterInfo, SQL through SQLConn). Settings row read by every counter page.
+-- Visit counter (src/CounterInfo, SQL through SQLConn). Settings row read by every counter page.
 CREATE TABLE IF NOT EXISTS CounterInfo (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	programname varchar(100) NULL,
@@ -1420,10 +1420,10 @@ CREATE TABLE IF NOT EXISTS CounterInfo (
 	whatcan int NOT NULL DEFAULT 4,
 	mPrecision int NOT NULL DEFAULT 2
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M18: the counter cannot count nor report without its settings row.
+-- The counter cannot count nor report without its settings row.
 INSERT IGNORE INTO CounterInfo (id, programname, myNameEn, onlythesite1, onlythesite2, adjtime, is_ipcheck, is_online, old_count, CookieExpires, FlashWidth, FlashHeight, whatcan, mPrecision)
 	VALUES (1, '网站访问统计', 'mhcounter', '', '', 0, 1, 1, 0, 365, 88, 31, 4, 2);
--- M18: one row per counted visit; stat.aspx inserts without a column list, so id is invisible and the
+-- One row per counted visit; stat.aspx inserts without a column list, so id is invisible and the
 -- 17 visible columns are in the order of its values (vcome = the visitor's referrer, vpage = the page counted).
 CREATE TABLE IF NOT EXISTS CounterView (
 	id int NOT NULL AUTO_INCREMENT INVISIBLE PRIMARY KEY,
@@ -1447,7 +1447,7 @@ CREATE TABLE IF NOT EXISTS CounterView (
 	KEY ix_counterview_vtime (vtime),
 	KEY ix_counterview_vip (vip)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M18: the running totals (one row, written by stat.aspx on the first visit; inserted without a column list).
+-- The running totals (one row, written by stat.aspx on the first visit; inserted without a column list).
 CREATE TABLE IF NOT EXISTS CountContent (
 	id int NOT NULL AUTO_INCREMENT INVISIBLE PRIMARY KEY,
 	today int NOT NULL DEFAULT 0,
@@ -1458,7 +1458,7 @@ CREATE TABLE IF NOT EXISTS CountContent (
 	vhigh int NOT NULL DEFAULT 0,
 	vhightime date NOT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
--- M18: IP ranges (as numbers a.b.c.d = a*256^3+...) and their place: addj the place shown, addf the detail.
+-- IP ranges (as numbers a.b.c.d = a*256^3+...) and their place: addj the place shown, addf the detail.
 CREATE TABLE IF NOT EXISTS ip (
 	id int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	onip bigint NOT NULL,

@@ -1,14 +1,14 @@
 // Shared client script of the admin pages: functions the code-behind emits calls to, one block per module.
-// M06 (GreenChannelManager): opens a small window (message, send-back reason, send message).
+// GreenChannelManager: opens a small window (message, send-back reason, send message).
 function winopen(url){ window.open(url, '_blank', 'width=640,height=480,resizable=yes,scrollbars=yes'); }
-// M05: shared navigation after saving and delete confirmation of list pages.
+// Shared navigation after saving and delete confirmation of list pages.
 // GoToNextPage(a, b): when a is a page (…aspx) asks whether to add another (stay on a) or go to the list b; otherwise shows message a (if any) and goes to b.
 function GoToNextPage(a, b){
 	if(/\.aspx(\?|$)/i.test(a)){ window.location = confirm('保存成功！是否继续添加？') ? a : b; return; }
 	if(a && a != '') alert(a);
 	window.location = b;
 }
-// M02 (InfoMrg): messages, dialogs and navigation used by the information pages.
+// InfoMrg: messages, dialogs and navigation used by the information pages.
 function showMessage(msg){ alert(msg); }
 var _dialogTarget = null;
 function ShowDialog(url, width, height, modal, target){
@@ -18,10 +18,10 @@ function ShowDialog(url, width, height, modal, target){
 function openView(url){ if(url && url != '') window.open(url, '_blank'); }
 function GoBack(url){ if(url && url != '' && url != '#') location.href = url; else history.back(); }
 function del(){ return confirm('确定要删除所选的记录吗？'); }
-// M04: message-and-go and delete confirmation, used only where no other definition of them is in this file.
+// Message-and-go and delete confirmation, used only where no other definition of them is in this file.
 if(typeof window.GoToNextPage != 'function') window.GoToNextPage = function(a, b){ if(a && a != '') alert(a); window.location = b; };
 if(typeof window.del != 'function') window.del = function(){ return confirm('确定要删除所选的记录吗？'); };
-// M04: IE ran <script for=window event=onload> at window load; other browsers run it at once, where pages write it before
+// IE ran <script for=window event=onload> at window load; other browsers run it at once, where pages write it before
 // their markup, so before this file has loaded. Those that call GoToNextPage run again once the page has loaded.
 if(window.addEventListener) window.addEventListener('load', function(){
 	var s = document.getElementsByTagName('script');
