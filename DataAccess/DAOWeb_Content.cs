@@ -110,9 +110,9 @@ namespace DataAccess
 			DateTime? begin = DalPage.Date(beginDate);
 			DateTime? end = DalPage.Date(endDate);
 			if (begin.HasValue)
-				where.Add("c.INSERTTIME >= @begin", "@begin", (object)begin.Value);
+				where.Add("c.INSERTTIME >= @begin", "@begin", begin.Value);
 			if (end.HasValue)
-				where.Add("c.INSERTTIME < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("c.INSERTTIME < @end", "@end", end.Value.AddDays(1));
 			return DBHelper.ExecuteDataSet("select c.contentID as contentid, c.TITLE from Web_Content c" + where.Sql + " order by c.contentID", where.Args());
 		}
 
@@ -128,17 +128,17 @@ namespace DataAccess
 			where.Add("cs.Check_Status = 1");
 			int n;
 			if (subjectId != null && Int32.TryParse(subjectId.Trim(), out n))
-				where.Add("cs.SubjectID = @sid", "@sid", (object)n);
+				where.Add("cs.SubjectID = @sid", "@sid", n);
 			DateTime? begin = DalPage.Date(beginDate);
 			DateTime? end = DalPage.Date(endDate);
 			if (begin.HasValue)
-				where.Add("c.INSERTTIME >= @begin", "@begin", (object)begin.Value);
+				where.Add("c.INSERTTIME >= @begin", "@begin", begin.Value);
 			if (end.HasValue)
-				where.Add("c.INSERTTIME < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("c.INSERTTIME < @end", "@end", end.Value.AddDays(1));
 			if (startId != null && Int32.TryParse(startId.Trim(), out n))
-				where.Add("c.contentID >= @startId", "@startId", (object)n);
+				where.Add("c.contentID >= @startId", "@startId", n);
 			if (endId != null && Int32.TryParse(endId.Trim(), out n))
-				where.Add("c.contentID <= @endId", "@endId", (object)n);
+				where.Add("c.contentID <= @endId", "@endId", n);
 			string from = " from Web_Content c inner join Web_ContentSubject cs on cs.ContentID = c.contentID " +
 				"inner join TB_SUBJECT s on s.id = cs.SubjectID" + where.Sql;
 			object[] args = where.Args();
@@ -165,15 +165,15 @@ namespace DataAccess
 			DateTime? begin = DalPage.Date(publishTime);
 			DateTime? end = DalPage.Date(expireTime);
 			if (begin.HasValue)
-				where.Add("c.StartTIME >= @begin", "@begin", (object)begin.Value);
+				where.Add("c.StartTIME >= @begin", "@begin", begin.Value);
 			if (end.HasValue)
-				where.Add("c.StartTIME < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("c.StartTIME < @end", "@end", end.Value.AddDays(1));
 			int n;
 			string placement = "select min(x.ID) from Web_ContentSubject x where x.ContentID = c.contentID";
 			if (categoryId != null && Int32.TryParse(categoryId.Trim(), out n))
 			{
 				placement += " and x.SubjectID = @sid";
-				where.Add("cs.SubjectID = @sid", "@sid", (object)n);
+				where.Add("cs.SubjectID = @sid", "@sid", n);
 			}
 			if (keyword != null && keyword.Trim() != "")
 				where.Add("(c.TITLE like @kw or c.KEYWORDS like @kw)", "@kw", (object)("%" + keyword.Trim() + "%"));

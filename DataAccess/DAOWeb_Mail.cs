@@ -13,9 +13,9 @@ namespace DataAccess
 			DateTime? begin = DalPage.Date(beginTime);
 			DateTime? end = DalPage.Date(endTime);
 			if (begin.HasValue)
-				where.Add("m.createTime >= @begin", "@begin", (object)begin.Value);
+				where.Add("m.createTime >= @begin", "@begin", begin.Value);
 			if (end.HasValue)
-				where.Add("m.createTime < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("m.createTime < @end", "@end", end.Value.AddDays(1));
 			where.Add("b.MailSortId = @sort", "@sort", category);
 			where.Add("b.MailUser like @name", "@name", name == null || name.Trim() == "" ? null : "%" + name.Trim() + "%");
 			where.Add("(m.title like @key or m.content like @key)", "@key", key == null || key.Trim() == "" ? null : "%" + key.Trim() + "%");

@@ -23,10 +23,10 @@ namespace DataAccess
 				w.Add("content like @content", "@content", (object)("%" + content.Trim() + "%"));
 			DateTime? begin = DalPage.Date(beginTime);
 			if (begin != null)
-				w.Add("addTime >= @begin", "@begin", (object)begin.Value);
+				w.Add("addTime >= @begin", "@begin", begin.Value);
 			DateTime? end = DalPage.Date(endTime);
 			if (end != null)
-				w.Add("addTime < @end", "@end", (object)end.Value.Date.AddDays(1));
+				w.Add("addTime < @end", "@end", end.Value.Date.AddDays(1));
 			return w;
 		}
 

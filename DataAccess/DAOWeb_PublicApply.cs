@@ -20,10 +20,10 @@ namespace DataAccess
 			w.Add("co_name like concat('%', @co, '%')", "@co", coName);
 			DateTime? begin = DalPage.Date(beginTime);
 			if (begin.HasValue)
-				w.Add("CreateTime >= @begin", "@begin", (object)begin.Value.Date);
+				w.Add("CreateTime >= @begin", "@begin", begin.Value.Date);
 			DateTime? end = DalPage.Date(endTime);
 			if (end.HasValue)
-				w.Add("CreateTime < @end", "@end", (object)end.Value.Date.AddDays(1));
+				w.Add("CreateTime < @end", "@end", end.Value.Date.AddDays(1));
 			w.Add("ContentDepict like concat('%', @content, '%')", "@content", content);
 			w.Add("IsPerson = @isperson", "@isperson", isPerson);
 			return w;

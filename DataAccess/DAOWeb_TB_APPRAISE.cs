@@ -29,10 +29,10 @@ namespace DataAccess
 		{
 			DateTime? b = DalPage.Date(begin);
 			if (b != null)
-				w.Add("AP_TIME >= @begin", "@begin", (object)b.Value.Date);
+				w.Add("AP_TIME >= @begin", "@begin", b.Value.Date);
 			DateTime? e = DalPage.Date(end);
 			if (e != null)
-				w.Add("AP_TIME < @end", "@end", (object)e.Value.Date.AddDays(1));
+				w.Add("AP_TIME < @end", "@end", e.Value.Date.AddDays(1));
 			return w;
 		}
 
@@ -45,7 +45,7 @@ namespace DataAccess
 		/// <summary>How many appraisals of the department have the result (1 satisfied, 2 fair, 3 dissatisfied) between Begin and End.</summary>
 		public string GetCountByDTID(string adId, string result)
 		{
-			DalWhere w = new DalWhere().Add("AD_ID = @ad", "@ad", (object)Convert.ToInt32(adId)).Add("AP_RESULT = @r", "@r", (object)Convert.ToInt32(result));
+			DalWhere w = new DalWhere().Add("AD_ID = @ad", "@ad", Convert.ToInt32(adId)).Add("AP_RESULT = @r", "@r", Convert.ToInt32(result));
 			Period(w, _begin, _end);
 			return Convert.ToString(DBHelper.ExecuteScalar("select count(*) from TB_APPRAISE" + w.Sql, w.Args()));
 		}
@@ -53,7 +53,7 @@ namespace DataAccess
 		/// <summary>Page pageIndex (from 1) of a department's appraisals between the dates given (AP_ID, AP_RESULT, RESULTNAME, AP_IDEA, AP_TIME), with the total count.</summary>
 		public DataSet GetLlistByDTID(int pageSize, int pageIndex, out int count, string adId, string begin, string end)
 		{
-			DalWhere w = Period(new DalWhere().Add("AD_ID = @ad", "@ad", (object)Convert.ToInt32(adId)), begin, end);
+			DalWhere w = Period(new DalWhere().Add("AD_ID = @ad", "@ad", Convert.ToInt32(adId)), begin, end);
 			count = 0;
 			return DalPage.Query("select AP_ID, AD_ID, AP_RESULT, case AP_RESULT when 1 then '满意' when 2 then '一般' when 3 then '不满意' end as RESULTNAME, AP_IDEA, AP_TIME",
 				"from TB_APPRAISE" + w.Sql, "order by AP_TIME desc, AP_ID desc", w.Args(), pageSize, pageIndex, ref count);

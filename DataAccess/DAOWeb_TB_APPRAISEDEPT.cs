@@ -22,7 +22,7 @@ namespace DataAccess
 		{
 			DalWhere w = new DalWhere();
 			if (_dtId != null && _dtId != "")
-				w.Add("AD_ID = @id", "@id", (object)Convert.ToInt32(_dtId));
+				w.Add("AD_ID = @id", "@id", Convert.ToInt32(_dtId));
 			count = 0;
 			return DalPage.Query("select AD_ID as ad_id, AD_NAME as ad_name, AD_SEQUENCE as ad_sequence", "from TB_APPRAISEDEPT" + w.Sql,
 				"order by AD_SEQUENCE, AD_ID", w.Args(), pageSize, pageIndex, ref count);

@@ -55,9 +55,9 @@ namespace DataAccess
 				end = DalPage.Date(dt.EndDate);
 			}
 			if (begin.HasValue)
-				where.Add(column + " >= @begin", "@begin", (object)begin.Value.Date);
+				where.Add(column + " >= @begin", "@begin", begin.Value.Date);
 			if (end.HasValue)
-				where.Add(column + " < @end", "@end", (object)end.Value.Date.AddDays(1));
+				where.Add(column + " < @end", "@end", end.Value.Date.AddDays(1));
 			return where;
 		}
 

@@ -135,7 +135,7 @@ namespace DataAccess
 
 		private static DalWhere EntryWhere(int tiId, int tmId)
 		{
-			return new DalWhere().Add("i.TI_ID = @ti", "@ti", (object)tiId).Add("i.TM_ID = @tm", "@tm", (object)tmId);
+			return new DalWhere().Add("i.TI_ID = @ti", "@ti", tiId).Add("i.TM_ID = @tm", "@tm", tmId);
 		}
 
 		private const string Select = "select i.*, t.TI_NAME";

@@ -39,9 +39,9 @@ namespace DataAccess
 			DateTime? begin = DalPage.Date(_begin);
 			DateTime? end = DalPage.Date(_eed);
 			if (begin.HasValue)
-				where.Add("qt_createtime >= @begin", "@begin", (object)begin.Value.Date);
+				where.Add("qt_createtime >= @begin", "@begin", begin.Value.Date);
 			if (end.HasValue)
-				where.Add("qt_createtime < @end", "@end", (object)end.Value.Date.AddDays(1));
+				where.Add("qt_createtime < @end", "@end", end.Value.Date.AddDays(1));
 			return where;
 		}
 

@@ -163,14 +163,14 @@ namespace DataAccess
 		/// <summary>Page pageIndex (from 1) of the direct sub-entries of an entry.</summary>
 		public DataSet SelectViewBySortID(int pageSize, int pageIndex, int upperId)
 		{
-			DalWhere where = SearchWhere().Add("TI_UPPERID = @upper", "@upper", (object)upperId);
+			DalWhere where = SearchWhere().Add("TI_UPPERID = @upper", "@upper", upperId);
 			int count = 0;
 			return DalPage.Query("select *", "from TB_TITLE" + where.Sql, Order, where.Args(), pageSize, pageIndex, ref count);
 		}
 
 		public int GetAllCount(int upperId)
 		{
-			DalWhere where = SearchWhere().Add("TI_UPPERID = @upper", "@upper", (object)upperId);
+			DalWhere where = SearchWhere().Add("TI_UPPERID = @upper", "@upper", upperId);
 			return Convert.ToInt32(DBHelper.ExecuteScalar("select count(*) from TB_TITLE" + where.Sql, where.Args()));
 		}
 
@@ -178,7 +178,7 @@ namespace DataAccess
 		{
 			return SearchWhere()
 				.Add("TI_UPPERID in (select u.TI_ID from TB_TITLE u where u.TI_CODE = @code)", "@code", (object)code)
-				.Add("TI_OWNERDTID = @dept", "@dept", (object)Convert.ToInt32(deptId))
+				.Add("TI_OWNERDTID = @dept", "@dept", Convert.ToInt32(deptId))
 				.Add("TI_DELETEFLAG = @flag", "@flag", (object)deleteFlag.ToString());
 		}
 
@@ -220,13 +220,13 @@ namespace DataAccess
 			DalWhere where = new DalWhere();
 			int dept;
 			if (deptId != null && Int32.TryParse(deptId, out dept) && dept != 0)
-				where.Add("t.TI_OWNERDTID = @dept", "@dept", (object)dept);
+				where.Add("t.TI_OWNERDTID = @dept", "@dept", dept);
 			DateTime? begin = DalPage.Date(startTime);
 			DateTime? end = DalPage.Date(endTime);
 			if (begin.HasValue)
-				where.Add("t.TI_CREATETIME >= @begin", "@begin", (object)begin.Value);
+				where.Add("t.TI_CREATETIME >= @begin", "@begin", begin.Value);
 			if (end.HasValue)
-				where.Add("t.TI_CREATETIME < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("t.TI_CREATETIME < @end", "@end", end.Value.AddDays(1));
 			return where;
 		}
 
@@ -241,14 +241,14 @@ namespace DataAccess
 		/// <summary>How many entries a department (0 for all) added under an entry between two dates.</summary>
 		public string GetTitleCount(int tiId, string deptId, string startTime, string endTime)
 		{
-			DalWhere where = CountWhere(deptId, startTime, endTime).Add("t.TI_UPPERID = @id", "@id", (object)tiId);
+			DalWhere where = CountWhere(deptId, startTime, endTime).Add("t.TI_UPPERID = @id", "@id", tiId);
 			return Convert.ToString(DBHelper.ExecuteScalar("select count(*) from TB_TITLE t" + where.Sql, where.Args()));
 		}
 
 		/// <summary>How often the entries a department (0 for all) added under an entry between two dates were read.</summary>
 		public string GetTitleNumCount(int tiId, string deptId, string startTime, string endTime)
 		{
-			DalWhere where = CountWhere(deptId, startTime, endTime).Add("t.TI_UPPERID = @id", "@id", (object)tiId);
+			DalWhere where = CountWhere(deptId, startTime, endTime).Add("t.TI_UPPERID = @id", "@id", tiId);
 			return Convert.ToString(DBHelper.ExecuteScalar("select ifnull(sum(t.TI_BROWSENUM), 0) from TB_TITLE t" + where.Sql, where.Args()));
 		}
 	}

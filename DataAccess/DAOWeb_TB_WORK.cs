@@ -31,9 +31,9 @@ namespace DataAccess
 			DateTime? begin = DalPage.Date(beginTime);
 			DateTime? end = DalPage.Date(endTime);
 			if (begin.HasValue)
-				where.Add("w.WO_APPLYTIME >= @begin", "@begin", (object)begin.Value);
+				where.Add("w.WO_APPLYTIME >= @begin", "@begin", begin.Value);
 			if (end.HasValue)
-				where.Add("w.WO_APPLYTIME < @end", "@end", (object)end.Value.AddDays(1));
+				where.Add("w.WO_APPLYTIME < @end", "@end", end.Value.AddDays(1));
 			switch (model)
 			{
 				case "GreenAlleywayCount":
