@@ -27,7 +27,7 @@ namespace Admin.siteManage
 		/// load; IsInWebDir and the link rewrite in ItemDataBound must compare against the plain
 		/// root.
 		/// </summary>
-		private string _WebDirPath_1 = System.Configuration.ConfigurationSettings.AppSettings["WebDirPath"];
+		private static string _WebDirPath_1 = System.Configuration.ConfigurationSettings.AppSettings["WebDirPath"];
 
 		protected System.Web.UI.WebControls.CheckBox SelectAll;
 
@@ -82,7 +82,7 @@ namespace Admin.siteManage
 		/// so a sibling such as "D:\web2" is not accepted for root "D:\web". Empty input or a path
 		/// that cannot be resolved gives false.
 		/// </summary>
-		private bool IsInWebDir(string path)
+		internal static bool IsInWebDir(string path)
 		{
 			if (path == null || path.Length == 0)
 				return false;

@@ -48,7 +48,7 @@ namespace Admin.siteManage
 
 		public void fileRead(string path)
 		{
-			if(isInWebDir(path) && File.Exists(path))
+			if(FileManageList.IsInWebDir(path) && File.Exists(path))
 			{
 				StreamReader sr=new StreamReader(path, System.Text.Encoding.GetEncoding(path.ToLower().EndsWith(".xml")?"gb2312":"utf-8"));
 				TextBox1.Text =sr.ReadToEnd();
@@ -71,21 +71,6 @@ namespace Admin.siteManage
 				}
 				grdBusLine.DataSource=dt;
 				grdBusLine.DataBind();
-			}
-		}
-
-		private bool isInWebDir(string path)
-		{
-			try
-			{
-				if(path==null || path.Length==0) return false;
-				string webDir=System.Configuration.ConfigurationSettings.AppSettings["WebDirPath"];
-				string root=Path.GetFullPath(string.IsNullOrEmpty(webDir)?".":webDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)+Path.DirectorySeparatorChar;
-				return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
-			}
-			catch(Exception)
-			{
-				return false;
 			}
 		}
 
