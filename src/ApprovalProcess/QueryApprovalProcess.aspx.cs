@@ -86,7 +86,8 @@ namespace Admin.ApprovalProcess
 			if (ddlEduLevel != "" && ddlEduLevel != "全部")
 				whereClause = whereClause + " AND Handling = '" + ddlEduLevel + "'";
 
-			Response.Redirect("VindicateApprovalProcess.aspx?whereClause=" + Server.UrlEncode(whereClause ));
+			Session["ApprovalProcessWhere"] = whereClause;
+			Response.Redirect("VindicateApprovalProcess.aspx?whereClause=1");
 			Response.End();
 		}
 	}

@@ -32,8 +32,8 @@ namespace Admin.ApprovalProcess
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 
-			if(Request.QueryString["whereClause"]!=null)
-				strWhereClause=Request.QueryString["whereClause"].ToString();
+			if(Request.QueryString["whereClause"]!=null && Session["ApprovalProcessWhere"]!=null)
+				strWhereClause=Session["ApprovalProcessWhere"].ToString();
 			if (!IsPostBack)
 			{
 				grdDataBinder();
