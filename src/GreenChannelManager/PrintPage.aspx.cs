@@ -25,6 +25,7 @@ namespace Admin.GreenChannelManager
         int wo_id;
         private void Page_Load(object sender, System.EventArgs e)
         {
+            greenchannelInfo.CheckOwnWork(this, Request.QueryString["wo_id"]);
             if (Request.QueryString["wo_id"] != null && Request.QueryString["wo_id"].ToString() != "")
             {
                 wo_id = Convert.ToInt32(Request.QueryString["wo_id"].ToString());

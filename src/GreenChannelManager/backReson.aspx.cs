@@ -93,6 +93,7 @@ namespace Admin.GreenChannelManager
 
 		private void Submit2_ServerClick(object sender, System.EventArgs e)
 		{
+			greenchannelInfo.CheckOwnWork(this, txtWo_id.Text);
 			int wo_id_m=int.Parse(txtWo_id.Text);
 			DataCommon.DTOWeb_TB_WORK work=workDAO.GetModel(wo_id_m);
 			work.WO_STATUS = "3";

@@ -82,8 +82,21 @@ namespace Admin.GreenChannelManager
 		{
 			return HttpUtility.UrlEncode(value).Replace("'", "%27");
 		}
+		/// <summary>Ends the request of a user who is no administrator when application wo_id is not of his department, as greenchannelList lists them.</summary>
+		internal static void CheckOwnWork(ParentPage page, string wo_id)
+		{
+			if (page.IsAdmin())
+				return;
+			DataSet ds = new DAOWeb_TB_WORK().GetWorkByWO_IDFromTB_WORK(wo_id);
+			if (!Common.PublicMethod.isDSExists(ds) || ds.Tables[0].Rows[0]["DT_ID"].ToString() != Convert.ToString(page.Session["orgDn"]))
+			{
+				page.Response.Write("<script language=javascript>alert('无权处理该申请！');</script>");
+				page.Response.End();
+			}
+		}
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			CheckOwnWork(this, Request.QueryString["wo_id"]);
 //  客户端脚本控制
 			btntguo.Attributes.Add("onclick"," return btnSubmit();");
 			btnnotguo.Attributes.Add("onclick","javascript:winopen('backReson.aspx?wo_id="+EncodeQueryValue(Request.QueryString["wo_id"].ToString())+"')");

@@ -58,6 +58,7 @@ namespace Admin.GreenChannelManager
 
         private void Page_Load(object sender, System.EventArgs e)
         {
+            greenchannelInfo.CheckOwnWork(this, Request.QueryString["wo_id"]);
             Button1.Attributes.Add("onclick", "return checkMessage();");
             if (!IsPostBack)
             {
