@@ -2,6 +2,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.SessionState;
 using Common;
 using DataAccess;
 using DataBase;
@@ -96,6 +99,24 @@ namespace Tests
 			Assert.AreEqual("三", back.IC_PERIOD);
 			Assert.AreEqual(121, back.IC_COUNT);
 			Assert.IsNull(issues.GetModel(-1));
+		}
+
+		[Test]
+		public void GazetteIssueIsDeletedThroughAjaxOnlyBySignedInUser()
+		{
+			issues.Add(Issue("五", "", ""));
+			int id = IssueId("五");
+			HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", Path.GetTempPath(), "communiqueEdit.aspx", "", new StringWriter()));
+			SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("t", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+			try
+			{
+				Assert.Throws<UnauthorizedAccessException>(() => new WebUI.Common.AjaxMethod().deletefujian(id));
+				Assert.IsNotNull(issues.GetModel(id), "kept when nobody is signed in");
+				HttpContext.Current.Session["orgDn"] = "191";
+				new WebUI.Common.AjaxMethod().deletefujian(id);
+				Assert.IsNull(issues.GetModel(id));
+			}
+			finally { HttpContext.Current = null; }
 		}
 
 		[Test]

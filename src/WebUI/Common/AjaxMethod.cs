@@ -45,9 +45,11 @@ namespace WebUI.Common
 			return ds;
 		}
 
-		[AjaxMethodAttribute()]
+		[AjaxMethodAttribute(HttpSessionStateRequirement.ReadWrite)]
 		public void deletefujian(int id)
 		{
+			if (HttpContext.Current.Session["orgDn"] == null)
+				throw new UnauthorizedAccessException("服务器连接超时，请重新登录！");
 			DAOWeb_TB_InfoCommunuique dao = new DAOWeb_TB_InfoCommunuique();
 			dao.Delete(id);
 		}
