@@ -63,7 +63,7 @@ namespace Admin.ShowFile
 				
 				
 				if(contentType.IndexOf("TEXT/PLAIN") >=0)
-					contentType = "text/html";
+					contentType = "text/plain";
 				//如果是word文档然后又指出不能使用则不允许使用控件生成
 				if(contentType.ToLower() == "application/msword" && isDownLoad.Trim() == "noUse")
 				{
