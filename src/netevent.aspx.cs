@@ -46,7 +46,7 @@ namespace Admin
 				if(url.IndexOf("?")>=0) url = url.Substring(0,url.IndexOf("?"));
 				String rootPath = System.Configuration.ConfigurationSettings.AppSettings["NetEventRootUrl"].ToString();
 				if(_isLogin==null){
-					Response.Write("<script>location.href='"+rootPath+ "system/app/autologin.jsp?url="+url+"&pwd="+_pwd+"&uid="+_uid+"';</script>");
+					Response.Write("<script>location.href='"+HttpUtility.JavaScriptStringEncode(rootPath+ "system/app/autologin.jsp?url="+HttpUtility.UrlEncode(url)+"&pwd="+HttpUtility.UrlEncode(_pwd)+"&uid="+HttpUtility.UrlEncode(_uid))+"';</script>");
 				}else{
 					contents.Attributes.Add("src" ,rootPath+ "system/app/left1.jsp");
 					main.Attributes.Add("src" ,rootPath+ "system/app/system_main.htm");
