@@ -306,15 +306,11 @@ namespace Admin
 				int x=-1;
 				if(check.Checked)
 				{
-				// Attachments with table name "SUBJECT" are removed first, and x is then
-				// overwritten by the DeleteSubject result.
-				x = dao.DeletePubattachByTableID(code,"SUBJECT");
-				
 				x=subjectService.DeleteSubject(code);
 
 				// DeleteSubject results handled here: 3 means the category has published items, 2
 				// means it has subcategories, 0 means failure; any other value is treated as
-				// success.
+				// success, and only then are its attachments with table name "SUBJECT" removed.
 				if(x==3)
 				{
 					Response.Write("<script language=javascript>alert('编号 "+code.ToString()+" 栏目存在发布信息！');</script>");
@@ -327,6 +323,8 @@ namespace Admin
 				{
 					Response.Write("<script language=javascript>alert('编号 "+code.ToString()+" 栏目删除失败！');</script>");
 				}                            
+				else
+					dao.DeletePubattachByTableID(code,"SUBJECT");
                 }
 			}
 			// The grid is reloaded after all checked rows have been tried, whether each one
