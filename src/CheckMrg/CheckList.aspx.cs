@@ -48,8 +48,7 @@ namespace Admin.CheckMrg
             if (!IsPostBack)
             {
                 SetTabStrip();                
-                // SHOW_TYPE has to be set first by SetWebTitle or SetTabStrip; an empty value
-                // makes Convert.ToInt32 throw.
+                // SHOW_TYPE is set first by SetWebTitle or SetTabStrip.
                 DataGridBind(false, Convert.ToInt32(SHOW_TYPE.Value));
             }
 		}
@@ -72,6 +71,8 @@ namespace Admin.CheckMrg
                     SHOW_TYPE.Value = "2";
                     Title = ConfigurationSettings.AppSettings["CheckWebAdministrator"].ToString();
                 }
+                else
+                    SHOW_TYPE.Value = Request.QueryString["show_type"] == "2" ? "2" : "1";
             }
             else
             {
