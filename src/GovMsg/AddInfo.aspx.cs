@@ -244,12 +244,18 @@ namespace Admin.GovMsg
                             }
                             catch (Exception)
                             {
+                                daoweb.Delete(InID);
+                                DAOinfoattach.DeleteIN_ID(InID);
                                 return -1;
                             }
                         }
                     }
                 }
+                else
+                    return 0;
             }
+            else
+                return 0;
             return 1;
         }
     }
