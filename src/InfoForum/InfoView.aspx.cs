@@ -119,7 +119,10 @@ namespace Admin.InfoForum
 				
 				if(success==1)
 				{
+					Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('评论信息审核通过！','ForumManage.aspx?operate=0');</script>");
 				}
+				else
+					Response.Write("<script language=javascript>alert('评论信息审核失败！');</script>");
 				
 			}
 			catch(Exception err)
@@ -128,7 +131,6 @@ namespace Admin.InfoForum
 				Response.Write("<script language=javascript>alert('评论信息审核失败！');</script>");
 			}
 			
-			Response.Write("<script language=javascript  for=window event=onload>GoToNextPage('评论信息审核通过！','ForumManage.aspx?operate=0');</script>");
 		}
 
 		private void cancel_Click(object sender, System.EventArgs e)
@@ -147,7 +149,7 @@ namespace Admin.InfoForum
 			catch(Exception err)
 			{
 				Response.Write("<script language=javascript>alert('评论信息审核失败！');</script>");
-				
+				return;
 			}
 
 			Response.Redirect("ForumManage.aspx?operate="+StatusID);
