@@ -38,21 +38,26 @@ namespace Common
 			return DBHelper.ExecuteDataSet(sql, args.ToArray());
 		}
 
-		/// <summary>The published articles of one author (contentID, TITLE, SubjectName, CREATETIME, Fee), newest first.</summary>
-		public DataSet SelectByAuthorName(string authorName)
-		{
-			return DBHelper.ExecuteDataSet(ArticleSelect + FromPublished + " and c.AuthorName = @name order by c.CREATETIME desc, c.contentID desc",
-				"@name", authorName);
-		}
-
-		/// <summary>Page pageIndex (from 1) of SelectByAuthorName.</summary>
-		public DataSet SelectByAuthorName(string authorName, int pageSize, int pageIndex)
+		/// <summary>The published articles of one author (contentID, TITLE, SubjectName, CREATETIME, Fee) created between the dates
+		/// (either may be empty), newest first.</summary>
+		public DataSet SelectByAuthorName(string authorName, string beginTime, string endTime)
 		{
 			ArrayList args = new ArrayList();
 			args.Add("@name");
 			args.Add(authorName);
+			return DBHelper.ExecuteDataSet(ArticleSelect + FromPublished + AuthorWhere(beginTime, endTime, null, args) + " and c.AuthorName = @name order by c.CREATETIME desc, c.contentID desc",
+				args.ToArray());
+		}
+
+		/// <summary>Page pageIndex (from 1) of SelectByAuthorName.</summary>
+		public DataSet SelectByAuthorName(string authorName, string beginTime, string endTime, int pageSize, int pageIndex)
+		{
+			ArrayList args = new ArrayList();
+			args.Add("@name");
+			args.Add(authorName);
+			string where = AuthorWhere(beginTime, endTime, null, args);
 			AddPage(args, pageSize, pageIndex);
-			return DBHelper.ExecuteDataSet(ArticleSelect + FromPublished + " and c.AuthorName = @name order by c.CREATETIME desc, c.contentID desc limit @offset, @size",
+			return DBHelper.ExecuteDataSet(ArticleSelect + FromPublished + where + " and c.AuthorName = @name order by c.CREATETIME desc, c.contentID desc limit @offset, @size",
 				args.ToArray());
 		}
 

@@ -143,10 +143,12 @@ namespace Tests
 				DataSet page = dao.Select("2001-05-01", "2001-05-31", "9101,9102", 1, 2);
 				Assert.AreEqual(tag + "乙", page.Tables[0].Rows[0]["AuthorName"]);
 
-				DataSet detail = dao.SelectByAuthorName(tag + "乙");
+				DataSet detail = dao.SelectByAuthorName(tag + "乙", "", "");
 				Assert.AreEqual(2, detail.Tables[0].Rows.Count);
 				Assert.AreEqual(tag, detail.Tables[0].Rows[0]["SubjectName"]);
-				Assert.AreEqual(1, dao.SelectByAuthorName(tag + "乙", 1, 2).Tables[0].Rows.Count);
+				Assert.AreEqual(1, dao.SelectByAuthorName(tag + "乙", "", "", 1, 2).Tables[0].Rows.Count);
+				Assert.AreEqual(1, dao.SelectByAuthorName(tag + "乙", "2001-05-01", "2001-05-31").Tables[0].Rows.Count, "FeeStatDetail keeps the list's date range: June is outside");
+				Assert.AreEqual(0, dao.SelectByAuthorName(tag + "乙", "2001-05-01", "2001-05-31", 1, 2).Tables[0].Rows.Count);
 			}
 			finally { Clean(s); }
 		}

@@ -61,8 +61,8 @@ namespace Admin.InfoStatic
 
 		private void BindData()
 		{
-			DataSet ds = feeDao.SelectByAuthorName(authorName);
-			DataSet ds1 = feeDao.SelectByAuthorName(authorName,TPager1.PageSize,TPager1.CurrentPageIndex+1);
+			DataSet ds = feeDao.SelectByAuthorName(authorName,beginTime,endTime);
+			DataSet ds1 = feeDao.SelectByAuthorName(authorName,beginTime,endTime,TPager1.PageSize,TPager1.CurrentPageIndex+1);
 			if(ds1 ==null || ds1.Tables[0].Rows.Count == 0)
 				Msg.Visible = true;
 			else
